@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using Newtonsoft.Json;
+using TapeLabelStudioLegacySupport.XmlSettings;
+
+namespace TapeLabelStudioLegacySupport.XmlSettings
+{
+    /// <summary>
+    /// Only members marked JsonProperty are serialised to JSON.
+    /// </summary>
+    [JsonObject(MemberSerialization.OptIn)]
+    public class TLSXMLSettings<T>: BaseSettings<T> where T : TLSXMLSettings<T>, new()
+    {
+        [JsonProperty]
+        public List<LegacyMetaData> MetaData { get; set; } = new List<LegacyMetaData>();
+
+        protected string? ReadMeta(string field , string languageCode)
+        {
+            // Each lookup uses the previous one as its default, so later locations win: a
+            // Meta/<language> entry overrides Meta/en, which overrides the older Scheme and
+            // Template keys.
+            string? val1 = ReadString("Template", string.Empty, field.ToLower());
+            var val2 = ReadString("Scheme", val1, field + "_en");
+            string? val3 = ReadString("Scheme", val2, field + "_" + languageCode);
+            string? val4 = ReadString("Meta/en/" + field, val3);
+            return ReadString("Meta/" + languageCode + "/" + field, val4);
+        }
+
+        protected bool WriteMeta(string field, string languageCode, string? value)
+        {
+            // Writing a non-English value first seeds the English slot if empty, so the English
+            // fallback in ReadMeta is never blank.
+            if (languageCode != "en" &&
+                string.IsNullOrEmpty(ReadString("Meta/en/" + field)))
+            {
+                WriteString("Meta/en/" + field, value);
+            }
+
+            // Drops the older English keys so the value just written is the one read back.
+            RemoveValue("Scheme", field + "_en");
+            RemoveValue("Template", field + "_en");
+            return WriteString("Meta/" + languageCode + "/" + field, value);
+        }
+
+        public string? GetVersion(string languageCode) => ReadMeta("Version", languageCode);
+
+        public void SetVersion(string languageCode, string? value) => WriteMeta("Version", languageCode, value);
+
+        public string? GetAuthor(string languageCode) => ReadMeta("Author", languageCode);
+
+        public void SetAuthor(string languageCode, string? value) => WriteMeta("Author", languageCode, value);
+
+        public string? GetName(string languageCode) => ReadMeta("Name", languageCode);
+
+        public void SetName(string languageCode, string? value) => WriteMeta("Name", languageCode, value);
+    }
+}

@@ -1,0 +1,19 @@
+using System.Text.RegularExpressions;
+
+namespace XMLLocalization
+{
+    public static class Extensions
+    {
+        public static string CleanupText(this string s)
+        {
+            s = Regex.Replace(s, @"\r\n?|\n", System.Environment.NewLine);
+            s = Regex.Replace(s, @"[^\S\r\n]+", " ");
+            // Each pass depends on the one before it. Line breaks are first normalized to the
+            // platform form, spaces and tabs are then collapsed to one space, and finally
+            // whitespace after a line break is stripped, so indented XML lines lose their leading
+            // spaces.
+            s = Regex.Replace(s, @"(\r\n?|\n)\s+", "$1");          
+            return s;
+        }
+    }
+}

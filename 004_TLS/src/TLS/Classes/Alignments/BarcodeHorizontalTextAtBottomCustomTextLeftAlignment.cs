@@ -1,0 +1,75 @@
+using System;
+using Dymo;
+using PdfSharp.Drawing;
+using TLS.Classes.Extensions;
+
+namespace TLS.Classes.Alignments;
+
+/*
+ * Barcode above the text.  Text is at the bottom of the label, custom text printed bottom left.
+ */
+
+public class BarcodeHorizontalTextAtBottomCustomTextLeftAlignment : BaseAlignment, IAlignment
+{
+    #region Properties, Indexers
+
+    /// <summary>
+    /// The GUID is the persisted key for this layout, so changing it breaks stored references to
+    /// it.
+    /// </summary>
+    public Guid UniqueId => Guid.Parse("{BE11168F-E1CE-4ED3-85CC-F1729EF7A620}");
+    public AlignmentFilter Filter => AlignmentFilter.HasBarcode | AlignmentFilter.HasCustomText;
+
+    #endregion
+
+    public void Draw(AlignmentDrawParameters parameters)
+    {
+        // Without a colour style there is no brush, and an empty identifier leaves nothing to
+        // anchor the layout, so nothing is drawn, not even the barcode.
+        if ( parameters.Label.ColorStyle is null || string.IsNullOrEmpty(parameters.Label.Identifier) ) return;
+
+        XSize size1 = parameters.Graphics.MeasureString(parameters.Label.Identifier, parameters.LabelFont);
+        XSize size2 = parameters.Template.UsingMediaType && !string.IsNullOrWhiteSpace(parameters.Label.MediaType)
+                          ? parameters.Graphics.MeasureString(parameters.Label.MediaType, parameters.MediaTypeFont)
+                          : new XSize(0, 0);
+        // Baseline sits one identifier-line height below the top of the letter box, less one
+        // point, so the text rests on the bottom strip under the barcode.
+        double y = parameters.OffsetYxu
+                 + XUnit.FromMillimeter(parameters.Template.LabelHeight - parameters.Template.LetterBoxHeight)
+                 + size1.Height - 1;
+
+        XUnit offsetX      = XUnit.FromMillimeter(parameters.BarcodeOffsetXmm + parameters.OffsetXmm);
+        // Right-aligns identifier plus media type against the barcode's right edge. Example: edge
+        // 100pt, identifier 40pt, media type 10pt gives 100-40-10-4 = 46pt.
+        XUnit identifierX  = ( XUnit ) ( XUnit.FromMillimeter(parameters.BarcodeOffsetXmm + parameters.OffsetXmm + parameters.BarcodeWidthmm) - size1.Width - size2.Width
+                                       - 4 );
+        XUnit mediaTypeX   = ( XUnit ) ( XUnit.FromMillimeter(parameters.BarcodeOffsetXmm + parameters.OffsetXmm + parameters.BarcodeWidthmm) - size2.Width - 3 );
+        XSolidBrush brush1 = new XSolidBrush(parameters.Label.ColorStyle!.Data.GetDefaultForegroundColor().ToXColor());
+        XRect       layoutRectangle1 = new XRect(identifierX, y, size1.Width, 0.0);
+
+        parameters.Graphics.DrawString(parameters.Label.Identifier, parameters.LabelFont, brush1, layoutRectangle1, XStringFormats.BaseLineLeft);
+
+        if ( parameters.Template.UsingMediaType && !string.IsNullOrWhiteSpace(parameters.Label.MediaType) )
+        {
+            XRect layoutRectangle2 = new XRect(mediaTypeX, y, size2.Width, 0.0);
+
+            parameters.Graphics.DrawString(parameters.Label.MediaType, parameters.MediaTypeFont, brush1, layoutRectangle2, XStringFormats.BaseLineLeft);
+        }
+
+        // Custom text fills the gap between the barcode's left edge and the identifier. The width
+        // goes negative if the identifier is wider than the barcode.
+        XRect layoutRectangle = new XRect(offsetX, y - size1.Height + 1, (double) identifierX - offsetX, size1.Height);
+
+        parameters.Label.CustomText?.Draw(parameters, layoutRectangle, brush1, XStringFormats.BottomLeft);
+
+        // The barcode takes the top of the label, whose height is the label height minus the
+        // letter box.
+        parameters.DrawBarcode(parameters.Graphics, parameters.Label.BarcodeText
+                             , parameters.BarcodeOffsetXmm + parameters.OffsetXmm
+                             , parameters.OffsetYmm
+                             , parameters.BarcodeWidthmm
+                             , parameters.Template.LabelHeight - parameters.Template.LetterBoxHeight
+                             , parameters.Label
+                              );
+    }
+}

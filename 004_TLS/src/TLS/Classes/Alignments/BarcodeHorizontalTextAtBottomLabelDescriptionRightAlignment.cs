@@ -1,0 +1,88 @@
+using System;
+using TLS.Classes.Extensions;
+
+namespace TLS.Classes.Alignments
+{
+    /// <summary>
+    /// Layout with the barcode at the top and a single text line below it: the identifier and media
+    /// type at the left, and the description to their right, aligned to the barcode's right edge.
+    /// </summary>
+    public class BarcodeHorizontalTextAtBottomLabelDescriptionRightAlignment : BaseAlignment
+    {
+        /// <summary>
+        /// This value identifies the layout and must stay fixed, since changing it makes this a
+        /// different layout.
+        /// </summary>
+        public override Guid UniqueId { get { return Guid.Parse("{70922CDE-6302-471D-A3DF-F482775F756C}"); } }
+        public override AlignmentFilter Filter { get { return AlignmentFilter.HasBarcode | AlignmentFilter.HasLabelDescription; } }
+
+        public override void Draw(AlignmentDrawParameters parameters)
+        {
+            // Don't want to proceed if the label doesn't have the data set or the label itself is empty
+            if (parameters.Label.ColorStyle?.Data is null || string.IsNullOrEmpty(parameters.Label.Identifier))
+            {
+                return;
+            }
+
+            // Get the full dimensions of the full label identifier
+            PdfSharp.Drawing.XSize labelIdentifierDimensions = parameters.Graphics.MeasureString(parameters.Label.Identifier, parameters.LabelFont);
+            // The size is zero when no media type is shown, so the description then starts 5 pt
+            // after the identifier.
+            PdfSharp.Drawing.XSize mediaTypeDimensions = parameters.Template.UsingMediaType && !string.IsNullOrWhiteSpace(parameters.Label.MediaType) ? parameters.Graphics.MeasureString(parameters.Label.MediaType, parameters.MediaTypeFont) : new PdfSharp.Drawing.XSize(0, 0);
+
+            // Define the baseline
+            double labelHeightBaseLine = parameters.OffsetYxu + PdfSharp.Drawing.XUnit.FromMillimeter(parameters.Template.LabelHeight - parameters.Template.LetterBoxHeight) + labelIdentifierDimensions.Height - 1;
+
+            // Calculate the label description box
+            PdfSharp.Drawing.XUnit labelIdentifierX = PdfSharp.Drawing.XUnit.FromMillimeter(parameters.BarcodeOffsetXmm + parameters.OffsetXmm);
+            // The media type follows the identifier after a 1 pt gap.
+            PdfSharp.Drawing.XUnit mediaTypeX = (PdfSharp.Drawing.XUnit)(labelIdentifierX + labelIdentifierDimensions.Width + 1);
+            PdfSharp.Drawing.XUnit labelDescriptionBoxRightX = PdfSharp.Drawing.XUnit.FromMillimeter(parameters.BarcodeOffsetXmm + parameters.OffsetXmm + parameters.BarcodeWidthmm);
+            // The description starts after the identifier, the media type and a 5 pt gap, and ends
+            // at the barcode's right edge.
+            PdfSharp.Drawing.XUnit labelDescriptionBoxLeftX = (PdfSharp.Drawing.XUnit)(labelIdentifierX + labelIdentifierDimensions.Width + mediaTypeDimensions.Width + 5);
+
+            // Write the label identifier to the left of the label description box
+            PdfSharp.Drawing.XSolidBrush textBrush = new PdfSharp.Drawing.XSolidBrush(parameters.Label.ColorStyle.Data.GetDefaultForegroundColor().ToXColor());
+            PdfSharp.Drawing.XRect labelIdentifierBox = new PdfSharp.Drawing.XRect(labelIdentifierX, labelHeightBaseLine, labelIdentifierDimensions.Width, 0);
+            parameters.Graphics.DrawString(parameters.Label.Identifier, parameters.LabelFont, textBrush, labelIdentifierBox, PdfSharp.Drawing.XStringFormats.BaseLineLeft);
+
+            // If a media type exists then write that too
+            if (parameters.Template.UsingMediaType && !string.IsNullOrWhiteSpace(parameters.Label.MediaType))
+            {
+                labelIdentifierBox = new PdfSharp.Drawing.XRect(mediaTypeX, labelHeightBaseLine, mediaTypeDimensions.Width, 0);
+                parameters.Graphics.DrawString(parameters.Label.MediaType, parameters.MediaTypeFont, textBrush, labelIdentifierBox, PdfSharp.Drawing.XStringFormats.BaseLineLeft);
+            }
+
+            // Define the label description box
+            PdfSharp.Drawing.XRect labelDescriptionBox = new PdfSharp.Drawing.XRect(labelDescriptionBoxLeftX, labelHeightBaseLine - labelIdentifierDimensions.Height + 1, labelDescriptionBoxRightX - labelDescriptionBoxLeftX, labelIdentifierDimensions.Height);
+            // The description text is anchored bottom-right, so it stays flush with the barcode's
+            // right edge.
+            parameters.Label.LabelDescription?.Data?.Draw(parameters, labelDescriptionBox, textBrush, PdfSharp.Drawing.XStringFormats.BottomRight);
+
+            // Barcode will be either at the top or bottom
+            parameters.DrawBarcode(parameters.Graphics, parameters.Label.BarcodeText, parameters.BarcodeOffsetXmm + parameters.OffsetXmm, parameters.OffsetYmm, parameters.BarcodeWidthmm, parameters.Template.LabelHeight - parameters.Template.LetterBoxHeight, parameters.Label);
+        }
+
+        /// <summary>
+        /// Uses the barcode-at-top helper for the barcode height only; the textbox info draws
+        /// nothing.
+        /// </summary>
+        public override void DrawTemplateInfoBarcodeHeight(AlignmentDrawParameters parameters)
+        {
+            TemplateInfoDrawFunctions.DrawTemplateInfoBarcodeHeightForBarcodeAtTop(parameters);
+        }
+
+        public override void DrawTemplateInfoTextboxHeight(AlignmentDrawParameters parameters)
+        {
+        }
+
+        public override void DrawTemplateInfoTextboxWidth(AlignmentDrawParameters parameters)
+        {
+        }
+
+        public override void DrawTemplateInfoTextboxOffset(AlignmentDrawParameters parameters)
+        {
+        }
+    }
+}

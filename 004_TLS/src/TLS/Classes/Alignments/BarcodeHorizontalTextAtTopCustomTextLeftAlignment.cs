@@ -1,0 +1,70 @@
+using System;
+using Dymo;
+using PdfSharp.Drawing;
+using TLS.Classes.Extensions;
+
+namespace TLS.Classes.Alignments;
+
+/*
+ * Barcode below the text.  Text is at the top of the label, custom text printed on the baseline at the left.
+ */
+
+public class BarcodeHorizontalTextAtTopCustomTextLeftAlignment : BaseAlignment, IAlignment
+{
+    #region Properties, Indexers
+
+    /// <summary>
+    /// The GUID is the persisted key for this layout, so changing it breaks stored references to
+    /// it.
+    /// </summary>
+    public Guid UniqueId => Guid.Parse("{6B064E9D-B8BF-42AD-ADF1-35DA9CD450B4}");
+    public AlignmentFilter Filter => AlignmentFilter.HasBarcode | AlignmentFilter.HasCustomText;
+
+    #endregion
+
+    public void Draw(AlignmentDrawParameters parameters)
+    {
+        if ( parameters.Label.ColorStyle is null || string.IsNullOrEmpty(parameters.Label.Identifier) ) return;
+
+        XSize size1 = parameters.Graphics.MeasureString(parameters.Label.Identifier, parameters.LabelFont);
+        XSize size2 = parameters.Template.UsingMediaType && !string.IsNullOrWhiteSpace(parameters.Label.MediaType)
+                          ? parameters.Graphics.MeasureString(parameters.Label.MediaType, parameters.MediaTypeFont)
+                          : new XSize(0, 0);
+        // Baseline is one identifier-line height below the top offset, less one point, so the text
+        // sits in the top strip.
+        double y = parameters.OffsetYxu + size1.Height - 1;
+
+        XUnit offsetX      = XUnit.FromMillimeter(parameters.BarcodeOffsetXmm + parameters.OffsetXmm);
+        // Right-aligns identifier plus media type at the barcode's right edge, with 4pt of slack.
+        // Example: edge 100, widths 40 and 10 give 46.
+        XUnit identifierX  = ( XUnit ) ( XUnit.FromMillimeter(parameters.BarcodeOffsetXmm + parameters.OffsetXmm + parameters.BarcodeWidthmm) - size1.Width - size2.Width
+                                       - 4 );
+        XUnit mediaTypeX   = ( XUnit ) ( XUnit.FromMillimeter(parameters.BarcodeOffsetXmm + parameters.OffsetXmm + parameters.BarcodeWidthmm) - size2.Width - 3 );
+        XSolidBrush brush1 = new XSolidBrush(parameters.Label.ColorStyle!.Data.GetDefaultForegroundColor().ToXColor());
+        XRect       layoutRectangle = new XRect(identifierX, y, size1.Width, 0.0);
+        
+        parameters.Graphics.DrawString(parameters.Label.Identifier, parameters.LabelFont, brush1, layoutRectangle, XStringFormats.BaseLineLeft);
+
+        if ( parameters.Template.UsingMediaType && !string.IsNullOrWhiteSpace(parameters.Label.MediaType) )
+        {
+            layoutRectangle = new XRect(mediaTypeX, y, size2.Width, 0.0);
+
+            parameters.Graphics.DrawString(parameters.Label.MediaType, parameters.MediaTypeFont, brush1, layoutRectangle, XStringFormats.BaseLineLeft);
+        }
+
+        // A zero-height rectangle, so the custom text shares the identifier's baseline, spanning
+        // from the barcode's left edge to the identifier.
+        XRect layoutRectangle2 = new XRect(offsetX, y, (double) identifierX - offsetX, 0.0);
+        
+        parameters.Label.CustomText?.Draw(parameters, layoutRectangle2, brush1, XStringFormats.BaseLineLeft);
+
+        // The barcode is shifted down by the letter box height so it sits below the text strip.
+        parameters.DrawBarcode(parameters.Graphics, parameters.Label.BarcodeText
+                             , parameters.BarcodeOffsetXmm + parameters.OffsetXmm
+                             , parameters.Template.LetterBoxHeight + parameters.OffsetYmm
+                             , parameters.BarcodeWidthmm
+                             , parameters.Template.LabelHeight - parameters.Template.LetterBoxHeight
+                             , parameters.Label
+                              );
+    }
+}

@@ -1,0 +1,11 @@
+using TLS.Properties;
+
+namespace TLS.Classes.Modes;
+
+/// <summary>
+/// Loaded and saved through SignableJsonFile, with AutomaticMode as its content type.
+/// </summary>
+[UsedImplicitly]
+public class AdvancedModeFile : Json.SignableJsonFile<AutomaticMode>
+{
+}
