@@ -450,14 +450,14 @@ namespace XMLSettings
 			return nullable.GetValueOrDefault();
 		}
 
-		public Color? ReadColor(string section, Color? defaultValue, string attributename = null)
+		public Color? ReadColor(string section, Color? defaultValue = null, string attributename = null)
 		{
 			Color? nullable = ReadString(section, null, attributename).ToColor(defaultValue);
 			if (!nullable.HasValue) return defaultValue;
 			return nullable;
 		}
 
-		public Color? ReadColor(XmlNode section, Color? defaultValue, string attributename = null)
+		public Color? ReadColor(XmlNode section, Color? defaultValue = null, string attributename = null)
 		{
 			Color? nullable = ReadString(section, null, attributename).ToColor(defaultValue);
 			if (!nullable.HasValue) return defaultValue;
@@ -631,6 +631,8 @@ namespace XMLSettings
 		{
 			return ReadSectionNodes(GetNode(section, false));
 		}
+
+		public List<string> ReadSections() => ReadSections("");
 
 		public List<string> ReadSections(string section)
 		{

@@ -58,7 +58,7 @@ public class LegacyBorderCornerStyle : LegacyBorderStyle
         get
         {
             // The stored integer is cast without range checking.
-            return _fBorderCornerStyleType ?? (_fBorderCornerStyleType =
+            return _fBorderCornerStyleType ??= (
                 (LegacyBorderCornerStyleType)Settings.ReadInt($"BorderStyle/Border/{Position}/CornerStyle", default));
         }
         set

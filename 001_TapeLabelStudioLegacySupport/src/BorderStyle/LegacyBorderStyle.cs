@@ -44,7 +44,7 @@ public class LegacyBorderStyle
         {
             // Per-position color first, then the scheme border color, then black; cached after the
             // first read.
-            return _fColor ?? (_fColor =
+            return _fColor ??= (
                 Settings.ReadColor($"BorderStyle/Border/{Position}/Color",
                     Settings.ReadColor("Scheme/Border", Color.Black, "Color")));
         }
@@ -90,7 +90,7 @@ public class LegacyBorderStyle
         get
         {
             // Clamped to 0..4, so a stored 7 reads as 4 and a stored -1 reads as 0.
-            return _fDashStyle ?? (_fDashStyle =
+            return _fDashStyle ??= (
                 (DashStyle)Math.Max(0, Math.Min(4,
                     Settings.ReadInt($"BorderStyle/Border/{Position}/Style",
                         Settings.ReadInt("Scheme/Border", default, "Style")))));

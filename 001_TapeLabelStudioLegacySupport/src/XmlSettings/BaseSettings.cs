@@ -506,7 +506,7 @@ namespace TapeLabelStudioLegacySupport.XmlSettings
         /// <param name="defaultValue"></param>
         /// <param name="attributename"></param>
         /// <returns></returns>
-        public Color? ReadColor(string section, Color? defaultValue, string attributename = null) => ReadString(section, null, attributename).ToColor(defaultValue) ?? defaultValue;
+        public Color? ReadColor(string section, Color? defaultValue = null, string attributename = null) => ReadString(section, null, attributename).ToColor(defaultValue) ?? defaultValue;
 
         /// <summary>
         /// Reads Color value from XmlNode anywhere in the settings, if it doesn't exist then the defaultValue will be returned
@@ -515,7 +515,7 @@ namespace TapeLabelStudioLegacySupport.XmlSettings
         /// <param name="defaultValue"></param>
         /// <param name="attributename"></param>
         /// <returns></returns>
-        public Color? ReadColor(XmlNode section, Color? defaultValue, string attributename = null) => ReadString(section, null, attributename).ToColor(defaultValue) ?? defaultValue;
+        public Color? ReadColor(XmlNode section, Color? defaultValue = null, string attributename = null) => ReadString(section, null, attributename).ToColor(defaultValue) ?? defaultValue;
 
         /// <summary>
         /// Reads bool value from XmlNode anywhere in the settings, if it doesn't exist then the defaultValue will be returned (valid input = true,false,1,0)

@@ -315,7 +315,7 @@ namespace TapeLabelStudioLegacySupport.XmlSettings
             var memoryStream = new MemoryStream();
             // Same layout as CompressString: 4-byte length, gzip data, Base64; the two must stay
             // byte-compatible.
-            await using (var gZipStream = new GZipStream(memoryStream, CompressionMode.Compress, true))
+            using (var gZipStream = new GZipStream(memoryStream, CompressionMode.Compress, true))
             {
                 await gZipStream.WriteAsync(buffer, 0, buffer.Length);
             }
@@ -370,7 +370,7 @@ namespace TapeLabelStudioLegacySupport.XmlSettings
             var buffer = new byte[dataLength];
 
             memoryStream.Position = 0;
-            await using (var gZipStream = new GZipStream(memoryStream, CompressionMode.Decompress))
+            using (var gZipStream = new GZipStream(memoryStream, CompressionMode.Decompress))
             {
                 var totalRead = 0;
                 // Same partial-read loop as the synchronous version; trailing zeros remain if data

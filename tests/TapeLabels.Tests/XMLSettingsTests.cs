@@ -1,0 +1,36 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Threading.Tasks;
+using XMLSettings;
+using Xunit;
+
+namespace TapeLabels.Tests
+{
+    public class XMLSettingsTests
+    {
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public async Task LoadsTypedValuesAndReloadsThemAfterSave(bool compress)
+        {
+            var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+            File.WriteAllText(file, "<?xml version=\"1.0\"?><Settings><Settings AutoRefresh=\"True\"><MainWindow><State>2</State></MainWindow></Settings></Settings>");
+            var settings = await Settings.FromFileAsync(file);
+            Assert.True(settings.ReadBool("Settings", false, "AutoRefresh"));
+            Assert.Equal(2, settings.ReadInt("Settings/MainWindow/State", 0));
+
+            settings.WriteColor("Settings/Colors/Back", Color.FromArgb(255, 10, 20, 30));
+            settings.WriteDouble("Settings/Zoom", 1.5);
+            settings.WriteString("Settings/Proxy", "proxy.local", "Server");
+            await settings.SaveAsync(compress);
+
+            var reloaded = await Settings.FromFileAsync(file);
+            Assert.Equal(Color.FromArgb(255, 10, 20, 30).ToArgb(), reloaded.ReadColor("Settings/Colors/Back")?.ToArgb());
+            Assert.Equal(1.5, reloaded.ReadDouble("Settings/Zoom", 0));
+            Assert.Equal("proxy.local", reloaded.ReadString("Settings/Proxy", "", "Server"));
+            Assert.Equal(compress, !File.ReadAllText(file).TrimStart().StartsWith("<?xml"));
+            File.Delete(file);
+        }
+    }
+}
