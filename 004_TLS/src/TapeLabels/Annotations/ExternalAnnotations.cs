@@ -116,3 +116,14 @@ namespace TapeLabels.Annotations
 		WithMembers = Itself | Members
 	}
 }
+
+namespace TapeLabels.Annotations
+{
+	/// <summary>
+	/// Marks the method that raises PropertyChanged for the property named by its argument
+	/// </summary>
+	[AttributeUsage(AttributeTargets.Method)]
+	public sealed class NotifyPropertyChangedInvocatorAttribute : Attribute
+	{
+	}
+}

@@ -5,9 +5,6 @@ using System.Drawing.Text;
 using System.Linq;
 using System.Windows.Forms;
 using TapeLabels.Classes.TLSUI;
-using TapeLabels.Labels;
-using TapeLabels.Localization;
-using TapeLabels.Settings;
 
 namespace TapeLabels.Forms
 {

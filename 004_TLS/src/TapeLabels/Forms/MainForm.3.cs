@@ -12,16 +12,12 @@ using TapeLabels.Classes.BorderStyle;
 using TapeLabels.Classes.ColorStyle;
 using TapeLabels.Classes.TLS;
 using TapeLabels.Classes.TLSUI;
-using TapeLabels.Forms.SubForms;
-using TapeLabels.Properties;
 using TapeLabels.Services;
 using TapeLabels.UserControls;
 using TapeLabelStudio.Resources;
 using XMLLocalization;
 using XMLSettings;
-using XMLSettings.SubForms;
 using File = System.IO.File;
-using Version = XMLSettings.Version;
 
 namespace TapeLabels.Forms {
 	public partial class MainForm : TLSSubForm {

@@ -4,18 +4,10 @@ using System.IO.Compression;
 using System.Windows.Forms;
 using System.Web;
 using Microsoft.VisualBasic;
-using TapeLabels.Classes.TLSFiles;
-using TapeLabels.Classes.TLSLTO;
 using TapeLabels.Classes.TLSUI;
 using TapeLabels.Classes;
-using TapeLabels.Data;
-using TapeLabels.Resources;
 using XMLSettings;
 using XMLLocalization;
-using TapeLabels.PDF;
-using LTFS_Change_Partition_Count;
-using TapeLabels.Encoding;
-using static LTFS_Change_Partition_Count.Deserializer;
 
 namespace TapeLabels.Forms
 {

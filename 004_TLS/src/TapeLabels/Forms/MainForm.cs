@@ -13,17 +13,13 @@ using System.Windows.Forms;
 using PrideRex.Extensions.Classes;
 using PdfSharp;
 using PdfSharp.Drawing;
-using PdfSharp.Forms.Interfaces;
 using PdfSharp.Quality;
 using TapeLabels.Classes;
 using TapeLabels.Classes.BorderStyle;
 using TapeLabels.Classes.ColorStyle;
 using TapeLabels.Classes.Extensions;
-using TapeLabels.Classes.Options;
-using TapeLabels.Classes.Themes;
 using TapeLabels.Classes.TLS;
 using TapeLabels.Classes.TLSUI;
-using TapeLabels.DataTransfer;
 using TapeLabels.Services;
 using TapeLabels.UserControls;
 using TapeLabelStudio.Resources;
@@ -31,9 +27,9 @@ using XMLLocalization;
 using XMLSettings;
 using Extensions = TapeLabels.Classes.Extensions.Extensions;
 using TapeLabelStudio.UIExtensions;
-using TapeLabels.Data;
 using PdfSharp.Forms;
 using static TapeLabelStudio.UIExtensions.CodePack;
+using StatusBar = TapeLabels.UserControls.StatusBar;
 
 namespace TapeLabels.Forms
 {

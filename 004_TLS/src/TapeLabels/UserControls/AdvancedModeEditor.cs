@@ -29,7 +29,7 @@ namespace TapeLabels.UserControls
     /// </summary>
     // ReSharper disable once UnusedMember.Global
     // ReSharper disable once RedundantExtendsListEntry
-    public class AdvancedModeEditor : TLSUI.TLSUserControl, ITLSModeEditor
+    public class AdvancedModeEditor : Classes.TLSUI.TLSUserControl, ITLSModeEditor
     {
         /// <summary>
         ///     SendMessage function.

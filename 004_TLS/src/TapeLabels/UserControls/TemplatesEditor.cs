@@ -16,7 +16,6 @@ using TapeLabels.Classes.Alignment;
 using TapeLabels.Classes.BorderStyle;
 using TapeLabels.Classes.ColorStyle;
 using TapeLabels.Classes.Extensions;
-using TapeLabels.Classes.Licensing;
 using TapeLabels.Classes.TLS;
 using TapeLabels.Classes.TLSUI;
 using TapeLabels.Forms;

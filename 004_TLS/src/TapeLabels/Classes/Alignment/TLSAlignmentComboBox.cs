@@ -53,7 +53,7 @@ namespace TapeLabels.Classes.Alignment
 
             if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
             {
-                LinearGradientBrush gradientBrush = new LinearGradientBrush(new Rectangle(0, 0, e.Bounds.Width, e.Bounds.Height), MainForm.ColorVariable, Color.White, 0);
+                LinearGradientBrush gradientBrush = new LinearGradientBrush(new Rectangle(0, 0, e.Bounds.Width, e.Bounds.Height), MainForm.ColorVariable, Color.White, 0f);
 
                 graphic.FillRectangle(gradientBrush, new Rectangle(0, 0, e.Bounds.Width, e.Bounds.Height));
             }

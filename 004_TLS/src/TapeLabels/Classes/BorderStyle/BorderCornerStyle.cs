@@ -91,16 +91,16 @@ namespace TapeLabels.Classes.BorderStyle
 			switch (Position)
 			{
 				case BorderStylePosition.TopLeftCorner:
-					g.DrawArc(Pen, rect.Left, rect.Top, Size, Size, 180, 90);
+					g.DrawArc(Pen.ToXPen(), rect.Left, rect.Top, Size, Size, 180, 90);
 					break;
 				case BorderStylePosition.TopRightCorner:
-					g.DrawArc(Pen, rect.Right - Size, rect.Top, Size, Size, 270, 90);
+					g.DrawArc(Pen.ToXPen(), rect.Right - Size, rect.Top, Size, Size, 270, 90);
 					break;
 				case BorderStylePosition.BottomRightCorner:
-					g.DrawArc(Pen, rect.Right - Size, rect.Bottom - Size, Size, Size, 0, 90);
+					g.DrawArc(Pen.ToXPen(), rect.Right - Size, rect.Bottom - Size, Size, Size, 0, 90);
 					break;
 				case BorderStylePosition.BottomLeftCorner:
-					g.DrawArc(Pen, rect.Left, rect.Bottom - Size, Size, Size, 90, 90);
+					g.DrawArc(Pen.ToXPen(), rect.Left, rect.Bottom - Size, Size, Size, 90, 90);
 					break;
 			}
 		}
@@ -137,20 +137,20 @@ namespace TapeLabels.Classes.BorderStyle
 			switch (Position)
 			{
 				case BorderStylePosition.TopLeftCorner:
-					g.DrawLine(Pen, rect.Left, rect.Top, rect.Left + Size, rect.Top);
-					g.DrawLine(Pen, rect.Left, rect.Top, rect.Left, rect.Top + Size);
+					g.DrawLine(Pen.ToXPen(), rect.Left, rect.Top, rect.Left + Size, rect.Top);
+					g.DrawLine(Pen.ToXPen(), rect.Left, rect.Top, rect.Left, rect.Top + Size);
 					break;
 				case BorderStylePosition.TopRightCorner:
-					g.DrawLine(Pen, rect.Right, rect.Top, rect.Right - Size, rect.Top);
-					g.DrawLine(Pen, rect.Right, rect.Top, rect.Right, rect.Top + Size);
+					g.DrawLine(Pen.ToXPen(), rect.Right, rect.Top, rect.Right - Size, rect.Top);
+					g.DrawLine(Pen.ToXPen(), rect.Right, rect.Top, rect.Right, rect.Top + Size);
 					break;
 				case BorderStylePosition.BottomRightCorner:
-					g.DrawLine(Pen, rect.Right, rect.Bottom, rect.Right - Size, rect.Bottom);
-					g.DrawLine(Pen, rect.Right, rect.Bottom, rect.Right, rect.Bottom - Size);
+					g.DrawLine(Pen.ToXPen(), rect.Right, rect.Bottom, rect.Right - Size, rect.Bottom);
+					g.DrawLine(Pen.ToXPen(), rect.Right, rect.Bottom, rect.Right, rect.Bottom - Size);
 					break;
 				case BorderStylePosition.BottomLeftCorner:
-					g.DrawLine(Pen, rect.Left, rect.Bottom, rect.Left + Size, rect.Bottom);
-					g.DrawLine(Pen, rect.Left, rect.Bottom, rect.Left, rect.Bottom - Size);
+					g.DrawLine(Pen.ToXPen(), rect.Left, rect.Bottom, rect.Left + Size, rect.Bottom);
+					g.DrawLine(Pen.ToXPen(), rect.Left, rect.Bottom, rect.Left, rect.Bottom - Size);
 					break;
 			}
 		}
@@ -187,20 +187,20 @@ namespace TapeLabels.Classes.BorderStyle
 			switch (Position)
 			{
 				case BorderStylePosition.TopLeftCorner:
-					g.DrawLine(Pen, rect.Left, rect.Top, rect.Left - Size, rect.Top);
-					g.DrawLine(Pen, rect.Left, rect.Top, rect.Left, rect.Top - Size);
+					g.DrawLine(Pen.ToXPen(), rect.Left, rect.Top, rect.Left - Size, rect.Top);
+					g.DrawLine(Pen.ToXPen(), rect.Left, rect.Top, rect.Left, rect.Top - Size);
 					break;
 				case BorderStylePosition.TopRightCorner:
-					g.DrawLine(Pen, rect.Right, rect.Top, rect.Right + Size, rect.Top);
-					g.DrawLine(Pen, rect.Right, rect.Top, rect.Right, rect.Top - Size);
+					g.DrawLine(Pen.ToXPen(), rect.Right, rect.Top, rect.Right + Size, rect.Top);
+					g.DrawLine(Pen.ToXPen(), rect.Right, rect.Top, rect.Right, rect.Top - Size);
 					break;
 				case BorderStylePosition.BottomRightCorner:
-					g.DrawLine(Pen, rect.Right, rect.Bottom, rect.Right + Size, rect.Bottom);
-					g.DrawLine(Pen, rect.Right, rect.Bottom, rect.Right, rect.Bottom + Size);
+					g.DrawLine(Pen.ToXPen(), rect.Right, rect.Bottom, rect.Right + Size, rect.Bottom);
+					g.DrawLine(Pen.ToXPen(), rect.Right, rect.Bottom, rect.Right, rect.Bottom + Size);
 					break;
 				case BorderStylePosition.BottomLeftCorner:
-					g.DrawLine(Pen, rect.Left, rect.Bottom, rect.Left - Size, rect.Bottom);
-					g.DrawLine(Pen, rect.Left, rect.Bottom, rect.Left, rect.Bottom + Size);
+					g.DrawLine(Pen.ToXPen(), rect.Left, rect.Bottom, rect.Left - Size, rect.Bottom);
+					g.DrawLine(Pen.ToXPen(), rect.Left, rect.Bottom, rect.Left, rect.Bottom + Size);
 					break;
 			}
 		}
@@ -279,14 +279,14 @@ namespace TapeLabels.Classes.BorderStyle
 		{
 			if (BorderCornerStyleType == BorderCornerStyleType.CropMarkCross)
 			{
-				g.DrawLine(Pen, x, y + Size / 2, x + Size, y + Size / 2);
-				g.DrawLine(Pen, x + Size / 2, y, x + Size / 2, y + Size);
+				g.DrawLine(Pen.ToXPen(), x, y + Size / 2, x + Size, y + Size / 2);
+				g.DrawLine(Pen.ToXPen(), x + Size / 2, y, x + Size / 2, y + Size);
 			}
 			else if (BorderCornerStyleType == BorderCornerStyleType.CropMarkDot)
 			{
 				// PdfSharp's DrawEllipse with only a brush fills the shape without a stroke, which
 				// matches FillEllipse on screen.
-				g.DrawEllipse(new XSolidBrush(Pen.Color), x, y, Size, Size);
+				g.DrawEllipse(new XSolidBrush(Pen.Color.ToXColor()), x, y, Size, Size);
 			}
 		}
 

@@ -47,7 +47,7 @@ namespace TapeLabels.Classes.BorderStyle
 		{
 			if (Width > 0)
 			{
-				g.DrawLine(Pen, from, to);
+				g.DrawLine(Pen.ToXPen(), from, to);
 			}
 		}
 

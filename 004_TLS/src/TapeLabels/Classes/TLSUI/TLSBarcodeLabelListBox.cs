@@ -44,7 +44,7 @@ namespace TapeLabels.Classes.TLSUI
 
             if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
             {
-                LinearGradientBrush gradientBrush = new LinearGradientBrush(bounds, MainForm.ColorVariable, Color.White, 0);
+                LinearGradientBrush gradientBrush = new LinearGradientBrush(bounds, MainForm.ColorVariable, Color.White, 0f);
 
                 g.FillRectangle(gradientBrush, bounds);
             }
