@@ -21,25 +21,6 @@ using File = System.IO.File;
 
 namespace TapeLabels.Forms {
 	public partial class MainForm : TLSSubForm {
-		public Settings UserSettings;
-		public LicensingService LicensingService;
-		public bool Cancelled;
-		public AutomaticModeEditor AutomaticModeEditor;
-		public AdvancedModeEditor AdvancedModeEditor;
-		public bool CurrentlyLoadingSettings;
-		private SaveFileDialog saveFileDialog1;
-		public RibbonButton rbAutomaticTab;
-		public RibbonButton rbAdvancedTab;
-		public TLSTemplateComboBox boxTemplate;
-		public PagePreview pagePreview;
-		private RibbonButton rbTemplateBuyLink;
-		private readonly XMLLanguages _languages;
-
-		public Settings CurrentLabelFile;
-
-		public readonly BindingList<TLSXMLColorStyle> ColorStylesBindingList;
-		public readonly BindingList<TLSXMLBorderStyle> BorderStylesBindingList;
-
 		private void UpdateBuyLinkButtons() {
 			rbTemplateBuyLink.DropDownItems.Clear();
 			var buyLinks = boxTemplate.SelectedSetting?.GetBuyLinks(_languages.Current.Iso6391Code);

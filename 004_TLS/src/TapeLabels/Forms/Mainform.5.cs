@@ -70,8 +70,8 @@ namespace TapeLabels.Forms
 				}
 				catch (Exception ex)
 				{
-					base.WriteLog("ColorStylesEditor: Could not save file: " + ex.Message);
-					base.ShowLocalizedMessage(Language.Language_Messages_FileSaveError_Path, Language.Language_Messages_FileSaveError_DefaultText, Language.Language_Messages_FileSaveError_DefaultTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand, new object[]
+					this.WriteLog("ColorStylesEditor: Could not save file: " + ex.Message);
+					this.ShowLocalizedMessage(Language.Language_Messages_FileSaveError_Path, Language.Language_Messages_FileSaveError_DefaultText, Language.Language_Messages_FileSaveError_DefaultTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand, new object[]
 					{
 						ex.Message
 					});
@@ -83,10 +83,10 @@ namespace TapeLabels.Forms
 				{
 					return;
 				}
-				this.saveFileDialog1.Filter = base.GetLocalizedText("Filetypes/Colorstyle", "Color Style Files", Array.Empty<object>()) + "|*.colorstyle";
+				this.saveFileDialog1.Filter = this.GetLocalizedText("Filetypes/Colorstyle", "Color Style Files", Array.Empty<object>()) + "|*.colorstyle";
 				// The suggested file name comes from the style's name in the current UI language,
 				// cleaned so it is a usable file name.
-				this.saveFileDialog1.FileName = CommonFunctions.CleanFileName(setts.GetName(base.GetLocalizationIsoCode()) + ".colorstyle");
+				this.saveFileDialog1.FileName = CommonFunctions.CleanFileName(setts.GetName(this.GetLocalizationIsoCode()) + ".colorstyle");
 				if (this.saveFileDialog1.ShowDialog() == DialogResult.OK)
 				{
 					await setts.SaveAsAsync(this.saveFileDialog1.FileName, false);
@@ -126,8 +126,8 @@ namespace TapeLabels.Forms
 				}
 				// Uses the name in the current UI language for the confirmation text, falling back
 				// to the file name.
-				string schemeName = setts.ReadString("Scheme", Path.GetFileNameWithoutExtension(setts.Filename), "Name_" + base.GetLocalizationIsoCode(), Array.Empty<object>());
-				if (base.ShowLocalizedMessage(Language.Language_Messages_DeleteFile_Path, Language.Language_Messages_DeleteFile_DefaultText, Language.Language_Messages_DeleteFile_DefaultTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question, new object[]
+				string schemeName = setts.ReadString("Scheme", Path.GetFileNameWithoutExtension(setts.Filename), "Name_" + this.GetLocalizationIsoCode(), Array.Empty<object>());
+				if (this.ShowLocalizedMessage(Language.Language_Messages_DeleteFile_Path, Language.Language_Messages_DeleteFile_DefaultText, Language.Language_Messages_DeleteFile_DefaultTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question, new object[]
 				{
 					schemeName
 				}) == DialogResult.Yes)
@@ -178,8 +178,8 @@ namespace TapeLabels.Forms
 				}
 				catch (Exception ex)
 				{
-					base.WriteLog("BorderStylesEditor: Could not save file: " + ex.Message);
-					base.ShowLocalizedMessage(Language.Language_Messages_FileSaveError_Path, Language.Language_Messages_FileSaveError_DefaultText, Language.Language_Messages_FileSaveError_DefaultTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand, new object[]
+					this.WriteLog("BorderStylesEditor: Could not save file: " + ex.Message);
+					this.ShowLocalizedMessage(Language.Language_Messages_FileSaveError_Path, Language.Language_Messages_FileSaveError_DefaultText, Language.Language_Messages_FileSaveError_DefaultTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand, new object[]
 					{
 						ex.Message
 					});
@@ -191,7 +191,7 @@ namespace TapeLabels.Forms
 				{
 					return;
 				}
-				this.saveFileDialog1.Filter = base.GetLocalizedText("Filetypes/Borderstyle", "Border Style Files", Array.Empty<object>()) + "|*.borderstyle";
+				this.saveFileDialog1.Filter = this.GetLocalizedText("Filetypes/Borderstyle", "Border Style Files", Array.Empty<object>()) + "|*.borderstyle";
 				// Unlike colour styles, the export name always uses the English name, falling back
 				// to the file name.
 				this.saveFileDialog1.FileName = CommonFunctions.CleanFileName(setts.ReadString("Scheme", Path.GetFileNameWithoutExtension(setts.Filename), "Name_en", Array.Empty<object>()) + ".borderstyle");
@@ -233,8 +233,8 @@ namespace TapeLabels.Forms
 				{
 					return;
 				}
-				string schemeName = setts.ReadString("Scheme", Path.GetFileNameWithoutExtension(setts.Filename), "Name_" + base.GetLocalizationIsoCode(), Array.Empty<object>());
-				if (base.ShowLocalizedMessage(Language.Language_Messages_DeleteFile_Path, Language.Language_Messages_DeleteFile_DefaultText, Language.Language_Messages_DeleteFile_DefaultTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question, new object[]
+				string schemeName = setts.ReadString("Scheme", Path.GetFileNameWithoutExtension(setts.Filename), "Name_" + this.GetLocalizationIsoCode(), Array.Empty<object>());
+				if (this.ShowLocalizedMessage(Language.Language_Messages_DeleteFile_Path, Language.Language_Messages_DeleteFile_DefaultText, Language.Language_Messages_DeleteFile_DefaultTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question, new object[]
 				{
 					schemeName
 				}) == DialogResult.Yes)
@@ -376,7 +376,7 @@ namespace TapeLabels.Forms
 			string paperKey = template.ContinousPaper ? "ContinuousPaper" : "StandardPaper";
 			// The localized template text takes five placeholders in this fixed order: supported
 			// labels, count, width, height, page size. Changing the order breaks the translations.
-			string localizedText = base.GetLocalizedText("Language/Messages/TemplateBox/" + paperKey, "", new object[]
+			string localizedText = this.GetLocalizedText("Language/Messages/TemplateBox/" + paperKey, "", new object[]
 			{
 				supportedLabels,
 				labelsPerPageText,
@@ -386,7 +386,7 @@ namespace TapeLabels.Forms
 			});
 			SolidBrush textBrush = new SolidBrush(Color.FromArgb(80, 80, 80));
 			int left = 2;
-			graphics.DrawString(template.GetName(base.GetLocalizationIsoCode()), new Font(this.Font, FontStyle.Bold), Brushes.Black, new Point(left, 0), StringFormat.GenericDefault);
+			graphics.DrawString(template.GetName(this.GetLocalizationIsoCode()), new Font(this.Font, FontStyle.Bold), Brushes.Black, new Point(left, 0), StringFormat.GenericDefault);
 			// Line spacing is a fixed 18 pixels below the bold name; the row height must leave
 			// room for every line.
 			int top = 18;

@@ -1016,6 +1016,8 @@ namespace TapeLabels.UserControls
             // validationImageList
             // 
             this.validationImageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("validationImageList.ImageStream")));
+            // Blank placeholders for ok, attention2 and no: the .resx holds no image stream (Mono cannot serialise one).
+            this.validationImageList.Images.AddRange(new System.Drawing.Image[] { new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16) });
             this.validationImageList.TransparentColor = System.Drawing.Color.Transparent;
             this.validationImageList.Images.SetKeyName(0, "ok.png");
             this.validationImageList.Images.SetKeyName(1, "attention2.png");
