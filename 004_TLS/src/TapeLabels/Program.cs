@@ -1,4 +1,3 @@
-using PrideRex.Extensions.Functions;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
