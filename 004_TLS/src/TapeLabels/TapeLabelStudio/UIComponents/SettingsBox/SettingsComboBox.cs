@@ -18,8 +18,7 @@ namespace TapeLabelStudio.UIComponents.SettingsBox
 
         /// <summary>
         /// The selected item, or default when nothing (or no T) is selected. Setting selects that
-        /// item; a value the list does not hold leaves the selection as it is. Null clears it,
-        /// except that a box bound to a DataSource under Mono keeps its current item.
+        /// item.
         /// </summary>
         public T SelectedSetting
         {
