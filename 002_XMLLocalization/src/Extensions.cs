@@ -10,9 +10,9 @@ namespace XMLLocalization
             s = Regex.Replace(s, @"[^\S\r\n]+", " ");
             // Each pass depends on the one before it. Line breaks are first normalized to the
             // platform form, spaces and tabs are then collapsed to one space, and finally
-            // whitespace after a line break is stripped, so indented XML lines lose their leading
-            // spaces.
-            s = Regex.Replace(s, @"(\r\n?|\n)\s+", "$1");          
+            // spaces and tabs after a line break are stripped, so indented XML lines lose their
+            // leading spaces while blank lines stay.
+            s = Regex.Replace(s, @"(\r\n?|\n)[^\S\r\n]+", "$1");          
             return s;
         }
     }

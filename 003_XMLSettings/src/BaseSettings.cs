@@ -178,7 +178,7 @@ namespace XMLSettings
 			}
 
 			Encoding encoding = GetEncoding(new[] { fileContent[0], fileContent[1], fileContent[2], fileContent[3] });
-			string xml = encoding.GetString(fileContent);
+			string xml = encoding.GetString(fileContent).TrimStart('\uFEFF');
 			return await DecompressIfNeededAsync(xml);
 		}
 
@@ -567,7 +567,7 @@ namespace XMLSettings
 			// A null attribute name reads element text. Otherwise the attribute is matched by
 			// exact name, and an empty attribute value is returned as is unless
 			// defaultValueForEmptyString is set.
-			if (section != null && attributename == null) ret = ReadText(section, defaultValue, defaultValueForEmptyString, args);
+			if (section != null && attributename == null) ret = ReadText(section, defaultValue, defaultValueForEmptyString);
 			else
 			{
 				var att = section?.Attributes?.Cast<XmlAttribute>().FirstOrDefault(item => item.Name == attributename);
@@ -601,9 +601,9 @@ namespace XMLSettings
 			string ret = defaultValue;
 			if (section != null)
 			{
-				// A value wrapped in CDATA is unwrapped. For example, "<![CDATA[x<y]]>" yields
-				// "x<y", while other markup is returned as raw InnerXml.
-				ret = section.InnerXml.Trim();
+				// Text is decoded, so "x&lt;y" and "<![CDATA[x<y]]>" both yield "x<y". Content with
+				// child elements is returned as raw InnerXml, with a leading CDATA wrapper removed.
+				ret = (section.SelectSingleNode("*") == null ? section.InnerText : section.InnerXml).Trim();
 				if (ret.IndexOf("<![CDATA[", StringComparison.Ordinal) == 0)
 				{
 					ret = ret.Remove(0, "<![CDATA[".Length);

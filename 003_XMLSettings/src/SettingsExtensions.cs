@@ -360,7 +360,7 @@ namespace XMLSettings
 
             try
             {
-                string[] parts = Regex.Replace(s, "[^0-9,]", string.Empty).Split(new[] { ',' });
+                string[] parts = Regex.Replace(s, "[^0-9,-]", string.Empty).Split(new[] { ',' });
                 return new Point(int.Parse(parts[0]), int.Parse(parts[1]));
             }
             catch (Exception)

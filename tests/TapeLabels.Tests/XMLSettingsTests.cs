@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Text;
 using System.Threading.Tasks;
 using XMLSettings;
 using Xunit;
@@ -31,6 +32,19 @@ namespace TapeLabels.Tests
             Assert.Equal("proxy.local", reloaded.ReadString("Settings/Proxy", "", "Server"));
             Assert.Equal(compress, !File.ReadAllText(file).TrimStart().StartsWith("<?xml"));
             File.Delete(file);
+        }
+
+        [Fact]
+        public async Task ReadsBomFileNegativePointAndEscapedText()
+        {
+            var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+            File.WriteAllText(file, "<?xml version=\"1.0\"?><Settings><Location>{X=-1200,Y=40}</Location><Mask><![CDATA[a & b]]></Mask></Settings>", new UTF8Encoding(true));
+            var settings = await Settings.FromFileAsync(file);
+            File.Delete(file);
+            Assert.Equal(new Point(-1200, 40), settings.ReadPoint("Location", Point.Empty));
+            settings.WriteString("LastDocument", "Tom & Jerry <1>.tls");
+            Assert.Equal("Tom & Jerry <1>.tls", settings.ReadString("LastDocument"));
+            Assert.Equal("a & b", settings.ReadString("Mask"));
         }
     }
 }

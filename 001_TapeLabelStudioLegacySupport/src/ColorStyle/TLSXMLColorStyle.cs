@@ -227,8 +227,7 @@ namespace TapeLabelStudioLegacySupport.ColorStyle
           ReadColor($"Scheme/Digits/Digit{i}", null,"Text"));
         public void SetForegroundColorByPosition(int i, Color color)
         {
-            // Unlike the by-content setters, this passes an extra "Text" argument to WriteColor.
-            if (!WriteColor($"ColorStyle/Colors/Identifier/ByPosition/Position_{i}/ForegroundColor", color, "Text"))
+            if (!WriteColor($"ColorStyle/Colors/Identifier/ByPosition/Position_{i}/ForegroundColor", color))
                 return;
             ReBuildCache();
         }
@@ -242,7 +241,7 @@ namespace TapeLabelStudioLegacySupport.ColorStyle
           $"ColorStyle/Colors/Identifier/ByPosition/Position_{i}/BorderColor");
         public void SetBorderColorByPosition(int i, Color color)
         {
-            if (!WriteColor($"ColorStyle/Colors/Identifier/ByPosition/Position_{i}/BorderColor", color, "Text"))
+            if (!WriteColor($"ColorStyle/Colors/Identifier/ByPosition/Position_{i}/BorderColor", color))
                 return;
             ReBuildCache();
         }

@@ -702,7 +702,7 @@ namespace TapeLabelStudioLegacySupport.XmlSettings
             {
                 // An attribute name of null reads the node's text; an empty name goes to the
                 // attribute lookup and only matches an attribute with an empty name.
-                result = ReadText(section, defaultValue, defaultValueForEmptyString, args);
+                result = ReadText(section, defaultValue, defaultValueForEmptyString);
             }
             else
             {
@@ -721,7 +721,7 @@ namespace TapeLabelStudioLegacySupport.XmlSettings
         }
 
         /// <summary>
-        /// Reads the text (InnerXml) from the specified section
+        /// Reads the decoded text from the specified section
         /// </summary>
         /// <param name="section"></param>
         /// <param name="defaultValue"></param>
@@ -730,7 +730,7 @@ namespace TapeLabelStudioLegacySupport.XmlSettings
         public string ReadText(string section, string defaultValue = null, params object[] args) => ReadText(GetNode(section), defaultValue, false, args);
 
         /// <summary>
-        /// Reads the text (InnerXml) from the specified section
+        /// Reads the decoded text from the specified section
         /// </summary>
         /// <param name="section"></param>
         /// <param name="defaultValue"></param>
@@ -740,7 +740,7 @@ namespace TapeLabelStudioLegacySupport.XmlSettings
         public string ReadText(string section, string defaultValue, bool defaultValueForEmptyString = false, params object[] args) => ReadText(GetNode(section), defaultValue, defaultValueForEmptyString, args);
 
         /// <summary>
-        /// Reads the text (InnerXml) from the specified section
+        /// Reads the decoded text from the specified section
         /// </summary>
         /// <param name="section"></param>
         /// <param name="defaultValue"></param>
@@ -752,7 +752,9 @@ namespace TapeLabelStudioLegacySupport.XmlSettings
             string result = defaultValue;
             if (section != null)
             {
-                result = section.InnerXml.Trim();
+                // Text is decoded (InnerText); content with child elements is returned as raw
+                // InnerXml.
+                result = (section.SelectSingleNode("*") == null ? section.InnerText : section.InnerXml).Trim();
                 // A value wrapped in CDATA is returned without the wrapper; the closing "]]>" is
                 // only removed when it is at the very end.
                 if (result.IndexOf("<![CDATA[", StringComparison.Ordinal) == 0)

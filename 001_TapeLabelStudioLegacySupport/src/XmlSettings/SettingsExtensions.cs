@@ -250,9 +250,9 @@ namespace TapeLabelStudioLegacySupport.XmlSettings
                 return defaultValue;
             try
             {
-                // Every character except digits and commas is dropped, so "{X=3, Y=-4}" reads as
-                // (3,4): signs are lost.
-                var cleanedInput = Regex.Replace(s, "[^0-9,]", string.Empty);
+                // Every character except digits, commas and minus signs is dropped, so "{X=3, Y=-4}"
+                // reads as (3,-4).
+                var cleanedInput = Regex.Replace(s, "[^0-9,-]", string.Empty);
                 var numbers = cleanedInput.Split(',');
                 return new Point(int.Parse(numbers[0]), int.Parse(numbers[1]));
             }

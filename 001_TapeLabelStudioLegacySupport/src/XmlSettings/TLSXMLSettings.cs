@@ -27,12 +27,13 @@ namespace TapeLabelStudioLegacySupport.XmlSettings
 
         protected bool WriteMeta(string field, string languageCode, string? value)
         {
-            // Writing a non-English value first seeds the English slot if empty, so the English
-            // fallback in ReadMeta is never blank.
+            // Writing a non-English value first seeds an empty English slot with the English value
+            // ReadMeta finds (or this value if none), so dropping the older keys below loses nothing.
             if (languageCode != "en" &&
                 string.IsNullOrEmpty(ReadString("Meta/en/" + field)))
             {
-                WriteString("Meta/en/" + field, value);
+                string? english = ReadMeta(field, "en");
+                WriteString("Meta/en/" + field, string.IsNullOrEmpty(english) ? value : english);
             }
 
             // Drops the older English keys so the value just written is the one read back.

@@ -199,9 +199,7 @@ namespace TapeLabels.Classes.ColorStyle
 
         public void SetForegroundColorByPosition(int i, Color color)
         {
-            // Unlike the background setter, this one passes "Text" as an extra argument to
-            // WriteColor.
-            if (WriteColor($"ColorStyle/Colors/Identifier/ByPosition/Position_{i}/ForegroundColor", color, "Text")) { ReBuildCache(); }
+            if (WriteColor($"ColorStyle/Colors/Identifier/ByPosition/Position_{i}/ForegroundColor", color)) { ReBuildCache(); }
         }
 
         public void RemoveForegroundColorByPosition(int i)
@@ -216,7 +214,7 @@ namespace TapeLabels.Classes.ColorStyle
 
         public void SetBorderColorByPosition(int i, Color color)
         {
-            if (WriteColor($"ColorStyle/Colors/Identifier/ByPosition/Position_{i}/BorderColor", color, "Text")) { ReBuildCache(); }
+            if (WriteColor($"ColorStyle/Colors/Identifier/ByPosition/Position_{i}/BorderColor", color)) { ReBuildCache(); }
         }
 
         public void RemoveBorderColorByPosition(int i)

@@ -25,11 +25,12 @@ namespace TapeLabels.Classes.TLS
         }
         protected bool WriteMeta(string field, string languageCode, string value)
         {
-            // The first value written in any language also seeds the English entry, so English
-            // readers and the fallback chain in ReadMeta find something.
+            // The first value written in another language seeds an empty English entry with the
+            // English value ReadMeta finds (or this value if none), so English readers keep theirs.
             if (languageCode != "en" && string.IsNullOrEmpty(ReadString($"Meta/en/{field}", null)))
             {
-                WriteString($"Meta/en/{field}", value);
+                string english = ReadMeta(field, "en");
+                WriteString($"Meta/en/{field}", string.IsNullOrEmpty(english) ? value : english);
             }
 
             // Old English entries are removed so a later read cannot fall back to a stale value
