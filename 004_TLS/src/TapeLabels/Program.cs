@@ -218,7 +218,8 @@ namespace TapeLabels
 
             var gSec = new MutexSecurity();
             gSec.AddAccessRule(noUserWithFullAccess);
-            GlobalMutex.SetAccessControl(gSec);
+            // Mutex access rules exist on Windows only; elsewhere the mutex keeps its default access.
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT) GlobalMutex.SetAccessControl(gSec);
 
             // This must be set before any window exists. SetUnhandledExceptionMode throws once a
             // control has been created.
