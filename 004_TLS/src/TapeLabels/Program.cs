@@ -55,14 +55,15 @@ namespace TapeLabels
             get
             {
                 // {0} is the product name and {1} is the version, filled in with string.Format.
-                return
+                // TAPELABELS_UPDATE_URL, when set, replaces the address (e.g. a stand-in server on this machine).
+                return Environment.GetEnvironmentVariable("TAPELABELS_UPDATE_URL") ??
                     "https://products.vendor.example/update/?product={0}&version={1}&source=Program";
             }
         }
 
         public static string ErrorUrl
         {
-            get { return "https://products.vendor.example/errorreport/"; }
+            get { return Environment.GetEnvironmentVariable("TAPELABELS_ERROR_URL") ?? "https://products.vendor.example/errorreport/"; }
         }
 
         public static SettingsForm Settingsform { get; set; }
