@@ -231,17 +231,23 @@ namespace TapeLabels
             // the other thread.
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // Mono's WinForms posts every await continuation to the thread that first made a
+            // WindowsFormsSynchronizationContext; making one here keeps them off the splash thread.
+            _ = new WindowsFormsSynchronizationContext();
 
             // The splash runs its own message loop on a separate STA thread so it keeps painting
-            // while MainForm is built. SplashScreen stays null until this thread runs its
-            // constructor.
+            // while MainForm is built. MainForm reports progress to it, so it is built only once
+            // the splash is shown (two threads drawing at once also crash Mono's GDI+).
+            var splashShown = new ManualResetEventSlim();
             var ss = new Thread(() =>
             {
                 SplashScreen = new SplashScreen();
+                SplashScreen.Shown += (sender, e) => splashShown.Set();
                 Application.Run(SplashScreen);
             });
             ss.SetApartmentState(ApartmentState.STA);
             ss.Start();
+            splashShown.Wait();
 
             _mainform = new MainForm { ShowInTaskbar = true, StartupArguments = args };
             Application.Run(_mainform);
