@@ -85,6 +85,10 @@ namespace TapeLabels.Tests
             List<string> fills = Fills(document.CreatePdfDocument("c", "a", "t", "s", false, -1))[0];
             // "AAB000": the first A takes the colour of position 1, the second the colour of A.
             Assert.Equal(new[] { Lime, Red }, fills.Where(fill => fill == Lime || fill == Red));
+
+            // A text colour set by position is read back when the label is drawn.
+            ((TLSBarcodeLabel)document.Labels[0]).ColorStyle.SetForegroundColorByPosition(2, System.Drawing.Color.Blue);
+            Assert.Contains("0 0 1", Fills(document.CreatePdfDocument("c", "a", "t", "s", false, -1))[0]);
         }
     }
 }

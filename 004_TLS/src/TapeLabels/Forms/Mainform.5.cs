@@ -109,10 +109,9 @@ namespace TapeLabels.Forms
 				}
 				while (File.Exists(newfile));
 				TLSXMLColorStyle clone = TLSXMLColorStyle.Clone(newfile, setts);
-				// The English display name gets the same "Copy n of" prefix as the file, so the
-				// clone is told apart in the list; it falls back to the file name when no Name_en
-				// is stored.
-				clone.WriteString("Scheme", "Copy " + ((copyNumber > 1) ? (copyNumber.ToString() + " ") : "") + "of " + setts.ReadString("Scheme", Path.GetFileNameWithoutExtension(setts.Filename), "Name_en", Array.Empty<object>()), "Name_en");
+				// The display name in the UI language gets the same "Copy n of" prefix as the file,
+				// so the clone is told apart in the list.
+				clone.SetName(this.GetLocalizationIsoCode(), "Copy " + ((copyNumber > 1) ? (copyNumber.ToString() + " ") : "") + "of " + setts.GetName(this.GetLocalizationIsoCode()));
 				// Subscribing keeps the clone's edits reported like those of loaded styles.
 				clone.SettingsChanged += this.lbColorStyles_setts_SettingsChanged;
 				this.ColorStylesBindingList.Add(clone);
@@ -215,7 +214,7 @@ namespace TapeLabels.Forms
 				while (File.Exists(newfile));
 				TLSXMLBorderStyle clone = TLSXMLBorderStyle.Clone(newfile, setts);
 				clone.SettingsChanged += this.lbBorderStyles_setts_SettingsChanged;
-				clone.WriteString("Scheme", "Copy " + ((copyNumber > 1) ? (copyNumber.ToString() + " ") : "") + "of " + setts.ReadString("Scheme", Path.GetFileNameWithoutExtension(setts.Filename), "Name_en", Array.Empty<object>()), "Name_en");
+				clone.SetName(this.GetLocalizationIsoCode(), "Copy " + ((copyNumber > 1) ? (copyNumber.ToString() + " ") : "") + "of " + setts.GetName(this.GetLocalizationIsoCode()));
 				this.BorderStylesBindingList.Add(clone);
 			}
 			else if (sender == this.rbBorderStyleOpenDir)

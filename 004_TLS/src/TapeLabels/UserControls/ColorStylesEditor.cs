@@ -195,7 +195,7 @@ namespace TapeLabels.UserControls
 			}
 			if (toolStripMenuItem == miSetBackgroundColor)
 			{
-				Color? color = ExtendedColorDialog.GetColor(selectedSetting.GetBackgroundColorByContent(listBox.SelectedItems[0].ToString()), MainForm);
+				Color? color = ExtendedColorDialog.GetColor(flag ? selectedSetting.GetBackgroundColorByContent(listBox.SelectedItems[0].ToString()) : selectedSetting.GetBackgroundColorByPosition(int.Parse(listBox.SelectedItems[0].ToString())), MainForm);
 				if (color == null)
 				{
 					return;
@@ -218,7 +218,7 @@ namespace TapeLabels.UserControls
 			}
 			else if (toolStripMenuItem == miSetBorderColor)
 			{
-				Color? color = ExtendedColorDialog.GetColor(selectedSetting.GetBorderColorByContent(listBox.SelectedItems[0].ToString()), MainForm);
+				Color? color = ExtendedColorDialog.GetColor(flag ? selectedSetting.GetBorderColorByContent(listBox.SelectedItems[0].ToString()) : selectedSetting.GetBorderColorByPosition(int.Parse(listBox.SelectedItems[0].ToString())), MainForm);
 				if (color == null)
 				{
 					return;
@@ -237,7 +237,7 @@ namespace TapeLabels.UserControls
 			}
 			else if (toolStripMenuItem == miSetTextColor)
 			{
-				Color? color = ExtendedColorDialog.GetColor(selectedSetting.GetForegroundColorByContent(listBox.SelectedItems[0].ToString()), MainForm);
+				Color? color = ExtendedColorDialog.GetColor(flag ? selectedSetting.GetForegroundColorByContent(listBox.SelectedItems[0].ToString()) : selectedSetting.GetForegroundColorByPosition(int.Parse(listBox.SelectedItems[0].ToString())), MainForm);
 				if (color == null)
 				{
 					return;

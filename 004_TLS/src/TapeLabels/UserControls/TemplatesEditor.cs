@@ -513,9 +513,8 @@ public class TemplatesEditor : TLSUserControl
         } while (File.Exists(newFilename));
 
         TLSXMLTemplate template = BaseSettings<TLSXMLTemplate>.Clone(newFilename, selectedTemplate);
-        // The display name gets the same "Copy N of" prefix as the file; if the template has no
-        // Name entry, the source file name without its extension is used.
-        template.WriteString("Template", "Copy " + (copyNumber > 1 ? copyNumber + " " : "") + "of " + selectedTemplate.ReadString("Template", Path.GetFileNameWithoutExtension(selectedTemplate.Filename), "Name"), "Name");
+        // The display name in the UI language gets the same "Copy N of" prefix as the file.
+        template.SetName(MainForm.GetLocalizationIsoCode(), "Copy " + (copyNumber > 1 ? copyNumber + " " : "") + "of " + selectedTemplate.GetName(MainForm.GetLocalizationIsoCode()));
         _templateBindingList.Add(template);
     }
 
