@@ -96,7 +96,8 @@ namespace TapeLabels.Forms
 				string RunningMessage = GetLocalizedText("Language/Messages/AddingLabelsToAdvancedViewStatus", "Adding labels to advanced view... {0}%");
 				RunningActions++;
 
-				List<string> sections = CurrentLabelFile.ReadSections();
+				// Only the item_ sections hold labels; InfoLabel, BorderStyles and ColorStyles sit beside them.
+				List<string> sections = CurrentLabelFile.ReadSections().Where(section => section.StartsWith("item_")).ToList();
 				Dictionary<Guid, TLSXMLColorStyle> colorstyleguids = new();
 				Dictionary<Guid, TLSXMLBorderStyle> borderstyleguids = new();
 				// List change events are off during the bulk add so the grid is not refreshed once
