@@ -12,6 +12,8 @@ using System.Windows.Forms;
 using TapeLabels.Classes;
 using TapeLabels.Forms;
 
+[assembly: InternalsVisibleTo("TapeLabels.Tests")]
+
 namespace TapeLabels
 {
     internal static class Program
