@@ -301,7 +301,7 @@ namespace TapeLabels.Forms
         {
             LogService.Log("CheckUpdates", true);
 
-            Uri url = new Uri(string.Format(Program.UpdateUrl, Program.UpdateName, Uri.EscapeDataString(Program.RawVersion)));
+            Uri url = new Uri(string.Format(Program.UpdateUrl, Program.UpdateName, Program.RawVersion));
             try
             {
                 Settings newversion;
