@@ -84,10 +84,10 @@ namespace TapeLabels.Forms
 			btnOk = new Button { Name = "btnOk", Text = "OK", DialogResult = DialogResult.OK, Anchor = AnchorStyles.Bottom | AnchorStyles.Right, Location = new Point(325, 170), Size = new Size(75, 23) };
 			btnOk.Click += btnOk_Click;
 			btnCancel = new Button { Name = "btnCancel", Text = "Cancel", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Bottom | AnchorStyles.Right, Location = new Point(406, 170), Size = new Size(75, 23) };
+			ClientSize = new Size(494, 205);
 			Controls.AddRange(new Control[] { lblLineWidth, udLinewidth, lblStyle, cbBorderstyle, lblBorderColor, panelBorderColorPreview, btnSelectBorderColor, btnOk, btnCancel });
 			CancelButton = btnCancel;
 			BackColor = Color.White;
-			ClientSize = new Size(494, 205);
 			FormBorderStyle = FormBorderStyle.FixedDialog;
 			MaximizeBox = false;
 			MinimizeBox = false;
