@@ -119,8 +119,10 @@ namespace System.Windows.Forms
 			foreach (var host in Tabs.SelectMany(t => t.Panels).SelectMany(p => p.Items).OfType<RibbonHost>().Where(h => h.HostedControl != null))
 			{
 				// The designer may add the control to the form after handing it to the host; take it back.
+				// Mono's form then lists it while the ribbon still does too, so both let go of it first.
 				if (host.HostedControl.Parent != this)
 				{
+					host.HostedControl.Parent?.Controls.Remove(host.HostedControl);
 					Controls.Remove(host.HostedControl);
 					Controls.Add(host.HostedControl);
 				}
