@@ -22,6 +22,7 @@ namespace TapeLabels.Forms
 			FormBorderStyle = FormBorderStyle.FixedDialog;
 			MaximizeBox = MinimizeBox = ShowInTaskbar = false;
 			StartPosition = FormStartPosition.CenterParent;
+			Name = "AboutForm";
 			Text = "About " + Program.Name;
 		}
 	}

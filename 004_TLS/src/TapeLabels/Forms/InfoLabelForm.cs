@@ -29,6 +29,7 @@ namespace TapeLabels.Forms
 			FormBorderStyle = FormBorderStyle.FixedDialog;
 			MaximizeBox = MinimizeBox = ShowInTaskbar = false;
 			StartPosition = FormStartPosition.CenterParent;
+			Name = "InfoLabelForm";
 			Text = "Info label";
 		}
 

@@ -42,6 +42,7 @@ namespace TapeLabels.Forms
 			FormBorderStyle = FormBorderStyle.FixedDialog;
 			MaximizeBox = MinimizeBox = ShowInTaskbar = false;
 			StartPosition = FormStartPosition.CenterParent;
+			Name = "SettingsForm";
 			Text = "Settings";
 		}
 

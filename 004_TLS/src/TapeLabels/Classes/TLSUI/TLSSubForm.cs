@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 using TapeLabels.Forms;
@@ -18,6 +19,15 @@ namespace TapeLabels.Classes.TLSUI
 		public TLSSubForm(MainForm owner)
 		{
 			MainForm = owner;
+		}
+
+		/// <summary>
+		/// A dialog takes its texts from the language file (Language/Controls/&lt;form name&gt;), like the main window.
+		/// </summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			MainForm?.LocalizeContainer(this);
+			base.OnLoad(e);
 		}
 
 		/// <summary>
