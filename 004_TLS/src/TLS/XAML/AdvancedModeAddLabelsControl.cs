@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using TLS.Classes;
-using TLS.Classes.ViewModels.AdvancedMode;
 using MouseEventArgs = System.Windows.Input.MouseEventArgs;
 
 namespace TLS.XAML

@@ -23,7 +23,6 @@ using TLS.XAML.Components;
 using Point = System.Windows.Point;
 using Rectangle = System.Windows.Shapes.Rectangle;
 using Zoom = PdfSharp.Windows.Zoom;
-using TLS.Classes.Media;
 
 namespace TLS.XAML;
 
@@ -139,9 +138,9 @@ public partial class AdvancedModeControl
 
             case nameof(ViewModel.RefreshPreview):
             case nameof(ViewModel.Labels):
-            case nameof(ViewModel.IsSelected):
-            case nameof(ViewModel.Identifier):
-            case nameof(ViewModel.MediaType):
+            case nameof(PrintedBarcodeLabel.IsSelected):
+            case nameof(PrintedBarcodeLabel.Identifier):
+            case nameof(PrintedBarcodeLabel.MediaType):
             case null:
                 RefreshPreview();
                 break;

@@ -1,5 +1,4 @@
 using System.Diagnostics.CodeAnalysis;
-using TLS.Classes.UserSettingsFolder;
 using TLS.Classes.ViewModels;
 
 namespace TLS.XAML;

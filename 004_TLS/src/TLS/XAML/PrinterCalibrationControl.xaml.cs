@@ -3,7 +3,6 @@ using PdfSharp.Drawing;
 using PdfSharp.Windows;
 using TLS.Classes;
 using TLS.Classes.Labels;
-using TLS.Classes.Styles;
 using TLS.Classes.ViewModels;
 using TLS.Properties;
 using TLS.XAML.Components;

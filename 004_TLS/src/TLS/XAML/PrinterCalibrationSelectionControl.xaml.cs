@@ -4,7 +4,6 @@ using MaterialDesignThemes.Wpf;
 using PdfSharp.Drawing;
 using PdfSharp.Windows;
 using TLS.Classes;
-using TLS.Classes.Styles;
 using TLS.Classes.ViewModels;
 using TLS.XAML.Components;
 

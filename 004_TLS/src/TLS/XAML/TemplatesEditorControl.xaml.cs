@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using TLS.Classes;
-using TLS.Classes.Styles;
 using TLS.Classes.ViewModels;
 
 namespace TLS.XAML;

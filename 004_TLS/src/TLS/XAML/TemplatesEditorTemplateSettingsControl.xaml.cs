@@ -7,7 +7,6 @@ using System.Windows.Input;
 using PdfSharp.Drawing;
 using TLS.Classes;
 using TLS.Classes.Labels;
-using TLS.Classes.Styles;
 using TLS.Classes.ViewModels;
 using TLS.XAML.Components;
 using Zoom = PdfSharp.Windows.Zoom;

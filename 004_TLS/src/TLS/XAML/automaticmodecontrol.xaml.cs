@@ -5,7 +5,6 @@ using PdfSharp.Drawing;
 using System.Windows.Input;
 using TLS.Classes.Labels;
 using System.Windows;
-using TLS.Classes.Enums;
 using TLS.Classes.Services;
 using TLS.Classes.ViewModels;
 

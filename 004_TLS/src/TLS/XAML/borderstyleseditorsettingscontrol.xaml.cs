@@ -7,7 +7,6 @@ using TLS.XAML.Components;
 using TLS.Classes.Labels;
 using System.Windows;
 using System.Windows.Input;
-using TLS.Classes.Enums;
 using TLS.Classes.ViewModels;
 using PdfSharp.Windows;
 using TLS.Classes.Extensions;

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Windows;
 using PdfSharp.Drawing;
+using TLS.Classes.BorderStyles;
+using TLS.Classes.Extensions;
 using TLS.Classes.InfoLabels;
 using TLS.Classes.Json;
 using TLS.Classes.Labels;
@@ -49,17 +51,17 @@ namespace TLS.Classes.Alignments
     public double Height { get => Label.RenderedAt.Height; }
 
     /// <summary>
-    /// One step is LabelWidth plus left and right padding plus SpacingX. For example 60 + 2 + 2 + 3
-    /// = 67 mm, so OffsetX 2 gives 134 mm; an OffsetX of 0 gives 0.
+    /// The label's left edge on the page: the template's and the printer's left offsets plus one
+    /// OffsetNextColumn per step. For example 15 + 0 + 2 * 67 = 149 mm; a label drawn alone
+    /// (IsOnPage false) sits at 0.
     /// </summary>
-    public double OffsetXmm { get => Template.LabelWidth * OffsetX + (Template.PaddingLeft * OffsetX) + (Template.PaddingRight * OffsetX) + (Template.SpacingX * OffsetX); }
+    public double OffsetXmm { get => IsOnPage ? Template.OverallOffsetX + LabelDocument.PrinterMarginLeft + Template.OffsetNextColumn * OffsetX : 0; }
     public double OffsetXxu { get => XUnit.FromMillimeter(OffsetXmm); }
 
     /// <summary>
-    /// The vertical step follows the same rule with LabelHeight, top and bottom padding, and
-    /// SpacingY.
+    /// The vertical position follows the same rule with the top offsets and OffsetNextRow.
     /// </summary>
-    public double OffsetYmm { get => Template.LabelHeight * OffsetY + (Template.PaddingTop * OffsetY) + (Template.PaddingBottom * OffsetY) + (Template.SpacingY * OffsetY); }
+    public double OffsetYmm { get => IsOnPage ? Template.OverallOffsetY + LabelDocument.PrinterMarginTop + Template.OffsetNextRow * OffsetY : 0; }
     public double OffsetYxu { get => XUnit.FromMillimeter(OffsetYmm); }
 
     public double BoxOffsetXxu { get => XUnit.FromMillimeter(Template.OffsetBoxX); }
@@ -72,10 +74,45 @@ namespace TLS.Classes.Alignments
     public double BoxOffsetYxu { get => XUnit.FromMillimeter(Template.LetterBoxHeight); }
 
     /// <summary>
-    /// This is the only settable member; the draw functions treat it as the textbox height in page
+    /// Set from the template; the draw functions treat it as the textbox height in page
     /// units.
     /// </summary>
     public double BoxHeightxu { get; set; }
+
+    /// <summary>
+    /// False for a label drawn alone at the origin of a label-sized surface.
+    /// </summary>
+    public bool IsOnPage { get; set; } = true;
+
+    /// <summary>
+    /// Zero-based place of the label on its page.
+    /// </summary>
+    public int LabelIndex { get; set; }
+
+    public double BarcodeOffsetXmm { get => Template.BarcodeOffsetX; }
+    public double BarcodeWidthmm { get => Template.BarcodeWidth; }
+
+    /// <summary>
+    /// The template's identifier font; it converts to an XFont where one is drawn with, and its
+    /// Name and Size seed the layouts that size the text themselves.
+    /// </summary>
+    public LabelFont LabelFont { get => Template.LabelFont; }
+    public XFont MediaTypeFont { get => _mediaTypeFont ??= Template.MediaTypeFont.ToXFont(); }
+    public XFont CustomTextFont { get => _customTextFont ??= Template.CustomTextFont.ToXFont(); }
+    private XFont? _mediaTypeFont, _customTextFont;
+
+    /// <summary>
+    /// The media-type box takes the colour style's media-type colours, white on black by default.
+    /// </summary>
+    public XBrush MediaTypeBackgroundBrush { get => new XSolidBrush((Label.ColorStyle?.Data?.MediaTypeColors?.BackgroundColor ?? System.Drawing.Color.White).ToXColor()); }
+    public XBrush MediaTypeForegroundBrush { get => new XSolidBrush((Label.ColorStyle?.Data?.MediaTypeColors?.ForegroundColor ?? System.Drawing.Color.Black).ToXColor()); }
+    public XPen MediaTypeBorderPen { get => new XPen((Label.ColorStyle?.Data?.MediaTypeColors?.BorderColor ?? System.Drawing.Color.Black).ToXColor()); }
+
+    /// <summary>
+    /// Draws the barcode: graphics, text, left, top, width and height in mm, and the label whose
+    /// colour and options apply.
+    /// </summary>
+    public Action<XGraphics, string, double, double, double, double, ColoredLabel> DrawBarcode { get; set; } = (_, _, _, _, _, _, _) => { };
 
     public AlignmentDrawParameters(LabelDocument labelDocument, XGraphics graphics, ColoredLabel label, XFont font, XMatrix matrix, List<ColoredLabel> labels, List<ColorStyleContainer> colorContainer, BorderStyle borderStyle, XPoint[,] labelCoordinates, string letters, System.Drawing.Color backgroundColor, System.Drawing.Color barcodeToColor, System.Drawing.Color textboxToColor, bool stretchBarcode, bool useChecksum, bool antialiasingLabel, bool antialiasingBarcode, double zoomFactor, Thickness padding, Size spacing, Template template, List<IInfoLabelElement> elements, int rows, int columns, int labelcount, int offsetX, int offsetY, double boxHeightxu)
     {

@@ -38,7 +38,7 @@ namespace TLS.Classes.Alignments
             // the label or leave a gap.
             if (parameters.Template.UsingMediaType && !string.IsNullOrWhiteSpace(parameters.Label.MediaType))
             {
-                letterBoxLeftX -= parameters.BoxHeightxu.Point;
+                letterBoxLeftX -= parameters.BoxHeightxu;
             }
 
             XBrush fontBrush = new XSolidBrush(parameters.Label.ColorStyle.Data.GetDefaultForegroundColor().ToXColor());
@@ -66,7 +66,7 @@ namespace TLS.Classes.Alignments
 
                 using (Pen letterBoxPen = new Pen(borderColor))
                 {
-                    parameters.Graphics.DrawRectangle(letterBoxPen, letterBoxRect);
+                    parameters.Graphics.DrawRectangle(letterBoxPen.ToXPen(), letterBoxRect);
                 }
 
                 // Rebuilt at full box size just before the text is centred in it.

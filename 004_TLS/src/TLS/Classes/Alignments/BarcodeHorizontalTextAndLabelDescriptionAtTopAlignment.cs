@@ -46,7 +46,7 @@ namespace TLS.Classes.Alignments
                 // One extra square box for the media type. For example, with a 6-character
                 // identifier and 20 pt boxes, the row starts 140 pt left of the right edge instead
                 // of 120 pt.
-                letterBoxStartX -= parameters.BoxHeightxu.Point;
+                letterBoxStartX -= parameters.BoxHeightxu;
             }
 
             // Text and border colors are defined as the default
@@ -86,7 +86,7 @@ namespace TLS.Classes.Alignments
                 parameters.Graphics.DrawRectangle(backgroundBrush, identifierCharBox);
                 // The border is drawn after the fill so that the fill does not cover it.
                 using (System.Drawing.Pen pen = new System.Drawing.Pen(borderColor))
-                    parameters.Graphics.DrawRectangle(pen, identifierCharBox);
+                    parameters.Graphics.DrawRectangle(pen.ToXPen(), identifierCharBox);
 
                 // Calculate the rectangle that will be drawn to.  It needs to be a font size bigger than is drawn initially, DrawString wouldn't fit in the same area, and then the string is resized down
                 identifierCharBox = new PdfSharp.Drawing.XRect(identifierCharBox.Left, identifierCharBox.Top, parameters.BoxHeightxu, parameters.BoxHeightxu);

@@ -55,7 +55,7 @@ namespace TLS.Classes.Alignments
                 parameters.Graphics.DrawRectangle(backgroundBrush, identifierCharBox);
                 // The border is drawn after the fill so that the fill does not cover it.
                 using (System.Drawing.Pen pen = new System.Drawing.Pen(borderColor))
-                    parameters.Graphics.DrawRectangle(pen, identifierCharBox);
+                    parameters.Graphics.DrawRectangle(pen.ToXPen(), identifierCharBox);
 
                 // Calculate the rectangle that will be drawn to.  It needs to be a font size bigger than is drawn initially, DrawString wouldn't fit in the same area, and then the string is resized down
                 identifierCharBox = new PdfSharp.Drawing.XRect(identifierCharBox.Left, identifierCharBox.Top, parameters.BoxWidthxu, parameters.BoxHeightxu);

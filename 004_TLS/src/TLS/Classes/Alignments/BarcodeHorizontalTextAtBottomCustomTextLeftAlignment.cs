@@ -1,5 +1,4 @@
 using System;
-using Dymo;
 using PdfSharp.Drawing;
 using TLS.Classes.Extensions;
 
@@ -17,12 +16,12 @@ public class BarcodeHorizontalTextAtBottomCustomTextLeftAlignment : BaseAlignmen
     /// The GUID is the persisted key for this layout, so changing it breaks stored references to
     /// it.
     /// </summary>
-    public Guid UniqueId => Guid.Parse("{BE11168F-E1CE-4ED3-85CC-F1729EF7A620}");
-    public AlignmentFilter Filter => AlignmentFilter.HasBarcode | AlignmentFilter.HasCustomText;
+    public override Guid UniqueId => Guid.Parse("{BE11168F-E1CE-4ED3-85CC-F1729EF7A620}");
+    public override AlignmentFilter Filter => AlignmentFilter.HasBarcode | AlignmentFilter.HasCustomText;
 
     #endregion
 
-    public void Draw(AlignmentDrawParameters parameters)
+    public override void Draw(AlignmentDrawParameters parameters)
     {
         // Without a colour style there is no brush, and an empty identifier leaves nothing to
         // anchor the layout, so nothing is drawn, not even the barcode.

@@ -1,5 +1,4 @@
 using System;
-using Dymo;
 using PdfSharp.Drawing;
 using TLS.Classes.Extensions;
 
@@ -17,12 +16,12 @@ public class BarcodeHorizontalTextAtBottomCustomTextRightAlignment : BaseAlignme
     /// The GUID is the persisted key for this layout, so changing it breaks stored references to
     /// it.
     /// </summary>
-    public Guid UniqueId => Guid.Parse("{70922CDE-6302-471D-A3DF-F482775F756C}");
-    public AlignmentFilter Filter => AlignmentFilter.HasBarcode | AlignmentFilter.HasCustomText;
+    public override Guid UniqueId => Guid.Parse("{70922CDE-6302-471D-A3DF-F482775F756C}");
+    public override AlignmentFilter Filter => AlignmentFilter.HasBarcode | AlignmentFilter.HasCustomText;
 
     #endregion
 
-    public void Draw(AlignmentDrawParameters parameters)
+    public override void Draw(AlignmentDrawParameters parameters)
     {
         // Without a colour style or an identifier the whole label, barcode included, is skipped.
         if ( parameters.Label.ColorStyle is null || string.IsNullOrEmpty(parameters.Label.Identifier) ) return;

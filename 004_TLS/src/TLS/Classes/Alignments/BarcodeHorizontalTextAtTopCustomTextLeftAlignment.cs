@@ -1,5 +1,4 @@
 using System;
-using Dymo;
 using PdfSharp.Drawing;
 using TLS.Classes.Extensions;
 
@@ -17,12 +16,12 @@ public class BarcodeHorizontalTextAtTopCustomTextLeftAlignment : BaseAlignment, 
     /// The GUID is the persisted key for this layout, so changing it breaks stored references to
     /// it.
     /// </summary>
-    public Guid UniqueId => Guid.Parse("{6B064E9D-B8BF-42AD-ADF1-35DA9CD450B4}");
-    public AlignmentFilter Filter => AlignmentFilter.HasBarcode | AlignmentFilter.HasCustomText;
+    public override Guid UniqueId => Guid.Parse("{6B064E9D-B8BF-42AD-ADF1-35DA9CD450B4}");
+    public override AlignmentFilter Filter => AlignmentFilter.HasBarcode | AlignmentFilter.HasCustomText;
 
     #endregion
 
-    public void Draw(AlignmentDrawParameters parameters)
+    public override void Draw(AlignmentDrawParameters parameters)
     {
         if ( parameters.Label.ColorStyle is null || string.IsNullOrEmpty(parameters.Label.Identifier) ) return;
 

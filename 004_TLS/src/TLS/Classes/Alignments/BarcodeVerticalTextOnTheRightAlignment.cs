@@ -48,7 +48,7 @@ public class BarcodeVerticalTextOnTheRightAlignment : BaseAlignment
             parameters.Graphics.DrawRectangle(brush, boxRectangle);
             using (var borderPen = new Pen(scissorLineColor))
             {
-                parameters.Graphics.DrawRectangle(borderPen, boxRectangle);
+                parameters.Graphics.DrawRectangle(borderPen.ToXPen(), boxRectangle);
             }
             // Saving first lets Restore undo the rotation before the next box.
             var state = parameters.Graphics.Save();

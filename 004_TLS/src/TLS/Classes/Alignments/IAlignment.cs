@@ -15,6 +15,7 @@ namespace TLS.Classes.Alignments
     HasText = 0,
     HasBarcode = 1,
     HasLabelDescription = 2,
+    HasCustomText = 4,
   }
 
   /// <summary>

@@ -12,7 +12,7 @@ namespace TLS.Classes.Alignments
         /// <summary>
         /// Gets the unique identifier for this alignment
         /// </summary>
-        public Guid UniqueId
+        public override Guid UniqueId
         {
             get { return Guid.Parse("{53309763-25B9-4C4F-9306-A15142CDCB34}"); }
         }
@@ -20,7 +20,7 @@ namespace TLS.Classes.Alignments
         /// <summary>
         /// Gets the alignment filter to use when matching profiles to an alignment
         /// </summary>
-        public AlignmentFilter Filter
+        public override AlignmentFilter Filter
         {
             get { return AlignmentFilter.HasCustomText; }
         }
@@ -29,7 +29,7 @@ namespace TLS.Classes.Alignments
         /// Draws the label
         /// </summary>
         /// <param name="parameters">Label drawing parameters</param>
-        public void Draw(AlignmentDrawParameters parameters)
+        public override void Draw(AlignmentDrawParameters parameters)
         {
             // Without a colour style there is no foreground colour to draw with, so the label is
             // left blank.

@@ -13,7 +13,6 @@ using TLS.Classes.Labels;
 using TLS.Classes.Localization;
 using TLS.Classes.Meta;
 using TLS.Classes.UndoRedo;
-using TLS.Windows;
 
 namespace TLS.Classes.InfoLabels
 {

@@ -29,7 +29,7 @@ namespace TLS.Classes.Json
         private WindowState _mainWindowState;
         private BaseTheme _theme;
         private ProxyServerSettings _proxyServerSettings = new ProxyServerSettings();
-        private bool _languageAutoDetect;
+        private bool _languageAutoDetect = true;
         private Guid? _languageId;
         private GridLength _automaticModeSplitterPosition;
         private GridLength _advancedModeSplitterPosition;
@@ -146,8 +146,8 @@ namespace TLS.Classes.Json
         }
 
         /// <summary>
-        /// The attribute does not initialise the field, so a new instance starts with false until a
-        /// value is assigned or loaded.
+        /// The attribute does not initialise the field, so the field starts true as well: new settings
+        /// detect the language until one is picked.
         /// </summary>
         [DefaultValue(true)]
         public bool LanguageAutoDetect

@@ -53,30 +53,30 @@ public partial class Language : NotifyPropertyChanged
             : text;
     }
 
-    public static async Task<MessageBoxCustomButton?> ShowLocalizedMessage(UiTranslationItem textTitle, List<MessageBoxCustomButton> buttons, MessageBoxImage icon, string[] textargs)
+    public static async Task<MessageBoxCustomButton?> ShowLocalizedMessage(UiTranslationItem textTitle, List<MessageBoxCustomButton> buttons, MessageBoxImage icon, params string[] textargs)
     {
-        return await MessageBoxControl.ShowDialog(ResolveArgs(textTitle.Text ?? string.Empty, textargs).CleanupText(), textTitle.Title, buttons, icon);
+        return await MessageBoxControl.ShowDialog(ResolveArgs(textTitle.Text ?? string.Empty, textargs).CleanupText(), textTitle.Title, buttons, icon, null);
     }
 
-    public static async Task<MessageBoxCustomButton?> ShowLocalizedMessage(UiTranslationItem textTitle, List<MessageBoxCustomButton> buttons, MessageBoxImage icon, TextTitleArgs textTitleArgs)
+    public static async Task<MessageBoxCustomButton?> ShowLocalizedMessage(UiTranslationItem textTitle, List<MessageBoxCustomButton> buttons, MessageBoxImage image, TextTitleArgs textTitleArgs)
     {
         var title = ResolveArgs(textTitle.Title ?? string.Empty, textTitleArgs.TitleArgs).CleanupText();
-        return await MessageBoxControl.ShowDialog(ResolveArgs(textTitle.Text ?? string.Empty, textTitleArgs.TextArgs).CleanupText(), title, buttons, icon);
+        return await MessageBoxControl.ShowDialog(ResolveArgs(textTitle.Text ?? string.Empty, textTitleArgs.TextArgs).CleanupText(), title, buttons, image, null);
     }
 
-    public static async Task<MessageBoxResult?> ShowLocalizedMessage(UiTranslationItem textTitle, MessageBoxButton buttons, MessageBoxImage icon, string[] textargs)
+    public static async Task<MessageBoxResult?> ShowLocalizedMessage(UiTranslationItem textTitle, MessageBoxButton buttons = MessageBoxButton.OK, MessageBoxImage icon = MessageBoxImage.Warning, params string[] textargs)
     {
-        return await MessageBoxControl.ShowDialog(ResolveArgs(textTitle.Text ?? string.Empty, textargs).CleanupText(), textTitle.Title, buttons, icon);
+        return await MessageBoxControl.ShowDialog(ResolveArgs(textTitle.Text ?? string.Empty, textargs).CleanupText(), textTitle.Title, buttons, icon, null);
     }
 
-    public static async Task<MessageBoxResult?> ShowLocalizedExpandableMessage(UiTranslationItem textTitle, MessageBoxButton buttons, MessageBoxImage icon, string expandableMessage, string[] textargs)
+    public static async Task<MessageBoxResult?> ShowLocalizedExpandableMessage(UiTranslationItem textTitle, MessageBoxButton buttons = MessageBoxButton.OK, MessageBoxImage messageBoxImage = MessageBoxImage.Error, string? expanderContent = null, params string[] textargs)
     {
-        return await MessageBoxControl.ShowDialog(ResolveArgs(textTitle.Text ?? string.Empty, textargs).CleanupText(), textTitle.Title, buttons, icon, expandableMessage);
+        return await MessageBoxControl.ShowDialog(ResolveArgs(textTitle.Text ?? string.Empty, textargs).CleanupText(), textTitle.Title, buttons, messageBoxImage, expanderContent);
     }
 
-    public static async Task<MessageBoxResult?> ShowLocalizedMessage(UiTranslationItem textTitle, MessageBoxButton buttons, PackIconKind icon, string[] textargs)
+    public static async Task<MessageBoxResult?> ShowLocalizedMessage(UiTranslationItem textTitle, MessageBoxButton buttons, PackIconKind icon, params string[] textargs)
     {
-        return await MessageBoxControl.ShowDialog(ResolveArgs(textTitle.Text ?? string.Empty, textargs).CleanupText(), textTitle.Title, buttons, icon);
+        return await MessageBoxControl.ShowDialog(ResolveArgs(textTitle.Text ?? string.Empty, textargs).CleanupText(), textTitle.Title, buttons, icon, null);
     }
 
     [GeneratedRegex(@"(?<={)\d+(?=})")]

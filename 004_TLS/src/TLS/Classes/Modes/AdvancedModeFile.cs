@@ -3,9 +3,9 @@ using TLS.Properties;
 namespace TLS.Classes.Modes;
 
 /// <summary>
-/// Loaded and saved through SignableJsonFile, with AutomaticMode as its content type.
+/// Loaded and saved through SignableJsonFile, with AdvancedMode as its content type.
 /// </summary>
 [UsedImplicitly]
-public class AdvancedModeFile : Json.SignableJsonFile<AutomaticMode>
+public class AdvancedModeFile : Json.SignableJsonFile<AdvancedMode>
 {
 }

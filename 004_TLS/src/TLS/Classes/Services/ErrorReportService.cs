@@ -17,7 +17,7 @@ namespace TLS.Classes.Services
 			var dictionary = new Dictionary<string, string> {
 				{ "Product", Statics.UpdateName},
 				{ "Version", Statics.RawVersion},
-				{ "MaxEdition", LicensingService2.MaxEdition.ToString()},
+				{ "MaxEdition", Statics.MaxEdition.ToString()},
 				{ "TimestampUTC", DateTime.UtcNow.ToString(CultureInfo.InvariantCulture) },
 				{ "IncludeLogs", viewModel.IncludeLogs.ToString() },
 				{ "Comments", viewModel.Comments },
@@ -64,7 +64,7 @@ namespace TLS.Classes.Services
 					}
 					catch (Exception ex2)
 					{
-						dictionary.Add("EventlogEntryError", "Unable to add log entries from Application log: " + ex2.Message);
+						dictionary["EventlogEntryError"] += " / Unable to add log entries from Application log: " + ex2.Message;
 					}
 				}
 			}

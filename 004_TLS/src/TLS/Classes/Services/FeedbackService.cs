@@ -25,7 +25,7 @@ namespace TLS.Classes.Services
             {
                 { "Product", Statics.UpdateName },
                 { "Version", Statics.RawVersion },
-                { "MaxEdition", LicensingService2.MaxEdition.ToString() },
+                { "MaxEdition", Statics.MaxEdition.ToString() },
                 { "TimestampUTC", DateTime.UtcNow.ToString(System.Globalization.CultureInfo.InvariantCulture) },
                 { "IncludeLogs", viewModel.IncludeLogs.ToString() },
                 { "Comments", viewModel.Comments },

@@ -140,6 +140,7 @@ namespace TLS.Classes.Services
             Statics.MaxEdition = maxEdition;
             Statics.ActiveLicenses = licenseTerms;
             Statics.Licensed = licensed;
+            LicenseStatics.Instance.Refresh();
             return licensed;
         }
 

@@ -145,7 +145,7 @@ public static class OutputService
                     var pageSize = labelDocument.Template!.Data!.GetPageSize(labelDocument.Labels.Count,
                         labelDocument.StartPosition);
                     // The Home edition outputs only the first page, whatever the document holds.
-                    var pagesToPrint = LicensingService2.MaxEdition == Edition.Home ? 1 : labelDocument.Pages;
+                    var pagesToPrint = Statics.MaxEdition == Edition.Home ? 1 : labelDocument.Pages;
                     for (var i = 0; i < pagesToPrint; i++) {
                         // Progress is set before each page is built, so it reaches (n-1)/n and
                         // never 100 inside the loop; with 4 pages it shows 0, 25, 50, 75.
@@ -220,7 +220,7 @@ public static class OutputService
                                 title,
                                 info,
                                 infopage,
-                                LicensingService2.MaxEdition == Edition.Home ? 1 : -1)
+                                Statics.MaxEdition == Edition.Home ? 1 : -1)
                             .Save(filename ?? saveFileDialog.FileName);
                         ModalProgressViewModel.Instance.ProgressState = TaskbarItemProgressState.None;
                         args.Session.Close(false);

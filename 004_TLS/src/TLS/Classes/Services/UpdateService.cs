@@ -105,7 +105,7 @@ public static class UpdateService
             handler.Proxy = hwProxy;
             handler.UseProxy = true;
         }
-        else if (proxyServerSettings.ProxyServerUsage == ProxyServerUsage.AutomaticallyUseSystemSettings)
+        else if (proxyServerSettings.ProxyServerUsage == ProxyServerUsage.AutoProxy)
         {
             var hwProxy = WebRequest.GetSystemWebProxy();
             hwProxy.Credentials = CredentialCache.DefaultCredentials;

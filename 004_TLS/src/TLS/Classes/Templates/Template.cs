@@ -523,6 +523,16 @@ namespace TLS.Classes.Templates
         }
 
         /// <summary>
+        /// The template's name in the given language, from the first metadata entry for it; the
+        /// template's own name when there is none.
+        /// </summary>
+        public string GetName(string languageCode)
+        {
+            var metaData = MetaData.FirstOrDefault(item => item.Language == languageCode);
+            return string.IsNullOrWhiteSpace(metaData?.Name) ? Name : metaData.Name;
+        }
+
+        /// <summary>
         /// Converts a page size string to a human-readable formatted string.
         /// </summary>
         /// <param name="pagesize">The page size string to convert. Can be a standard page size name (e.g., "A4", "Letter"), 

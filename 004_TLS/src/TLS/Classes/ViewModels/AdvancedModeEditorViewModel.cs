@@ -44,12 +44,12 @@ public class AdvancedModeEditorViewModel : PreviewWindowViewModel, IModeEditorVi
     /// </summary>
     public ICommand ExportCommand => new DelegateCommand(async () =>
     {
-        await OutputService.Export(LabelDocument);
+        await OutputService.Export(LabelDocument, true);
     });
 
     public ICommand PrintCommand => new DelegateCommand(async () =>
     {
-        await OutputService.Print(LabelDocument);
+        await OutputService.Print(LabelDocument, true);
     });
 
     #endregion

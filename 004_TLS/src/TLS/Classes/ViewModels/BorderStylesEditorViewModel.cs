@@ -6,7 +6,6 @@ using TLS.Classes.Helpers;
 using TLS.Classes.Json;
 using TLS.Classes.Localization;
 using TLS.Classes.Services;
-using TLS.Classes.Utilities;
 using TLS.Classes.ViewModels.Shared;
 using TLS.Components.ColorPicker.Models;
 

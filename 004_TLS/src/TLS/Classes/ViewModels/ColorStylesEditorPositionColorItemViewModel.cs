@@ -182,7 +182,7 @@ namespace TLS.Classes.ViewModels
             get
             {
                 var result = new DelegateCommand(
-                    delegate
+                    delegate ()
                     {
                         // The parent command receives the position as its parameter so one parent
                         // command can serve every row.
@@ -200,7 +200,7 @@ namespace TLS.Classes.ViewModels
             get
             {
                 var result = new DelegateCommand(
-                    delegate
+                    delegate ()
                     {
                         _parentViewModel.ClearPositionBackgroundColorCommand.Execute(Position);
                     }
@@ -215,7 +215,7 @@ namespace TLS.Classes.ViewModels
             get
             {
                 var result = new DelegateCommand(
-                    delegate
+                    delegate ()
                     {
                         _parentViewModel.SetPositionTextColorCommand.Execute(Position);
                     }
@@ -231,7 +231,7 @@ namespace TLS.Classes.ViewModels
             get
             {
                 var result = new DelegateCommand(
-                    delegate
+                    delegate ()
                     {
                         _parentViewModel.ClearPositionTextColorCommand.Execute(Position);
                     }
@@ -246,7 +246,7 @@ namespace TLS.Classes.ViewModels
             get
             {
                 var result = new DelegateCommand(
-                    delegate
+                    delegate ()
                     {
                         _parentViewModel.SetPositionBorderColorCommand.Execute(Position);
                     }
@@ -262,7 +262,7 @@ namespace TLS.Classes.ViewModels
             get
             {
                 var result = new DelegateCommand(
-                    delegate
+                    delegate ()
                     {
                         _parentViewModel.ClearPositionBorderColorCommand.Execute(Position);
                     }

@@ -131,7 +131,7 @@ public class LabelDescriptionsEditorViewModel : BaseViewModel
         try
         {
             // The picked name is reused in the error message so a failed import names its file.
-            await FileService.OpenTlsFileFromFilename(filename, SettingsType.InfoLabel);
+            await FileService.OpenTlsFileFromFilename(filename, SettingsType.LabelDescription);
         }
         catch (Exception ex)
         {

@@ -106,7 +106,7 @@ public class LabelLetterViewModel(PreviewWindowViewModel previewWindowViewModel)
     public bool IsVariable
     {
         get => this.LabelLetterMode == LabelLetterMode.Variable;
-        // Clearing the flag always selects Character, whatever mode was set before.
-        set => this.LabelLetterMode = value ? LabelLetterMode.Variable : LabelLetterMode.Character;
+        // Clearing the flag always selects Fixed, whatever mode was set before.
+        set => this.LabelLetterMode = value ? LabelLetterMode.Variable : LabelLetterMode.Fixed;
     }
 }

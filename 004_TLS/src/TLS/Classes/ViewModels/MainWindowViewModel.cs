@@ -10,9 +10,6 @@ using TLS.Classes.Localization;
 using TLS.Classes.Services;
 using TLS.Classes.ViewModels.Shared;
 using TLS.Classes.ViewModels.WelcomePage;
-using TLS.Classes.ViewModels.WelcomePage.EulaWindow;
-using TLS.Classes.ViewModels.WelcomePage.LicenseWindow;
-using TLS.Classes.ViewModels.WelcomePage.UpdateWindow;
 using TLS.XAML;
 
 namespace TLS.Classes.ViewModels;
@@ -65,6 +62,7 @@ public class MainWindowViewModel : BaseViewModel, IDisposable
         // The editor view models are shared instances, so each control is bound to the same state
         // the rest of the program sees.
         _automaticModeControl = new AutomaticModeControl(AutomaticModeEditorViewModel.Instance);
+        Classes.ViewModels.WelcomePage.WelcomePageViewModel.Instance.LoadWelcomePageElements();
         WelcomePageControl = new WelcomePageControl { DataContext = Classes.ViewModels.WelcomePage.WelcomePageViewModel.Instance };
         _advancedModeControl = new AdvancedModeControl(AdvancedModeEditorViewModel.Instance);
         _colorStylesEditorControl = new ColorStylesEditorControl { DataContext = ColorStylesEditorViewModel.Instance };

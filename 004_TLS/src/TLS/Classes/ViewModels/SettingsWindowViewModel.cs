@@ -1,10 +1,7 @@
 using System;
 using System.Windows;
 using TLS.Classes.ViewModels.Shared;
-using TLS.Classes.ViewModels.Winforms;
-using TLS.Static;
 using TLS.Classes.Localization;
-using TLS.Classes.Updates;
 using TLS.XAML;
 using NLog;
 using TLS.Classes.Helpers;

@@ -1,5 +1,4 @@
 using TLS.Classes.ViewModels.Shared;
-using TLS.Static;
 
 namespace TLS.Classes.ViewModels
 {

@@ -11,14 +11,12 @@ using System.Windows.Input;
 using MaterialDesignThemes.Wpf;
 using TLS.Classes.BorderStyles;
 using TLS.Classes.ColorStyles;
-using TLS.Classes.Drawing.BarcodeTools;
 using TLS.Classes.Extensions;
 using TLS.Classes.Helpers;
 using TLS.Classes.Json;
 using TLS.Classes.LabelDescriptions;
 using TLS.Classes.Labels;
 using TLS.Classes.Localization;
-using TLS.Classes.Printing;
 using TLS.Classes.Templates;
 using TLS.Classes.ViewModels.Shared;
 using TLS.XAML;
@@ -26,8 +24,6 @@ using TLS.Classes.Alignments;
 using TLS.Classes.Meta;
 using System.Runtime;
 using Microsoft.Win32;
-using TLS.Classes.Editing;
-using TLS.Static;
 
 namespace TLS.Classes.ViewModels
 {

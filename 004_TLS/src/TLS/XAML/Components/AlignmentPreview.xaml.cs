@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using PdfSharp.Windows;
 using TLS.Classes.Alignments;
-using TLS.Classes.Extensions.Math;
 using TLS.Classes.ViewModels;
 
 namespace TLS.XAML.Components

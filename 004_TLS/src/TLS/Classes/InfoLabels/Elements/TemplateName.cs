@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Text.RegularExpressions;
+using PdfSharp.Drawing;
 using TLS.Annotations;
 using TLS.Classes.Labels;
 using TLS.Classes.Localization;
@@ -8,21 +9,24 @@ using TLS.Classes.Localization;
 namespace TLS.Classes.InfoLabels.Elements;
 
 [UsedImplicitly]
-public class TemplateName : BasicInfoLabelElement, IInfoLabelRegexElement
+public class TemplateNameElement : BasicInfoLabelElement, IInfoLabelRegexElement
 {
-    public string DisplayName { get; set; }
-    public string EditorInsertVariable { get; set; } = "{TN}";
+    public override string DisplayName { get; set; }
+    public string PatternVariable { get; set; } = "{TN}";
     /// <summary>
     /// Matches "{TN}" in any case.
     /// </summary>
     public string RegexPattern => @"({tn})";
     public RegexOptions RegexOptions => RegexOptions.IgnoreCase;
-    public bool IsEditable => false;
+    public override bool IsEditable => false;
+    public string Type => nameof(TemplateNameElement);
 
-    public string Replacement(string variableFound, LabelDocument labelDocument, GroupCollection groups)
+    public double Width(LabelDocument d, XGraphics g, XFont f, XRect r) => g.MeasureString(GetValue(d), f).Width;
+
+    public double Height(LabelDocument d, XGraphics g, XFont f, XRect r) => g.MeasureString(GetValue(d), f).Height;
+
+    public string GetValue(LabelDocument labelDocument)
     {
-        if ( groups.Count == 0 || string.IsNullOrEmpty(groups[0].Value) ) return string.Empty;
-
         // The name is localized to the UI language. A missing document or template gives an empty
         // string.
         try { return labelDocument?.Template?.Data.GetName(LanguageStatics.GetLocalizationIsoCode()) ?? string.Empty; }

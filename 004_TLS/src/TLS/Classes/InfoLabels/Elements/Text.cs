@@ -1,6 +1,8 @@
 using System.ComponentModel;
 using System.Threading.Tasks;
+using PdfSharp.Drawing;
 using TLS.Annotations;
+using TLS.Classes.Labels;
 using TLS.Classes.ViewModels;
 using TLS.XAML;
 
@@ -8,10 +10,10 @@ namespace TLS.Classes.InfoLabels.Elements;
 
 /// <summary>
 /// A free-text element. The text entered in the dialog becomes both its shown name and the text
-/// inserted into the label.
+/// inserted into the label (PatternVariable, which is also its value).
 /// </summary>
 [UsedImplicitly]
-public class Text : BasicInfoLabelElement, IEditableInfoLabelElement
+public class TextElement : BasicInfoLabelElement, IEditableInfoLabelElement, IInfoLabelElement
 {
     private string _displayName;
     private string _editorInsertVariable = string.Empty;
@@ -30,12 +32,12 @@ public class Text : BasicInfoLabelElement, IEditableInfoLabelElement
         if ( obj is not bool returnValue || !returnValue ) return false;
 
         DisplayName           = viewModel.Text;
-        EditorInsertVariable  = viewModel.Text;
+        PatternVariable       = viewModel.Text;
 
         return true;
     }
 
-    public string DisplayName
+    public override string DisplayName
     {
         get => _displayName;
         set
@@ -48,7 +50,7 @@ public class Text : BasicInfoLabelElement, IEditableInfoLabelElement
         }
     }
 
-    public string EditorInsertVariable
+    public string PatternVariable
     {
         get => _editorInsertVariable;
         set
@@ -56,9 +58,17 @@ public class Text : BasicInfoLabelElement, IEditableInfoLabelElement
             if ( _editorInsertVariable == value ) return;
             _editorInsertVariable = value;
 
-            OnPropertyChanged(nameof(EditorInsertVariable));
+            OnPropertyChanged(nameof(PatternVariable));
         }
     }
 
-    public bool IsEditable => true;
+    public override bool IsEditable => true;
+
+    public string Type => nameof(TextElement);
+
+    public string GetValue(LabelDocument labelDocument) => PatternVariable ?? string.Empty;
+
+    public double Width(LabelDocument d, XGraphics g, XFont f, XRect r) => g.MeasureString(GetValue(d), f).Width;
+
+    public double Height(LabelDocument d, XGraphics g, XFont f, XRect r) => g.MeasureString(GetValue(d), f).Height;
 }

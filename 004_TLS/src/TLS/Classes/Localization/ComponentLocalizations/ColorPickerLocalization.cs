@@ -1,5 +1,3 @@
-using TLS.Classes.Localization.DefaultItems;
-
 namespace TLS.Classes.Localization.ComponentLocalizations;
 
 /// <summary>

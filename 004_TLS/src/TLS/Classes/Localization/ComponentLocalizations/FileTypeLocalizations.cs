@@ -1,5 +1,4 @@
 using TLS.Classes.Extensions;
-using TLS.Classes.TemplateBuilding;
 
 namespace TLS.Classes.Localization.ComponentLocalizations;
 

@@ -7,8 +7,6 @@ using TLS.Classes.Extensions;
 using TLS.Classes.Helpers;
 using TLS.Classes.Labels;
 using TLS.Classes.Localization;
-using TLS.Classes.Memos;
-using TLS.Classes.Projects;
 using TLS.Classes.Services;
 using TLS.Classes.Templates;
 
@@ -175,6 +173,7 @@ namespace TLS.Classes.ViewModels.Shared
                 OnPropertyChanged(nameof(HighlightedLabel));
                 OnPropertyChanged(nameof(GhostLabelWhatsThisVisibility));
                 OnPropertyChanged(nameof(OnlyEditableLabelsSelected));
+                OnPropertyChanged(nameof(TrialLabelWhatsThisVisibility));
             }
         }
 
@@ -232,9 +231,9 @@ namespace TLS.Classes.ViewModels.Shared
         public PageButtonViewModel PreviousPageButtons { get; set; }
 
         /// <summary>
-        /// The order matters here. The info text reads MaximumPages, then RefreshPreview raises
-        /// every property, and only after that do the navigation tooltips and can-execute states
-        /// follow the new page.
+        /// The order matters here. The info text reads MaximumPages, then RefreshPreview redraws
+        /// the page, and only after that do the navigation tooltips and can-execute states follow
+        /// the new page.
         /// </summary>
         public int CurrentPage
         {
@@ -457,9 +456,13 @@ namespace TLS.Classes.ViewModels.Shared
         }
 
         /// <summary>
-        /// A null property name tells WPF bindings that all properties changed, which recomputes
-        /// every derived visibility.
+        /// Raised under its own name, which the preview code-behinds wait for to redraw; the
+        /// selection-dependent visibility is recomputed with it.
         /// </summary>
-        public void RefreshPreview() => OnPropertyChanged(null);
+        public void RefreshPreview()
+        {
+            OnPropertyChanged(nameof(RefreshPreview));
+            OnPropertyChanged(nameof(OnlyEditableLabelsSelected));
+        }
     }
 }

@@ -84,7 +84,7 @@ namespace TLS.Classes.ViewModels.WelcomePage
         {
             get
             {
-                return new DelegateCommand(() => { Size = Size == WelcomePageCardSize.Small ? WelcomePageCardSize.Large : WelcomePageCardSize.Small; });
+                return new DelegateCommand(() => { Size = Size == WelcomePageCardSize.Small ? WelcomePageCardSize.Medium : WelcomePageCardSize.Small; });
             }
         }
 

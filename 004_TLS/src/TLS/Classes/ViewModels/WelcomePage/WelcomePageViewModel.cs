@@ -50,6 +50,50 @@ public class WelcomePageViewModel : BaseViewModel
         }
     }
 
+    /// <summary>
+    /// Builds the cards once, in the order and with the size and visibility saved in
+    /// UserSettings.WelcomePageItemSettings. Cards without a saved entry (first start, or new in
+    /// this version) keep their default place after the saved ones.
+    /// </summary>
+    public void LoadWelcomePageElements()
+    {
+        if (WelcomePageElements is not null)
+            return;
+
+        // Default order; each card has its own view model type, which is how a card finds its
+        // control (WelcomePageCardBaseViewModel.OwnerControl).
+        var cards = new List<WelcomePageCardBaseControl>
+        {
+            new AutomaticModeCardControl { DataContext = new AutomaticModeCardViewModel() },
+            new AdvancedModeCardControl { DataContext = new AdvancedModeCardViewModel() },
+            new LastDocumentsCardControl { DataContext = new LastDocumentsCardViewModel() },
+            new LicenseCardControl { DataContext = LicenseCardViewModel.Instance },
+            new CheckUpdatesCardControl { DataContext = CheckUpdatesCardViewModel.Instance },
+            new NewsCardControl { DataContext = NewsCardViewModel.Instance },
+            new ReadTheDocumentationCardControl { DataContext = new ReadTheDocumentationCardViewModel() },
+            new AddHiddenItemCardControl { DataContext = new AddHiddenItemCardViewModel() },
+        };
+
+        var settings = UserSettings.WelcomePageItemSettings ?? [];
+        // Size and visibility are set while WelcomePageElements is still null, so the settings
+        // being read are not written back card by card.
+        foreach (var card in cards)
+        {
+            var setting = settings.FirstOrDefault(item => item.ItemType == card.GetType().Name);
+            if (setting == null)
+                continue;
+            var viewModel = (WelcomePageCardBaseViewModel)card.DataContext;
+            viewModel.Size = setting.Size;
+            viewModel.Visibility = setting.Visibility;
+        }
+
+        WelcomePageElements = new ObservableCollection<WelcomePageCardBaseControl>(cards
+            .Select((card, index) => (card, index, setting: settings.FirstOrDefault(item => item.ItemType == card.GetType().Name)))
+            .OrderBy(item => item.setting == null ? 1 : 0)
+            .ThenBy(item => item.setting?.Order ?? item.index)
+            .Select(item => item.card));
+    }
+
     public void UpdateSettings()
     {
         if (WelcomePageElements is null)

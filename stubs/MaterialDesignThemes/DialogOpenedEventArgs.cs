@@ -1,0 +1,12 @@
+// Stand-in for MaterialDesignThemes.Wpf.DialogOpenedEventArgs: gives the opened dialog's session.
+namespace MaterialDesignThemes.Wpf;
+
+public class DialogOpenedEventArgs : EventArgs
+{
+    public DialogOpenedEventArgs(DialogSession session)
+    {
+        Session = session;
+    }
+
+    public DialogSession Session { get; }
+}
