@@ -782,7 +782,7 @@ namespace TapeLabels.Forms
             CurrentPagePreview.ZoomPercent = GetNewZoom(CurrentPagePreview.ZoomPercent, e.Delta > 0);
             StatusBar.UpdateStatusBar();
 
-            ((HandledMouseEventArgs)e).Handled = true;
+            if (e is HandledMouseEventArgs handled) handled.Handled = true;
         }
 
         private void pagePreview_MouseWheel(object sender, MouseEventArgs e)
@@ -802,7 +802,7 @@ namespace TapeLabels.Forms
                 pagePreview.vScrollBar.Value = Math.Min(pagePreview.vScrollBar.Maximum, Math.Max(pagePreview.vScrollBar.Minimum, pagePreview.vScrollBar.Value - e.Delta / 2));
             }
 
-            ((HandledMouseEventArgs)e).Handled = true;
+            if (e is HandledMouseEventArgs handled) handled.Handled = true;
         }
 
         /// <summary>
