@@ -671,6 +671,7 @@ namespace TapeLabels.UserControls
                     AdvancedViewLabelsBindingList[lbAdvancedViewLabels.SelectedIndex].MediaType = hasMediaType ? t.Text.Right(2) : string.Empty;
                     AdvancedViewLabelsBindingList[lbAdvancedViewLabels.SelectedIndex].Validity = TLSValidityType.NeedsValidation;
                     lbAdvancedViewLabels.Refresh();
+                    t.LostFocus -= tbRenameAdvancedViewLabel_LostFocus;
                     lbAdvancedViewLabels.Controls.Remove(t);
                     t.Dispose();
                     SettingsChanged?.Invoke(this, new EventArgs());
@@ -679,6 +680,7 @@ namespace TapeLabels.UserControls
                 return;
             }
 
+            t.LostFocus -= tbRenameAdvancedViewLabel_LostFocus;
             lbAdvancedViewLabels.Controls.Remove(t);
             t.Dispose();
         }
