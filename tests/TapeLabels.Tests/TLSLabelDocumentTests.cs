@@ -90,5 +90,31 @@ namespace TapeLabels.Tests
             ((TLSBarcodeLabel)document.Labels[0]).ColorStyle.SetForegroundColorByPosition(2, System.Drawing.Color.Blue);
             Assert.Contains("0 0 1", Fills(document.CreatePdfDocument("c", "a", "t", "s", false, -1))[0]);
         }
+
+        [Fact]
+        public async Task AdvancedOptionsStretchTheBarcodeAndSetTheSmoothing()
+        {
+            TLSLabelDocument document = await Document(1, 0);
+            // The barcode's width: from the left of its first bar (the first rectangle after the background) to the right of its last.
+            double BarcodeWidth(TLSAdvancedOptions options)
+            {
+                document.Labels[0].AdvancedOptions = options;
+                var stream = new MemoryStream();
+                document.CreatePdfDocument("c", "a", "t", "s", false, -1).Save(stream, false);
+                List<double[]> bars = ContentReader.ReadContent(PdfReader.Open(stream, PdfDocumentOpenMode.Import).Pages[0]).OfType<COperator>().Where(op => op.OpCode.Name == "re")
+                    .Select(op => op.Operands.Select(o => o is CReal r ? r.Value : ((CInteger)o).Value).ToArray()).Skip(1).TakeWhile(bar => bar[2] < 5).ToList();
+                return bars.Last()[0] + bars.Last()[2] - bars[0][0];
+            }
+            // "AAB000L8" with start and stop takes 160 points; stretched it takes the whole barcode area, 65.45 mm wide.
+            Assert.Equal(160, BarcodeWidth(TLSAdvancedOptions.None), 0);
+            Assert.Equal(185.5, BarcodeWidth(TLSAdvancedOptions.StretchBarcode), 0);
+
+            var gfx = PdfSharp.Drawing.XGraphics.FromPdfPage(new PdfDocument().AddPage());
+            document.RenderPage(0, gfx);
+            Assert.Equal(PdfSharp.Drawing.XSmoothingMode.None, gfx.SmoothingMode);
+            document.Labels[0].AdvancedOptions = TLSAdvancedOptions.AntialiasingLabel;
+            document.RenderPage(0, gfx);
+            Assert.Equal(PdfSharp.Drawing.XSmoothingMode.AntiAlias, gfx.SmoothingMode);
+        }
     }
 }

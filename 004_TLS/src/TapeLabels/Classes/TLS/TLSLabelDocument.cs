@@ -119,6 +119,7 @@ namespace TapeLabels.Classes.TLS
             TLSXMLColorStyle style = label?.ColorStyle;
             if (Template == null || style == null) return;
             XRect rect = new XRect(x, y, Mm(Template.LabelWidth), Mm(Template.LabelHeight));
+            gfx.SmoothingMode = Smoothing(label, TLSAdvancedOptions.AntialiasingLabel);
             gfx.DrawRectangle(Brush(style.DefaultBackgroundColor), rect);
             if (label is TLSInfoLabel info)
             {
@@ -239,8 +240,9 @@ namespace TapeLabels.Classes.TLS
         }
 
         /// <summary>
-        /// Code 39 of identifier and media type over the whole area; with UseChecksum the modulo
-        /// 43 check character is appended.
+        /// Code 39 of identifier and media type over the whole area with StretchBarcode, else at its
+        /// own width (16 points a character with start and stop) centred in it; with UseChecksum the
+        /// modulo 43 check character is appended.
         /// </summary>
         private static void DrawBarcode(TLSBarcodeLabel label, XGraphics gfx, XRect area)
         {
@@ -249,7 +251,10 @@ namespace TapeLabels.Classes.TLS
             {
                 text += Code39Characters[text.Sum(c => Code39Characters.IndexOf(c)) % 43];
             }
+            if (!label.AdvancedOptions.HasFlag(TLSAdvancedOptions.StretchBarcode)) area.Inflate((Math.Min((text.Length + 2) * 16, area.Width) - area.Width) / 2, 0);
+            gfx.SmoothingMode = Smoothing(label, TLSAdvancedOptions.AntialiasingBarcode);
             gfx.DrawBarCode(new Code3of9Standard(text, area.Size) { TextLocation = TextLocation.None }, Brush(label.ColorStyle.BarcodeColor), area.Location);
+            gfx.SmoothingMode = Smoothing(label, TLSAdvancedOptions.AntialiasingLabel);
         }
 
         /// <summary>
@@ -309,6 +314,8 @@ namespace TapeLabels.Classes.TLS
         private static double Mm(double millimetres) => XUnit.FromMillimeter(millimetres).Point;
 
         private static XBrush Brush(Color color) => new XSolidBrush(color.ToXColor());
+
+        private static XSmoothingMode Smoothing(TLSLabelBase label, TLSAdvancedOptions flag) => label.AdvancedOptions.HasFlag(flag) ? XSmoothingMode.AntiAlias : XSmoothingMode.None;
 
         private static XFont Font(TLSLabelFont font) => new XFont(font.Name, font.Size, (XFontStyleEx)font.Style);
 
