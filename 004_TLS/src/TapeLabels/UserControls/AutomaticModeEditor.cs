@@ -58,6 +58,15 @@ namespace TapeLabels.UserControls
             boxBorderStyle.BindingContext = new BindingContext();
             boxBorderStyle.DataSource = MainForm.BorderStylesBindingList;
 
+            // Under Mono a bound combo drops its selection when its list changes (a style cloned or
+            // deleted): the style selected before is selected again, or the first when it is gone.
+            TLSXMLColorStyle colorStyle = null;
+            TLSXMLBorderStyle borderStyle = null;
+            boxColorStyle.SelectedIndexChanged += (sender, e) => colorStyle = boxColorStyle.SelectedSetting ?? colorStyle;
+            boxBorderStyle.SelectedIndexChanged += (sender, e) => borderStyle = boxBorderStyle.SelectedSetting ?? borderStyle;
+            MainForm.ColorStylesBindingList.ListChanged += (sender, e) => boxColorStyle.SelectedIndex = Math.Max(MainForm.ColorStylesBindingList.IndexOf(colorStyle), Math.Min(0, boxColorStyle.Items.Count - 1));
+            MainForm.BorderStylesBindingList.ListChanged += (sender, e) => boxBorderStyle.SelectedIndex = Math.Max(MainForm.BorderStylesBindingList.IndexOf(borderStyle), Math.Min(0, boxBorderStyle.Items.Count - 1));
+
             nudLabelsToPrint.MouseWheel += MainForm.Form1_MouseWheel;
             boxAlignment.MouseWheel += MainForm.Form1_MouseWheel;
             boxColorStyle.MouseWheel += MainForm.Form1_MouseWheel;
