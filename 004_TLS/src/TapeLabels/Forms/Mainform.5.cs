@@ -125,7 +125,7 @@ namespace TapeLabels.Forms
 				}
 				// Uses the name in the current UI language for the confirmation text, falling back
 				// to the file name.
-				string schemeName = setts.ReadString("Scheme", Path.GetFileNameWithoutExtension(setts.Filename), "Name_" + this.GetLocalizationIsoCode(), Array.Empty<object>());
+				string schemeName = string.IsNullOrEmpty(setts.GetName(this.GetLocalizationIsoCode())) ? Path.GetFileNameWithoutExtension(setts.Filename) : setts.GetName(this.GetLocalizationIsoCode());
 				if (this.ShowLocalizedMessage(Language.Language_Messages_DeleteFile_Path, Language.Language_Messages_DeleteFile_DefaultText, Language.Language_Messages_DeleteFile_DefaultTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question, new object[]
 				{
 					schemeName
@@ -232,7 +232,7 @@ namespace TapeLabels.Forms
 				{
 					return;
 				}
-				string schemeName = setts.ReadString("Scheme", Path.GetFileNameWithoutExtension(setts.Filename), "Name_" + this.GetLocalizationIsoCode(), Array.Empty<object>());
+				string schemeName = string.IsNullOrEmpty(setts.GetName(this.GetLocalizationIsoCode())) ? Path.GetFileNameWithoutExtension(setts.Filename) : setts.GetName(this.GetLocalizationIsoCode());
 				if (this.ShowLocalizedMessage(Language.Language_Messages_DeleteFile_Path, Language.Language_Messages_DeleteFile_DefaultText, Language.Language_Messages_DeleteFile_DefaultTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question, new object[]
 				{
 					schemeName
