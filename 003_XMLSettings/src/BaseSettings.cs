@@ -332,6 +332,8 @@ namespace XMLSettings
 			// Restores the state of the last load or flush, so edits made since then are
 			// discarded.
 			XmlDoc.LoadXml(_unchangedInnerXml);
+			// What a subclass builds from the XML is rebuilt from the restored XML, as for a clone.
+			AfterClone();
 			ChangeNotification(this, "Undo");
 		}
 

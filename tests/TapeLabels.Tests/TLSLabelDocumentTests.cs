@@ -92,6 +92,24 @@ namespace TapeLabels.Tests
         }
 
         [Fact]
+        public async Task UndoRevertsTheColoursAndBordersTheLabelsAreDrawnWith()
+        {
+            TLSLabelDocument document = await Document(1, 0);
+            TLSXMLColorStyle colorStyle = document.Labels[0].ColorStyle;
+            TLSXMLBorderStyle borderStyle = document.Labels[0].BorderStyle;
+            colorStyle.SetBackgroundColorByPosition(1, System.Drawing.Color.Blue);
+            colorStyle.DefaultBackgroundColor = System.Drawing.Color.Yellow;
+            borderStyle.TopBorder.Width = 2;
+            colorStyle.Undo();
+            borderStyle.Undo();
+            List<string> fills = Fills(document.CreatePdfDocument("c", "a", "t", "s", false, -1))[0];
+            Assert.Contains(Lime, fills);
+            Assert.DoesNotContain("0 0 1", fills);
+            Assert.DoesNotContain("1 1 0", fills);
+            Assert.Equal(0.5, borderStyle.TopBorder.Width);
+        }
+
+        [Fact]
         public async Task AdvancedOptionsStretchTheBarcodeAndSetTheSmoothing()
         {
             TLSLabelDocument document = await Document(1, 0);

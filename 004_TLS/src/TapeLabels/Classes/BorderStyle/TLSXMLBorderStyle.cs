@@ -70,7 +70,7 @@ namespace TapeLabels.Classes.BorderStyle
 		{
 			base.AfterClone();
 			// The clone needs its own border objects. Copied references would still read from and
-			// write to the source settings.
+			// write to the source settings. After an undo new ones drop the old cached values.
 			GetBorders();
 		}
 

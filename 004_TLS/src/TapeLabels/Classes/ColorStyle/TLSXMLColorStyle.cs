@@ -41,7 +41,8 @@ namespace TapeLabels.Classes.ColorStyle
         {
             base.AfterClone();
             // A clone shares no cache with its source, so it builds its own from the copied
-            // settings.
+            // settings; after an undo the cached colours are read again from the restored ones.
+            _fDefaultForegroundColor = _fDefaultBackgroundColor = _fDefaultBorderColor = _fBarcodeColor = _fMediaTypeForegroundColor = _fMediaTypeBackgroundColor = _fMediaTypeBorderColor = null;
             ReBuildCache();
         }
 
