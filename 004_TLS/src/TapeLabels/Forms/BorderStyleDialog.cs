@@ -26,7 +26,7 @@ namespace TapeLabels.Forms
 		private BorderStyle _border;
 
 		/// <summary>
-		/// Must be set before showing; a Width above 20 throws, as in BorderCornerStyleDialog.
+		/// Must be set before showing; a Width above 20 raises the box's Maximum to it.
 		/// </summary>
 		public BorderStyle Border
 		{
@@ -34,6 +34,7 @@ namespace TapeLabels.Forms
 			set
 			{
 				_border = value;
+				udLinewidth.Maximum = Math.Max(udLinewidth.Maximum, (decimal)value.Width);
 				udLinewidth.Value = (decimal)value.Width;
 				cbBorderstyle.SelectedIndex = (int)value.DashStyle;
 				panelBorderColorPreview.BackColor = value.Color;
