@@ -1,6 +1,7 @@
 // Stand-in for the maker's web server, which can't be had here: it answers the WinForms program's
-// update check and stores the error reports it receives. It listens on this machine only.
-// Usage: VendorServer.exe <port> <newest version> <download address> <reports folder>
+// update check, serves the update file at the download address and stores the error reports it
+// receives. It listens on this machine only.
+// Usage: VendorServer.exe <port> <newest version> <download address> <reports folder> [<update file>]
 using System;
 using System.IO;
 using System.Net;
@@ -13,13 +14,14 @@ namespace VendorServer
 	public class VendorServer : IDisposable
 	{
 		private readonly HttpListener _listener = new HttpListener();
-		private readonly string _newestVersion, _downloadUrl, _reportsFolder;
+		private readonly string _newestVersion, _downloadUrl, _reportsFolder, _updateFile;
 
-		public VendorServer(int port, string newestVersion, string downloadUrl, string reportsFolder)
+		public VendorServer(int port, string newestVersion, string downloadUrl, string reportsFolder, string updateFile = null)
 		{
 			_newestVersion = newestVersion;
 			_downloadUrl = downloadUrl;
 			_reportsFolder = reportsFolder;
+			_updateFile = updateFile;
 			Directory.CreateDirectory(reportsFolder);
 			_listener.Prefixes.Add($"http://127.0.0.1:{port}/");
 			_listener.Start();
@@ -28,7 +30,7 @@ namespace VendorServer
 
 		public static void Main(string[] args)
 		{
-			using (new VendorServer(int.Parse(args[0]), args[1], args[2], args[3]))
+			using (new VendorServer(int.Parse(args[0]), args[1], args[2], args[3], args.Length > 4 ? args[4] : null))
 			{
 				Console.WriteLine($"Listening on http://127.0.0.1:{args[0]}/ (update/, errorreport/); Enter stops.");
 				Console.ReadLine();
@@ -50,18 +52,21 @@ namespace VendorServer
 			using (var response = context.Response)
 			{
 				string path = context.Request.Url.AbsolutePath.Trim('/');
-				string answer;
+				string answer = null;
+				byte[] file = null;
 				if (path == "update")
 					answer = UpdateDocument(context.Request.QueryString["product"], context.Request.QueryString["version"]);
 				else if (path == "errorreport" && context.Request.HttpMethod == "POST")
 					answer = StoreReport(new StreamReader(context.Request.InputStream, context.Request.ContentEncoding).ReadToEnd());
+				else if (_updateFile != null && context.Request.Url.AbsolutePath == new Uri(_downloadUrl).AbsolutePath)
+					file = File.ReadAllBytes(_updateFile);
 				else
 				{
 					response.StatusCode = 404;
 					answer = "Not found";
 				}
-				var bytes = Encoding.UTF8.GetBytes(answer);
-				response.ContentType = path == "update" ? "text/xml; charset=utf-8" : "text/plain; charset=utf-8";
+				var bytes = file ?? Encoding.UTF8.GetBytes(answer);
+				response.ContentType = file != null ? "application/octet-stream" : path == "update" ? "text/xml; charset=utf-8" : "text/plain; charset=utf-8";
 				response.OutputStream.Write(bytes, 0, bytes.Length);
 			}
 		}
