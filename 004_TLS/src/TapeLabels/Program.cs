@@ -207,8 +207,8 @@ namespace TapeLabels
         [STAThread]
         private static void Main(string[] args)
         {
-            // PDFsharp finds no fonts of its own on this platform; the failsafe resolver serves the ones it ships.
-            PdfSharp.Fonts.GlobalFontSettings.FontResolver = new PdfSharp.Snippets.Font.FailsafeFontResolver();
+            // PDFsharp finds no fonts of its own on this platform; the resolver serves the system's (fc-match), else the ones PDFsharp ships.
+            PdfSharp.Fonts.GlobalFontSettings.FontResolver = new PdfSharp.Forms.SystemFontResolver();
             // set global mutex so the update installer can check if the program is running
             GlobalMutex = new Mutex(false, GlobalMutexId);
             LocalMutex = new Mutex(false, LocalMutexId);
