@@ -90,5 +90,49 @@ namespace TapeLabels.Tests
             ((TLSBarcodeLabel)document.Labels[0]).ColorStyle.SetForegroundColorByPosition(2, System.Drawing.Color.Blue);
             Assert.Contains("0 0 1", Fills(document.CreatePdfDocument("c", "a", "t", "s", false, -1))[0]);
         }
+
+        [Fact]
+        public async Task UndoRevertsTheColoursAndBordersTheLabelsAreDrawnWith()
+        {
+            TLSLabelDocument document = await Document(1, 0);
+            TLSXMLColorStyle colorStyle = document.Labels[0].ColorStyle;
+            TLSXMLBorderStyle borderStyle = document.Labels[0].BorderStyle;
+            colorStyle.SetBackgroundColorByPosition(1, System.Drawing.Color.Blue);
+            colorStyle.DefaultBackgroundColor = System.Drawing.Color.Yellow;
+            borderStyle.TopBorder.Width = 2;
+            colorStyle.Undo();
+            borderStyle.Undo();
+            List<string> fills = Fills(document.CreatePdfDocument("c", "a", "t", "s", false, -1))[0];
+            Assert.Contains(Lime, fills);
+            Assert.DoesNotContain("0 0 1", fills);
+            Assert.DoesNotContain("1 1 0", fills);
+            Assert.Equal(0.5, borderStyle.TopBorder.Width);
+        }
+
+        [Fact]
+        public async Task AdvancedOptionsStretchTheBarcodeAndSetTheSmoothing()
+        {
+            TLSLabelDocument document = await Document(1, 0);
+            // The barcode's width: from the left of its first bar (the first rectangle after the background) to the right of its last.
+            double BarcodeWidth(TLSAdvancedOptions options)
+            {
+                document.Labels[0].AdvancedOptions = options;
+                var stream = new MemoryStream();
+                document.CreatePdfDocument("c", "a", "t", "s", false, -1).Save(stream, false);
+                List<double[]> bars = ContentReader.ReadContent(PdfReader.Open(stream, PdfDocumentOpenMode.Import).Pages[0]).OfType<COperator>().Where(op => op.OpCode.Name == "re")
+                    .Select(op => op.Operands.Select(o => o is CReal r ? r.Value : ((CInteger)o).Value).ToArray()).Skip(1).TakeWhile(bar => bar[2] < 5).ToList();
+                return bars.Last()[0] + bars.Last()[2] - bars[0][0];
+            }
+            // "AAB000L8" with start and stop takes 160 points; stretched it takes the whole barcode area, 65.45 mm wide.
+            Assert.Equal(160, BarcodeWidth(TLSAdvancedOptions.None), 0);
+            Assert.Equal(185.5, BarcodeWidth(TLSAdvancedOptions.StretchBarcode), 0);
+
+            var gfx = PdfSharp.Drawing.XGraphics.FromPdfPage(new PdfDocument().AddPage());
+            document.RenderPage(0, gfx);
+            Assert.Equal(PdfSharp.Drawing.XSmoothingMode.None, gfx.SmoothingMode);
+            document.Labels[0].AdvancedOptions = TLSAdvancedOptions.AntialiasingLabel;
+            document.RenderPage(0, gfx);
+            Assert.Equal(PdfSharp.Drawing.XSmoothingMode.AntiAlias, gfx.SmoothingMode);
+        }
     }
 }
