@@ -46,7 +46,8 @@ namespace TapeLabels.Forms
 
         /// <summary>
         /// Must be set before showing. The setter needs a non-null value and throws when Width or
-        /// Size lie outside 0 to 20 or DashStyle is above 4.
+        /// Size lie below 0 or DashStyle is above 4; a Width or Size above 20 raises its box's
+        /// Maximum to it.
         /// </summary>
         public BorderCornerStyle BorderCorner
         {
@@ -58,6 +59,7 @@ namespace TapeLabels.Forms
             {
                 _borderCorner = value;
                 this.panelCornerColorPreview.BackColor = this._borderCorner.Color;
+                this.udLinewidth.Maximum = Math.Max(this.udLinewidth.Maximum, (decimal)BorderCorner.Width);
                 this.udLinewidth.Value = (decimal)BorderCorner.Width;
                 this.cbBorderstyle.SelectedIndex = (int)BorderCorner.DashStyle;
                 this.panelCornerColorPreview.BackColor = BorderCorner.Color;
@@ -65,6 +67,7 @@ namespace TapeLabels.Forms
                 // it.
                 this.boxCornerStyle.DataSource = Enum.GetValues(typeof(BorderCornerStyleType));
                 this.boxCornerStyle.SelectedItem = BorderCorner.BorderCornerStyleType;
+                this.udCornersize.Maximum = Math.Max(this.udCornersize.Maximum, (decimal)BorderCorner.Size);
                 this.udCornersize.Value = (decimal)BorderCorner.Size;
             }
         }
