@@ -115,6 +115,9 @@ namespace TapeLabels.Forms
 				// Subscribing keeps the clone's edits reported like those of loaded styles.
 				clone.SettingsChanged += this.lbColorStyles_setts_SettingsChanged;
 				this.ColorStylesBindingList.Add(clone);
+				// Mono's list drops its selection when the list changes; the cloned style is
+				// selected again.
+				this.ColorStylesEditor.lbColorStyles.SelectedSetting = setts;
 			}
 			else if (sender == this.rbColorStyleDelete)
 			{
@@ -138,7 +141,9 @@ namespace TapeLabels.Forms
 						FileSystem.DeleteFile(setts.Filename);
 					}
 					this.ColorStylesBindingList.Remove(setts);
-					// Refreshes the editor because the selection moves after removal.
+					// Mono's list drops its selection here, so the first style is selected; the
+					// editor is refreshed because the selection moves after removal.
+					this.ColorStylesEditor.lbColorStyles.SelectedIndex = Math.Min(0, this.ColorStylesBindingList.Count - 1);
 					this.ColorStylesEditor.lbColorStyles_SelectedIndexChanged(this.ColorStylesEditor.lbColorStyles, EventArgs.Empty);
 				}
 			}
@@ -216,6 +221,7 @@ namespace TapeLabels.Forms
 				clone.SettingsChanged += this.lbBorderStyles_setts_SettingsChanged;
 				clone.SetName(this.GetLocalizationIsoCode(), "Copy " + ((copyNumber > 1) ? (copyNumber.ToString() + " ") : "") + "of " + setts.GetName(this.GetLocalizationIsoCode()));
 				this.BorderStylesBindingList.Add(clone);
+				this.BorderStylesEditor.lbBorderStyles.SelectedSetting = setts;
 			}
 			else if (sender == this.rbBorderStyleOpenDir)
 			{
@@ -243,6 +249,7 @@ namespace TapeLabels.Forms
 						FileSystem.DeleteFile(setts.Filename);
 					}
 					this.BorderStylesBindingList.Remove(setts);
+					this.BorderStylesEditor.lbBorderStyles.SelectedIndex = Math.Min(0, this.BorderStylesBindingList.Count - 1);
 					this.BorderStylesEditor.lbBorderStyles_SelectedIndexChanged(this.BorderStylesEditor.lbBorderStyles, EventArgs.Empty);
 				}
 			}
