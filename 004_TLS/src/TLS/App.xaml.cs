@@ -84,6 +84,9 @@ namespace TLS
             FrameworkElement.LanguageProperty.OverrideMetadata(typeof(FrameworkElement),
                 new FrameworkPropertyMetadata(XmlLanguage.GetLanguage(CultureInfo.CurrentCulture.IetfLanguageTag)));
 
+            // Labels, previews and PDFs draw in the fonts WPF finds; set before any font is used.
+            PdfSharp.Fonts.GlobalFontSettings.FontResolver = new PdfSharp.Windows.WpfFontResolver();
+
             // The splash runs on its own STA thread with its own dispatcher, so it keeps
             // repainting while the UI thread awaits initialisation.
             var splashThread = new Thread(() =>

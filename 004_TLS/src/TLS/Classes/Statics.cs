@@ -42,7 +42,7 @@ public static class Statics
 
     public static string Version => "Version " + RawVersion;
 
-    public static string ProgramName => "Tape Label Studio";
+    public static string ProgramName => Flavor.Name;
 
     /// <summary>
     /// Everything except ASCII letters is removed, so "Tape Label Studio" gives "TapeLabelStudio".

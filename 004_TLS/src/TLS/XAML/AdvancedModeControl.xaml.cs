@@ -45,6 +45,8 @@ public partial class AdvancedModeControl
     {
         DataContext = model;
         PagePreview.ZoomPercent = 100;
+        // The page size was set before this control listened; later only changes arrive.
+        PagePreview.PageSize = model.PageSize;
         PagePreview.SetRenderFunction(RenderPagePreview);
     }
 

@@ -16,6 +16,8 @@ namespace TLS.XAML
     /// </summary>
     private static MainWindow? _instance;
 
+    private bool _exitConfirmed;
+
     /// <summary>
     ///   The main window instance
     /// </summary>
@@ -59,6 +61,10 @@ namespace TLS.XAML
     /// <param name="e"></param>
     private async void MainWindow_OnClosing(object? sender, CancelEventArgs e)
     {
+      // Shutdown raises Closing once more (and ignores Cancel); the checks and the save already ran.
+      if (_exitConfirmed)
+        return;
+
       // Closing is cancelled up front because WPF reads e.Cancel before the awaits below complete.
       // Shutdown is then performed explicitly once the checks pass.
       e.Cancel = true;
@@ -69,6 +75,7 @@ namespace TLS.XAML
 
       await ExitService.Exit();
 
+      _exitConfirmed = true;
       System.Windows.Application.Current.Shutdown();
     }
 

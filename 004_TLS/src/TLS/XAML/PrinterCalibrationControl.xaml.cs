@@ -75,6 +75,8 @@ public partial class PrinterCalibrationControl : UserControl
         // Each refresh resets the zoom to 70 percent, overriding any earlier value such as the 100
         // set in the constructor.
         PagePreview.ZoomPercent = 70;
+        // The page is as large as the paper size chosen for the calibration.
+        PagePreview.PageSize = ViewModel.PageSize;
         PagePreview.SetRenderFunction(RenderPagePreview);
     }
 

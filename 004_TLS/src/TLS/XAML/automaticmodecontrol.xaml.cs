@@ -27,6 +27,8 @@ namespace TLS.XAML
 			DataContext=model;
 			model.PropertyChanged+=ViewModelOnPropertyChanged;
 			PagePreview.ZoomPercent=100;
+			// The page size was set before this control listened; later only changes arrive.
+			PagePreview.PageSize=model.PageSize;
 			RefreshPreview();
 		}
 

@@ -27,7 +27,7 @@ public class BarcodeVerticalTextOnTheLeftAlignment : BaseAlignment
 
         // Barcode starts LetterBoxHeight below the top and takes the rest, e.g. a 30mm label with
         // 8mm boxes leaves a 22mm barcode.
-        parameters.DrawBarcode.Invoke(parameters.Graphics, parameters.Label.Label, parameters.BarcodeOffsetXmm + parameters.OffsetXmm, parameters.Template.LetterBoxHeight + parameters.OffsetYmm,
+        parameters.DrawBarcode.Invoke(parameters.Graphics, parameters.Label.BarcodeText, parameters.BarcodeOffsetXmm + parameters.OffsetXmm, parameters.Template.LetterBoxHeight + parameters.OffsetYmm,
             parameters.BarcodeWidthmm, parameters.Template.LabelHeight - parameters.Template.LetterBoxHeight, parameters.Label);
         parameters.Graphics.SmoothingMode = parameters.Label.AdvancedOptions.HasFlag(AdvancedOptions.AntialiasingLabel)
             ? PdfSharp.Drawing.XSmoothingMode.HighQuality

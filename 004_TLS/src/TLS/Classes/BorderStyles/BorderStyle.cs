@@ -1,4 +1,6 @@
+using System.ComponentModel;
 using System.Drawing;
+using System.Runtime.Serialization;
 using System.Windows;
 using System.Windows.Controls;
 using Newtonsoft.Json;
@@ -18,7 +20,25 @@ namespace TLS.Classes.BorderStyles
         public BorderStyle()
         {
             SettingsType = SettingsType.BorderStyle;
+            HookParts();
         }
+
+        /// <summary>
+        /// The editor binds the lines' and corners' own properties; each change is passed on as a
+        /// change of the style, so its previews redraw. Hooked again after loading, which may
+        /// replace the parts.
+        /// </summary>
+        [OnDeserialized]
+        private void HookParts(StreamingContext context = default)
+        {
+            foreach (var part in Parts.OfType<BorderLineStyle>())
+            {
+                part.PropertyChanged -= PartChanged;
+                part.PropertyChanged += PartChanged;
+            }
+        }
+
+        private void PartChanged(object? sender, PropertyChangedEventArgs e) => OnPropertyChanged(nameof(Parts));
 
         public TopBorderLineStyle TopBorder { get; set; } = new();
         public RightBorderLineStyle RightBorder { get; set; } = new();

@@ -134,11 +134,12 @@ namespace TLS.Classes.Labels
             for (var i = 0; i < Labels.Count; i++)
             {
                 var place = StartPosition + (long)i;
+                // Every label learns its page, so one that moved off this page is not found here.
+                Labels[i].Page = (int)(place / labelsPerPage);
                 if (place / labelsPerPage != page) continue;
                 var index = (int)(place % labelsPerPage);
                 used.Add(index);
                 var label = Labels[i];
-                label.Page = page;
                 label.IndexOnPage = index;
                 DrawLabel(label, gfx, index % columns, index / columns, PrintDebugInfo, index);
                 if (isPreview && label.IsSelected) DrawSelection(gfx, label.RenderedAt);
@@ -230,6 +231,8 @@ namespace TLS.Classes.Labels
             label.RenderedAt = rect;
             var colorStyle = label.ColorStyle?.Data;
             var state = gfx.Save();
+            // Text and boxes follow AntialiasingLabel in every layout; the barcode sets its own.
+            gfx.SmoothingMode = label.AdvancedOptions.HasFlag(AdvancedOptions.AntialiasingLabel) ? XSmoothingMode.AntiAlias : XSmoothingMode.None;
 
             gfx.DrawRectangle(new XSolidBrush((colorStyle?.GetDefaultBackgroundColor() ?? System.Drawing.Color.White).ToXColor()), rect);
 

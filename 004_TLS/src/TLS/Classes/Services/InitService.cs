@@ -221,5 +221,7 @@ public static class InitService
 
         _splashScreenClosed = true;
         splashScreen.Dispatcher.InvokeAsync(splashScreen.Close);
+        // MainWindow_OnLoaded then finds no splash to close again on a thread that may have ended.
+        Statics.SplashScreen = null;
     }
 }

@@ -69,7 +69,7 @@ namespace TLS.Classes.Services
                 var result = await Language.ShowLocalizedMessage(Language.Instance.CurrenTranslation.Components.Messages.LicenseValidationErrorMessage, MessageBoxButton.YesNo, MessageBoxImage.Question, ex.Message);
                 if (result == MessageBoxResult.Yes)
                 {
-                    Process.Start(Statics.UpgradeWesbite);
+                    Helpers.ProcessHelper.OpenInDefaultBrowser(Statics.UpgradeWesbite);
                 }
             }
 

@@ -210,8 +210,9 @@ public static class UpdateService
             if (result == MessageBoxResult.Yes)
             {
                 Process.Start(new ProcessStartInfo(filename) { UseShellExecute = true });
-                return;
             }
+            // Nothing was extracted, so there is no installer to run on exit.
+            return;
         }
 
         try

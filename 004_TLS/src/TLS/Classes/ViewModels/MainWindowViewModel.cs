@@ -121,6 +121,10 @@ public class MainWindowViewModel : BaseViewModel, IDisposable
                 return;
             _mainWindowContent = value;
             OnPropertyChanged(nameof(MainWindowContent));
+            // The menu's check marks are computed from the content.
+            OnPropertyChanged(nameof(AutomaticModeActive));
+            OnPropertyChanged(nameof(AdvancedModeActive));
+            OnPropertyChanged(nameof(TemplateEditorActive));
         }
     }
 

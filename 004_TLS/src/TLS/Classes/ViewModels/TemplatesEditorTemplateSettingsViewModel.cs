@@ -211,7 +211,7 @@ namespace TLS.Classes.ViewModels
             LabelDescription = LabelDescription,
             Identifier = "TLS100",
             MediaType = "XX",
-            LabelDocument = LabelDocument.Update(l => l.PrintDebugInfo = false),
+            LabelDocument = new LabelDocument(SelectedStyle),
         };
 
 

@@ -234,7 +234,8 @@ namespace TLS.Classes.ViewModels.WelcomePage
             // null and do nothing.
             MaterialDesignThemes.Wpf.DialogOpenedEventArgs args = null;
 
-            await UpdateService.DownloadUpdate(now, (totalBytes, bytesReceived) =>
+            // Not awaited yet: the download waits briefly before it starts, so the dialog opens first.
+            var download = UpdateService.DownloadUpdate(now, (totalBytes, bytesReceived) =>
                 {
                     // When the total size is unknown (null), TotalBytes keeps its previous value;
                     // bytes received are always forwarded.
@@ -250,6 +251,7 @@ namespace TLS.Classes.ViewModels.WelcomePage
                 {
                     args = eventargs;
                 });
+            await download;
         }
     }
 }
