@@ -30,6 +30,7 @@ public class DialogHost : ContentControl
     private DialogSession? _session;
     private TaskCompletionSource<object?>? _result;
     private DialogClosingEventHandler? _closingHandler;
+    private IInputElement? _focusBeforeOpen;
 
     static DialogHost()
     {
@@ -119,6 +120,7 @@ public class DialogHost : ContentControl
 
         _result = new TaskCompletionSource<object?>();
         _closingHandler = closingEventHandler;
+        _focusBeforeOpen = Keyboard.FocusedElement;
         _session = new DialogSession(this, content);
         DialogContent = content;
         IsOpen = true;
@@ -156,6 +158,10 @@ public class DialogHost : ContentControl
         session.IsEnded = true;
         IsOpen = false;
         DialogContent = null;
+        // As MaterialDesignThemes does, focus returns to where it was, so CloseDialogCommand sent from code
+        // afterwards still reaches a dialog underneath (e.g. the licence dialog after its message box).
+        _focusBeforeOpen?.Focus();
+        _focusBeforeOpen = null;
         CommandManager.InvalidateRequerySuggested();
         result.TrySetResult(parameter);
     }

@@ -1,13 +1,11 @@
 using System.Windows.Input;
-using MaterialDesignThemes.Wpf;
 using TLS.Classes.Helpers;
 using TLS.Classes.ViewModels.Shared;
-using TLS.XAML;
 
 namespace TLS.Classes.ViewModels;
 
 /// <summary>
-/// Texts of the about dialog: program, version, edition and the licences that are active.
+/// Texts of the about dialog: program, version, edition and the website link.
 /// </summary>
 public class AboutWindowViewModel : BaseViewModel
 {
@@ -19,14 +17,5 @@ public class AboutWindowViewModel : BaseViewModel
 
     public Edition Edition => Statics.MaxEdition;
 
-    public bool Licensed => Statics.Licensed;
-
-    public LicenseStatics LicenseStatics => LicenseStatics.Instance;
-
-    public ICommand ShowComponentsUsedCommand => new DelegateCommand(async () =>
-    {
-        await DialogHost.Show(new AboutComponentsUsedControl { DataContext = this }, "RootDialog");
-    });
-
-    public ICommand OpenWebsiteCommand => new DelegateCommand(() => ProcessHelper.OpenInDefaultBrowser(Statics.DocumentationWesbite));
+    public ICommand OpenWebsiteCommand => new DelegateCommand(() => ProcessHelper.OpenInDefaultBrowser(Flavor.Website));
 }

@@ -290,6 +290,8 @@ public class MainWindowViewModel : BaseViewModel, IDisposable
                                                                       // itself instead of the page shown before it.
                                                                       PrinterCalibrationViewModel.Instance.ReturnToCommand = LastContentCommand;
                                                                       MenuOpen = false;
+                                                                      // Cancel and Save replace Instance, so the page is bound to the current one.
+                                                                      PrinterCalibrationControl.DataContext = PrinterCalibrationViewModel.Instance;
                                                                       MainWindowContent = PrinterCalibrationControl;
                                                                       LastContentCommand = PrinterCalibrationCommand;
                                                                   });
