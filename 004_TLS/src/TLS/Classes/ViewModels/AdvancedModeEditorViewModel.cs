@@ -503,6 +503,8 @@ public class AdvancedModeEditorViewModel : PreviewWindowViewModel, IModeEditorVi
             {
                 OnPropertyChanged(args.PropertyName);
             };
+            // The preview document takes the new file's labels, template, margins and info label.
+            AdvancedModeService.UpdateAll(this);
             // A null property name tells WPF bindings that every property changed, so the whole
             // editor rebinds to the new file.
             OnPropertyChanged(null);

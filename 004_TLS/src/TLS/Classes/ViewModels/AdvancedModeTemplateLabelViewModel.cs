@@ -39,7 +39,7 @@ public class AdvancedModeTemplateLabelViewModel : BaseViewModel
             ? labels?.FirstOrDefault(item => item.IsSelected)
             : labels?.LastOrDefault();
 
-        _alignment = model?.Alignment ?? new BarcodeHorizontalTextAtTopAlignment();
+        _alignment = model?.Alignment ?? AlignmentStatics.AlignmentsCollection.FirstOrDefault(item => item is BarcodeHorizontalTextAtTopAlignment);
         _borderStyle = model?.BorderStyle ?? BorderStyleStatics.BorderStylesCollection.FirstOrDefault();
         _colorStyle = model?.ColorStyle ?? ColorStyleStatics.ColorStylesCollection.FirstOrDefault();
         _initialAdvancedOptions = model?.AdvancedOptions ?? AdvancedOptions.None;
@@ -52,6 +52,9 @@ public class AdvancedModeTemplateLabelViewModel : BaseViewModel
         MediaType = first != null ? (usingMediaType && first.Length > 2 ? first.Right(2) : string.Empty) : model?.MediaType ?? string.Empty;
 
         AdvancedOptionsViewModel = new AdvancedOptionsWindowViewModel(_initialAdvancedOptions);
+        // Ticking an option changes the look, so the preview follows it.
+        foreach (var option in AdvancedOptionsViewModel.AdvancedOptionsList)
+            option.PropertyChanged += (_, _) => OnPreviewChanged();
     }
 
     public LabelDocument LabelDocument { get; }

@@ -85,6 +85,7 @@ public class AutomaticModeEditorViewModel : PreviewWindowViewModel, IModeEditorV
             // The template decides how many characters a label has, so the labels are rebuilt.
             AutomaticModeService.CreateNewLabelList(this);
             OnPropertyChanged();
+            OnPropertyChanged(nameof(FirstLabel));
             OnPropertyChanged(nameof(StartPositionVisible));
             OnPropertyChanged(nameof(MediaTypeVisibility));
             RefreshPreview();
@@ -131,6 +132,7 @@ public class AutomaticModeEditorViewModel : PreviewWindowViewModel, IModeEditorV
 
             AutomaticModeService.UpdateAlignment(this);
             OnPropertyChanged();
+            OnPropertyChanged(nameof(AlignmentText));
             RefreshPreview();
         }
     }

@@ -8,6 +8,7 @@ using TLS.Classes.ColorStyles;
 using TLS.Classes.Extensions;
 using TLS.Classes.Helpers;
 using TLS.Classes.Json;
+using TLS.Classes.Labels;
 using TLS.Classes.Localization;
 using TLS.Classes.Templates;
 using TLS.Classes.ViewModels.Shared;
@@ -29,6 +30,8 @@ public class BorderStylesEditorSettingsViewModel : PreviewWindowViewModel
     public BorderStylesEditorSettingsViewModel()
     {
         Zoom = 100;
+        // The preview control reads LabelDocument.Template before it builds the first sample page.
+        LabelDocument = new LabelDocument(PreviewTemplate);
     }
 
     #region Preview

@@ -29,14 +29,17 @@ public class FirstLabelSelectionViewModel : BaseViewModel
                 return;
             _labelLetters = value;
             // A changed letter or mode changes how many labels can be generated.
-            _labelLetters.ItemPropertyChanged += (_, _) =>
+            _labelLetters.ItemPropertyChanged += (_, args) =>
             {
                 OnPropertyChanged(nameof(MaximumLabels));
                 OnPropertyChanged(nameof(MaximumLabelsText));
+                if (args.PropertyName != nameof(LabelLetterViewModel.LastText))
+                    UpdateLastText();
             };
             OnPropertyChanged();
             OnPropertyChanged(nameof(MaximumLabels));
             OnPropertyChanged(nameof(MaximumLabelsText));
+            UpdateLastText();
         }
     }
 
@@ -49,6 +52,7 @@ public class FirstLabelSelectionViewModel : BaseViewModel
                 return;
             _numberOfLabels = value;
             OnPropertyChanged();
+            UpdateLastText();
         }
     }
 
@@ -104,5 +108,21 @@ public class FirstLabelSelectionViewModel : BaseViewModel
             };
             return _mediaTypes;
         }
+    }
+
+    /// <summary>
+    /// Shows under each character the one the last label of the series gets (LastText), counted
+    /// as the series is generated: over the visible characters, at most MaximumLabels labels.
+    /// </summary>
+    private void UpdateLastText()
+    {
+        var letters = LabelLetters.Where(item => item.Visibility == Visibility.Visible).ToList();
+        if (letters.Count == 0 || letters.Any(item => string.IsNullOrEmpty(item.LabelLetterText)))
+            return;
+
+        var last = AutomaticModeService.GetLastLabel(letters.Select(item => item.LabelLetterText[0]).ToArray(),
+            letters.Select(item => item.IsVariable).ToArray(), Math.Min(NumberOfLabels, MaximumLabels) - 1);
+        for (var i = 0; i < letters.Count; i++)
+            letters[i].LastText = last[i].ToString();
     }
 }

@@ -25,12 +25,14 @@ public class InfoLabelElementSelectionViewModel : BaseViewModel
             InfoLabelStatics.GetInfoLabelElements()
                 .Where(item => forInfoLabel || item is not IInfoLabelImageElement));
 
-        // Same naming as the editor: text elements keep their own text, every other element shows
-        // its translated variable name.
-        InfoLabelElements.Where(item => item is not TextElement).ForEach(item =>
+        // Every element shows its translated variable name; a fresh text element has no text of
+        // its own yet, so it is listed as "Text" too (its editor replaces the name).
+        InfoLabelElements.ForEach(item =>
         {
             item.DisplayName = Language.Instance.CurrenTranslation.Components.InfoLabelVariables.FromName(item.GetType().Name);
         });
+        // The caller inserts the chosen element as it is, so OK never hands back none.
+        _infoLabelElement = InfoLabelElements.FirstOrDefault();
     }
 
     public ObservableCollection<IInfoLabelElement> InfoLabelElements { get; }

@@ -262,6 +262,8 @@ namespace TLS.Classes.ViewModels
                 }
 
                 _selectedStyle = value;
+                // The preview control reads LabelDocument.Template before it builds the mock page.
+                LabelDocument = new LabelDocument(value);
                 // Switching templates refreshes every binding, including the undo and redo
                 // availability and labels.
                 OnPropertyChanged(null);

@@ -19,8 +19,6 @@ public class TemplatesEditorViewModel : BaseViewModel
     /// </summary>
     private static TemplatesEditorViewModel _instance;
     private TemplatesEditorTemplateSettingsViewModel _settingsViewModel = new();
-    private bool _showNonPrintableArea;
-    private PrinterCalibration? _showNonPrintableAreaFor;
     public static TemplatesEditorViewModel Instance
     {
         get => _instance ?? (_instance = new TemplatesEditorViewModel());
@@ -138,15 +136,15 @@ public class TemplatesEditorViewModel : BaseViewModel
     });
     /// <summary>
     /// The preview can show which part of the page a calibrated printer cannot print; the choice
-    /// is kept for the session and read by the settings control when it renders.
+    /// is kept in the user settings and read by the settings control when it renders.
     /// </summary>
     public bool ShowNonPrintableArea
     {
-        get => _showNonPrintableArea;
+        get => UserSettings.TemplateEditorShowNonPrintableArea;
         set
         {
-            if (_showNonPrintableArea == value) return;
-            _showNonPrintableArea = value;
+            if (UserSettings.TemplateEditorShowNonPrintableArea == value) return;
+            UserSettings.TemplateEditorShowNonPrintableArea = value;
             OnPropertyChanged();
             OnPropertyChanged(nameof(ShowNonPrintableAreaToggleButtonState));
             SettingsViewModel?.RefreshPreview();
@@ -155,11 +153,12 @@ public class TemplatesEditorViewModel : BaseViewModel
     public bool ShowNonPrintableAreaToggleButtonState => ShowNonPrintableArea;
     public PrinterCalibration? ShowNonPrintableAreaFor
     {
-        get => _showNonPrintableAreaFor;
+        // Null when no printer calibration in the user settings matches the stored printer.
+        get => UserSettings.PrinterCalibration.FirstOrDefault(item => item.Printer == UserSettings.TemplateEditorShowNonPrintableAreaFor);
         set
         {
-            if (_showNonPrintableAreaFor == value) return;
-            _showNonPrintableAreaFor = value;
+            if (ShowNonPrintableAreaFor == value) return;
+            UserSettings.TemplateEditorShowNonPrintableAreaFor = value?.Printer;
             OnPropertyChanged();
             SettingsViewModel?.RefreshPreview();
         }
