@@ -4,7 +4,9 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using System.Windows.Documents;
 using System.Windows.Media;
+using System.Windows.Threading;
 
 namespace MaterialDesignThemes.Wpf;
 
@@ -50,6 +52,7 @@ public class DialogHost : ContentControl
         card.SetValue(FrameworkElement.HorizontalAlignmentProperty, HorizontalAlignment.Center);
         card.SetValue(FrameworkElement.VerticalAlignmentProperty, VerticalAlignment.Center);
         card.SetValue(Border.BackgroundProperty, SystemColors.WindowBrush);
+        card.SetValue(TextElement.ForegroundProperty, SystemColors.WindowTextBrush);
         card.SetValue(Border.CornerRadiusProperty, new CornerRadius(4));
         var dialogContent = new FrameworkElementFactory(typeof(ContentPresenter));
         dialogContent.SetValue(ContentPresenter.ContentProperty, new TemplateBindingExtension(DialogContentProperty));
@@ -119,6 +122,7 @@ public class DialogHost : ContentControl
         }
 
         _result = new TaskCompletionSource<object?>();
+        var task = _result.Task;
         _closingHandler = closingEventHandler;
         _focusBeforeOpen = Keyboard.FocusedElement;
         _session = new DialogSession(this, content);
@@ -129,11 +133,13 @@ public class DialogHost : ContentControl
         // CloseDialogCommand is routed from the focused element, so focus moves into the dialog.
         if (content is UIElement element)
         {
-            Dispatcher.BeginInvoke(() => element.MoveFocus(new TraversalRequest(FocusNavigationDirection.First)));
+            // At Loaded priority, after layout has put the content into the visual tree.
+            Dispatcher.BeginInvoke(DispatcherPriority.Loaded, () => element.MoveFocus(new TraversalRequest(FocusNavigationDirection.First)));
         }
 
+        // The handler may close the dialog at once (Session.Close), which clears _result.
         openedEventHandler?.Invoke(this, new DialogOpenedEventArgs(_session));
-        return _result.Task;
+        return task;
     }
 
     internal void Close(DialogSession session, object? parameter)

@@ -1,5 +1,5 @@
 // Stand-in for MaterialDesignThemes.Wpf.PopupBox: a toggle button (ToggleContent) that opens PopupContent in a popup
-// and raises Opened/Closed. A child written in XAML is the PopupContent.
+// and raises Opened/Closed; a button clicked in the popup closes it. A child written in XAML is the PopupContent.
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -35,6 +35,8 @@ public class PopupBox : ContentControl
         _toggle.Checked += (_, _) => IsPopupOpen = true;
         _toggle.Unchecked += (_, _) => IsPopupOpen = false;
         _popup.Closed += (_, _) => IsPopupOpen = false;
+        // As in the library, a button clicked in the popup content closes the popup.
+        _popup.AddHandler(ButtonBase.ClickEvent, new RoutedEventHandler((_, _) => IsPopupOpen = false));
         var panel = new Grid();
         panel.Children.Add(_toggle);
         panel.Children.Add(_popup);

@@ -107,7 +107,7 @@ namespace TLS.XAML
 				RefreshPreview();
 				// Adds a new handler on every rebuild; earlier handlers stay attached and trigger
 				// extra redraws.
-				ViewModel.SelectedStyle.Data.PropertyChanged+=( _, _ ) => { RefreshPreview(); };
+				ViewModel.SelectedStyle.Data.PropertyChanged+=( _, _ ) => { RefreshPreview(); ViewModel.SelectedStyle?.RefreshUnsavedChanges(); };
 				return;
 			}
 		}

@@ -398,7 +398,8 @@ public class AdvancedModeEditorViewModel : PreviewWindowViewModel, IModeEditorVi
 
         var r1 = await DialogHost.Show(new PaperTemplateSelectionControl() {DataContext = viewModel}, "RootDialog");
 
-        if (r1 is not true)
+        // Ctrl+click can leave the list without a selection.
+        if (r1 is not true || viewModel.SelectedTemplate == null)
             return;
 
         SetNewValueAndPushUndo(this, nameof(Template), viewModel.SelectedTemplate);
@@ -476,7 +477,7 @@ public class AdvancedModeEditorViewModel : PreviewWindowViewModel, IModeEditorVi
         set
         {
             if (CurrentFile != null)
-                CurrentFile.Data.ShowNonPrintableAreaFor = value!.Printer;
+                CurrentFile.Data.ShowNonPrintableAreaFor = value?.Printer!; // null: undo back to no calibration
             OnPropertyChanged();
             RefreshPreview();
         }
@@ -674,6 +675,8 @@ public class AdvancedModeEditorViewModel : PreviewWindowViewModel, IModeEditorVi
         // The entry is popped before it runs, so the redo entry it pushes ends up on top of the
         // redo stack.
         CurrentFile?.Data.UndoStack.Pop().Action.Invoke();
+        // A label's own property (style, alignment…) redraws nothing by itself.
+        UpdateLabelParamters();
         OnPropertyChanged(nameof(LastUndoAction));
         OnPropertyChanged(nameof(UndoAvailable));
         OnPropertyChanged(nameof(LastRedoAction));
@@ -686,6 +689,8 @@ public class AdvancedModeEditorViewModel : PreviewWindowViewModel, IModeEditorVi
             return;
 
         CurrentFile?.Data.RedoStack.Pop().Action.Invoke();
+        // A label's own property (style, alignment…) redraws nothing by itself.
+        UpdateLabelParamters();
         OnPropertyChanged(nameof(LastUndoAction));
         OnPropertyChanged(nameof(UndoAvailable));
         OnPropertyChanged(nameof(LastRedoAction));

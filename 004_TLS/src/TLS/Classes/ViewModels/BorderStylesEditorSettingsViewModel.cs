@@ -79,6 +79,11 @@ public class BorderStylesEditorSettingsViewModel : PreviewWindowViewModel
 
     public bool IsSelectedStyleNotNull => SelectedStyle != null;
 
+    /// <summary>
+    /// The view binds the parts directly, so a shipped (read-only) style is shown but not editable.
+    /// </summary>
+    public bool IsSelectedStyleEditable => SelectedStyle is { ReadOnly: false };
+
     #endregion
 
     #region Part settings

@@ -568,6 +568,7 @@ public class ColorStylesEditorSettingsViewModel : BaseViewModel
             property.SetValue(obj, newValue);
             SelectedStyle?.RefreshUnsavedChanges();
             SelectedStyle?.TriggerDataChangeNotify();
+            RefreshColorItems();
             // A new edit discards the redo history. An edit replayed from Redo must keep the
             // remaining redo entries, otherwise only one step could ever be redone.
             if (!pushedFromRedo)
@@ -577,6 +578,15 @@ public class ColorStylesEditorSettingsViewModel : BaseViewModel
                 OnPropertyChanged(nameof(RedoAvailable));
             }
         }
+    }
+    /// <summary>
+    /// Swatches without a colour of their own show the style's defaults, so every swatch is
+    /// redrawn after a change.
+    /// </summary>
+    private void RefreshColorItems()
+    {
+        ContentColors?.ForEach(item => item.OnPropertyChanged(null));
+        PositionColors?.ForEach(item => item.OnPropertyChanged(null));
     }
     public void Undo()
     {
@@ -591,6 +601,7 @@ public class ColorStylesEditorSettingsViewModel : BaseViewModel
         OnPropertyChanged(nameof(LastRedoAction));
         OnPropertyChanged(nameof(RedoAvailable));
         SelectedStyle?.TriggerDataChangeNotify();
+        RefreshColorItems();
     }
     public void Redo()
     {
@@ -605,5 +616,6 @@ public class ColorStylesEditorSettingsViewModel : BaseViewModel
         OnPropertyChanged(nameof(LastRedoAction));
         OnPropertyChanged(nameof(RedoAvailable));
         SelectedStyle?.TriggerDataChangeNotify();
+        RefreshColorItems();
     }
 }

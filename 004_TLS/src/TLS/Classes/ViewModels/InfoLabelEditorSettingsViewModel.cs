@@ -185,6 +185,7 @@ public class InfoLabelEditorSettingsViewModel<T> : BaseViewModel where T : IInfo
         OnPropertyChanged("UndoAvailable");
         OnPropertyChanged("LastRedoAction");
         OnPropertyChanged("RedoAvailable");
+        UpdatePattern();
     }
 
     public void Redo()
@@ -201,6 +202,7 @@ public class InfoLabelEditorSettingsViewModel<T> : BaseViewModel where T : IInfo
         OnPropertyChanged("UndoAvailable");
         OnPropertyChanged("LastRedoAction");
         OnPropertyChanged("RedoAvailable");
+        UpdatePattern();
     }
 
     public async Task<bool> IsStyleReadOnly()
@@ -218,8 +220,18 @@ public class InfoLabelEditorSettingsViewModel<T> : BaseViewModel where T : IInfo
         return false;
     }
 
+    /// <summary>
+    /// The elements' placeholders and texts in order, as the preview shows them (a formatted date
+    /// with the format its editor stores).
+    /// </summary>
+    public string Pattern => string.Concat(SelectedStyle?.Data?.Items.Select(item => item is FormattedDateTimeElement dateTime ? $"{{DT:{dateTime.Format}}}" : item.PatternVariable) ?? Enumerable.Empty<string>());
+
     public void UpdatePattern()
     {
+        // Adding, removing and moving elements change no element's properties, so the unsaved
+        // state and the preview are refreshed here.
+        SelectedStyle?.RefreshUnsavedChanges();
+        OnPropertyChanged(nameof(Pattern));
     }
 
     /// <summary>

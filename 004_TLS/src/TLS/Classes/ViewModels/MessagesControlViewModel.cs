@@ -32,6 +32,8 @@ public class MessagesControlViewModel : BaseViewModel
             _selectedItem = value;
             if (_selectedItem != null)
                 _selectedItem.Read = true;
+            // The main window's badge and counts are computed and do not follow Read on their own.
+            MainWindowViewModel.Instance.UpdateMessageButton();
             OnPropertyChanged();
         }
     }

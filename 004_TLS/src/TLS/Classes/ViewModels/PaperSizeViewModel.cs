@@ -109,9 +109,12 @@ public class PaperSizeViewModel : BaseViewModel
             if (_predefinedPaperSizeChecked == value)
                 return;
             _predefinedPaperSizeChecked = value;
-            // Runs on uncheck as well as check, so PaperSize follows every change of this box.
-            PaperSize = PredefinedPaperSizeValue.ToString();
-            ContinousPaper = false;
+            // Only on check: the radio group unchecks the old option too, in either order.
+            if (value)
+            {
+                PaperSize = PredefinedPaperSizeValue.ToString();
+                ContinousPaper = false;
+            }
             OnPropertyChanged();
         }
     }
@@ -124,9 +127,12 @@ public class PaperSizeViewModel : BaseViewModel
             if (_continousPaperSizeChecked == value)
                 return;
             _continousPaperSizeChecked = value;
-            // Any change, checked or unchecked, sets ContinousPaper; PaperSize is left to the
-            // width setter.
-            ContinousPaper = true;
+            // Only on check (see above); PaperSize becomes the width, as the width setter writes it.
+            if (value)
+            {
+                PaperSize = Convert.ToString(ContinousPaperWidthValue, CultureInfo.InvariantCulture) ?? "";
+                ContinousPaper = true;
+            }
             OnPropertyChanged();
         }
     }
@@ -155,9 +161,12 @@ public class PaperSizeViewModel : BaseViewModel
                 return;
             _customPaperSizeChecked = value;
             // Width 100 and height 150 give "100x150", the form the constructor parses back.
-            PaperSize = Convert.ToString(CustomPaperSizeWidthValue, CultureInfo.InvariantCulture) + "x" +
-                        Convert.ToString(CustomPaperSizeHeightValue, CultureInfo.InvariantCulture);
-            ContinousPaper = false;
+            if (value)
+            {
+                PaperSize = Convert.ToString(CustomPaperSizeWidthValue, CultureInfo.InvariantCulture) + "x" +
+                            Convert.ToString(CustomPaperSizeHeightValue, CultureInfo.InvariantCulture);
+                ContinousPaper = false;
+            }
             OnPropertyChanged();
         }
     }

@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Runtime.Serialization;
 using System.Threading.Tasks;
 using PdfSharp.Drawing;
 using TLS.Annotations;
@@ -37,6 +38,7 @@ public class TextElement : BasicInfoLabelElement, IEditableInfoLabelElement, IIn
         return true;
     }
 
+    [DataMember]
     public override string DisplayName
     {
         get => _displayName;
@@ -50,6 +52,7 @@ public class TextElement : BasicInfoLabelElement, IEditableInfoLabelElement, IIn
         }
     }
 
+    [DataMember]
     public string PatternVariable
     {
         get => _editorInsertVariable;
