@@ -1,19 +1,10 @@
-// Stand-in for MaterialDesignThemes.Wpf.DialogClosingEventArgs: the closing dialog's session and parameter; Cancel keeps it open.
+// Stand-in for MaterialDesignThemes.Wpf.DialogClosingEventArgs: the arguments of DialogHost.DialogClosing (the program's
+// handler reads none of them).
 namespace MaterialDesignThemes.Wpf;
 
 public class DialogClosingEventArgs : EventArgs
 {
-    public DialogClosingEventArgs(DialogSession session, object? parameter)
+    internal DialogClosingEventArgs()
     {
-        Session = session;
-        Parameter = parameter;
     }
-
-    public DialogSession Session { get; }
-
-    public object? Parameter { get; }
-
-    public bool IsCancelled { get; private set; }
-
-    public void Cancel() => IsCancelled = true;
 }

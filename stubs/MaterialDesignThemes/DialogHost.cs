@@ -12,26 +12,23 @@ namespace MaterialDesignThemes.Wpf;
 
 public delegate void DialogOpenedEventHandler(object sender, DialogOpenedEventArgs eventArgs);
 
-public delegate void DialogClosingEventHandler(object sender, DialogClosingEventArgs eventArgs);
-
 public class DialogHost : ContentControl
 {
     public static readonly RoutedCommand CloseDialogCommand = new(nameof(CloseDialogCommand), typeof(DialogHost));
 
-    public static readonly DependencyProperty IdentifierProperty = DependencyProperty.Register(
+    private static readonly DependencyProperty IdentifierProperty = DependencyProperty.Register(
         nameof(Identifier), typeof(object), typeof(DialogHost));
 
-    public static readonly DependencyProperty DialogContentProperty = DependencyProperty.Register(
+    private static readonly DependencyProperty DialogContentProperty = DependencyProperty.Register(
         nameof(DialogContent), typeof(object), typeof(DialogHost));
 
-    public static readonly DependencyProperty IsOpenProperty = DependencyProperty.Register(
+    private static readonly DependencyProperty IsOpenProperty = DependencyProperty.Register(
         nameof(IsOpen), typeof(bool), typeof(DialogHost));
 
     private static readonly List<DialogHost> LoadedInstances = new();
 
     private DialogSession? _session;
     private TaskCompletionSource<object?>? _result;
-    private DialogClosingEventHandler? _closingHandler;
     private IInputElement? _focusBeforeOpen;
 
     static DialogHost()
@@ -43,8 +40,9 @@ public class DialogHost : ContentControl
 
         var overlay = new FrameworkElementFactory(typeof(Border));
         overlay.SetValue(Border.BackgroundProperty, new SolidColorBrush(Color.FromArgb(0x80, 0, 0, 0)));
-        overlay.SetBinding(UIElement.VisibilityProperty, new System.Windows.Data.Binding(nameof(IsOpen))
+        overlay.SetBinding(UIElement.VisibilityProperty, new System.Windows.Data.Binding
         {
+            Path = new PropertyPath(IsOpenProperty),
             RelativeSource = System.Windows.Data.RelativeSource.TemplatedParent,
             Converter = new BooleanToVisibilityConverter()
         });
@@ -79,42 +77,35 @@ public class DialogHost : ContentControl
         set => SetValue(IdentifierProperty, value);
     }
 
-    public object? DialogContent
+    private object? DialogContent
     {
         get => GetValue(DialogContentProperty);
         set => SetValue(DialogContentProperty, value);
     }
 
-    public bool IsOpen
+    private bool IsOpen
     {
         get => (bool)GetValue(IsOpenProperty);
         set => SetValue(IsOpenProperty, value);
     }
 
-    /// <summary>Raised before an open dialog closes; a handler may cancel it.</summary>
-    public event DialogClosingEventHandler? DialogClosing;
+    /// <summary>Raised before an open dialog closes.</summary>
+    public event EventHandler<DialogClosingEventArgs>? DialogClosing;
 
     public static Task<object?> Show(object content, object dialogIdentifier)
     {
-        return Show(content, dialogIdentifier, null, null);
+        return Show(content, dialogIdentifier, null);
     }
 
     public static Task<object?> Show(object content, object dialogIdentifier, DialogOpenedEventHandler? openedEventHandler)
     {
-        return Show(content, dialogIdentifier, openedEventHandler, null);
-    }
-
-    public static Task<object?> Show(object content, object dialogIdentifier, DialogOpenedEventHandler? openedEventHandler,
-        DialogClosingEventHandler? closingEventHandler)
-    {
         ArgumentNullException.ThrowIfNull(content);
         var host = LoadedInstances.FirstOrDefault(h => Equals(h.Identifier, dialogIdentifier))
                    ?? throw new InvalidOperationException($"No loaded DialogHost has the Identifier '{dialogIdentifier}'.");
-        return host.ShowInternal(content, openedEventHandler, closingEventHandler);
+        return host.ShowInternal(content, openedEventHandler);
     }
 
-    private Task<object?> ShowInternal(object content, DialogOpenedEventHandler? openedEventHandler,
-        DialogClosingEventHandler? closingEventHandler)
+    private Task<object?> ShowInternal(object content, DialogOpenedEventHandler? openedEventHandler)
     {
         if (_session != null)
         {
@@ -123,9 +114,8 @@ public class DialogHost : ContentControl
 
         _result = new TaskCompletionSource<object?>();
         var task = _result.Task;
-        _closingHandler = closingEventHandler;
         _focusBeforeOpen = Keyboard.FocusedElement;
-        _session = new DialogSession(this, content);
+        _session = new DialogSession(this);
         DialogContent = content;
         IsOpen = true;
         CommandManager.InvalidateRequerySuggested();
@@ -149,19 +139,11 @@ public class DialogHost : ContentControl
             return;
         }
 
-        var closing = new DialogClosingEventArgs(session, parameter);
-        _closingHandler?.Invoke(this, closing);
-        DialogClosing?.Invoke(this, closing);
-        if (closing.IsCancelled)
-        {
-            return;
-        }
+        DialogClosing?.Invoke(this, new DialogClosingEventArgs());
 
         var result = _result!;
         _session = null;
         _result = null;
-        _closingHandler = null;
-        session.IsEnded = true;
         IsOpen = false;
         DialogContent = null;
         // As MaterialDesignThemes does, focus returns to where it was, so CloseDialogCommand sent from code

@@ -3,7 +3,7 @@ namespace MaterialDesignThemes.Wpf;
 
 public class DialogOpenedEventArgs : EventArgs
 {
-    public DialogOpenedEventArgs(DialogSession session)
+    internal DialogOpenedEventArgs(DialogSession session)
     {
         Session = session;
     }

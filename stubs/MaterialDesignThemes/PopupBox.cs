@@ -1,29 +1,21 @@
-// Stand-in for MaterialDesignThemes.Wpf.PopupBox: a toggle button (ToggleContent) that opens PopupContent in a popup
-// and raises Opened/Closed; a button clicked in the popup closes it. A child written in XAML is the PopupContent.
+// Stand-in for MaterialDesignThemes.Wpf.PopupBox: a toggle button that opens PopupContent in a popup and raises Closed
+// when it closes; a button clicked in the popup closes it.
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using System.Windows.Markup;
 
 namespace MaterialDesignThemes.Wpf;
 
-[ContentProperty(nameof(PopupContent))]
 public class PopupBox : ContentControl
 {
-    public static readonly DependencyProperty PopupContentProperty = DependencyProperty.Register(
+    private static readonly DependencyProperty PopupContentProperty = DependencyProperty.Register(
         nameof(PopupContent), typeof(object), typeof(PopupBox), new PropertyMetadata(null, (d, e) => ((PopupBox)d)._popup.Child = e.NewValue as UIElement));
 
-    public static readonly DependencyProperty ToggleContentProperty = DependencyProperty.Register(
-        nameof(ToggleContent), typeof(object), typeof(PopupBox), new PropertyMetadata("⋮", (d, e) => ((PopupBox)d)._toggle.Content = e.NewValue));
-
-    public static readonly DependencyProperty IsPopupOpenProperty = DependencyProperty.Register(
+    private static readonly DependencyProperty IsPopupOpenProperty = DependencyProperty.Register(
         nameof(IsPopupOpen), typeof(bool), typeof(PopupBox),
         new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((PopupBox)d).OnIsPopupOpenChanged((bool)e.NewValue)));
 
-    public static readonly RoutedEvent OpenedEvent = EventManager.RegisterRoutedEvent(
-        nameof(Opened), RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(PopupBox));
-
-    public static readonly RoutedEvent ClosedEvent = EventManager.RegisterRoutedEvent(
+    private static readonly RoutedEvent ClosedEvent = EventManager.RegisterRoutedEvent(
         nameof(Closed), RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(PopupBox));
 
     private readonly ToggleButton _toggle = new() { Content = "⋮" };
@@ -49,22 +41,10 @@ public class PopupBox : ContentControl
         set => SetValue(PopupContentProperty, value);
     }
 
-    public object? ToggleContent
-    {
-        get => GetValue(ToggleContentProperty);
-        set => SetValue(ToggleContentProperty, value);
-    }
-
-    public bool IsPopupOpen
+    private bool IsPopupOpen
     {
         get => (bool)GetValue(IsPopupOpenProperty);
         set => SetValue(IsPopupOpenProperty, value);
-    }
-
-    public event RoutedEventHandler Opened
-    {
-        add => AddHandler(OpenedEvent, value);
-        remove => RemoveHandler(OpenedEvent, value);
     }
 
     public event RoutedEventHandler Closed
@@ -77,6 +57,9 @@ public class PopupBox : ContentControl
     {
         _toggle.IsChecked = open;
         _popup.IsOpen = open;
-        RaiseEvent(new RoutedEventArgs(open ? OpenedEvent : ClosedEvent, this));
+        if (!open)
+        {
+            RaiseEvent(new RoutedEventArgs(ClosedEvent, this));
+        }
     }
 }
