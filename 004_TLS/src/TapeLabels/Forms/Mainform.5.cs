@@ -198,7 +198,7 @@ namespace TapeLabels.Forms
 				this.saveFileDialog1.Filter = this.GetLocalizedText("Filetypes/Borderstyle", "Border Style Files", Array.Empty<object>()) + "|*.borderstyle";
 				// Unlike colour styles, the export name always uses the English name, falling back
 				// to the file name.
-				this.saveFileDialog1.FileName = CommonFunctions.CleanFileName(setts.ReadString("Scheme", Path.GetFileNameWithoutExtension(setts.Filename), "Name_en", Array.Empty<object>()) + ".borderstyle");
+				this.saveFileDialog1.FileName = CommonFunctions.CleanFileName((string.IsNullOrEmpty(setts.GetName("en")) ? Path.GetFileNameWithoutExtension(setts.Filename) : setts.GetName("en")) + ".borderstyle");
 				if (this.saveFileDialog1.ShowDialog() == DialogResult.OK)
 				{
 					await setts.SaveAsAsync(this.saveFileDialog1.FileName, false);

@@ -531,9 +531,9 @@ public class TemplatesEditor : TLSUserControl
             return;
         }
 
-        // The name shown in the prompt is read from the "Scheme" section in the current language,
+        // The name shown in the prompt is the name in the current language, read where SetName writes it,
         // with the file name as the fallback.
-        string displayName = selectedTemplate.ReadString("Scheme", Path.GetFileNameWithoutExtension(selectedTemplate.Filename), "Name_" + _language.Current.Iso6391Code);
+        string displayName = string.IsNullOrEmpty(selectedTemplate.GetName(_language.Current.Iso6391Code)) ? Path.GetFileNameWithoutExtension(selectedTemplate.Filename) : selectedTemplate.GetName(_language.Current.Iso6391Code);
 
         if (_language.Current.ShowMessage(Language_Messages_DeleteFile_Path, Language_Messages_DeleteFile_DefaultText, Language_Messages_DeleteFile_DefaultTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question, displayName) == DialogResult.Yes)
         {
@@ -636,7 +636,7 @@ public class TemplatesEditor : TLSUserControl
         {
             if (template.UnsavedChanges)
             {
-                DialogResult r = _language.Current.ShowMessage("Language/Messages/TemplateHasUnsavedChanges", "{0} has unsaved changes. Do you want to save this template now?", "Your attention is required", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, template.ReadString("Scheme", Path.GetFileNameWithoutExtension(template.Filename), "Name"));
+                DialogResult r = _language.Current.ShowMessage("Language/Messages/TemplateHasUnsavedChanges", "{0} has unsaved changes. Do you want to save this template now?", "Your attention is required", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, (string.IsNullOrEmpty(template.GetName(_language.Current.Iso6391Code)) ? Path.GetFileNameWithoutExtension(template.Filename) : template.GetName(_language.Current.Iso6391Code)));
 
                 switch (r)
                 {
