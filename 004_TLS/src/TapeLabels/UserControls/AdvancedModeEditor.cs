@@ -755,6 +755,8 @@ namespace TapeLabels.UserControls
             if (disposing && (components != null))
             {
                 components.Dispose();
+                // Mono's ContextMenuStrip(IContainer) does not add itself to the container.
+                actionMenuStrip1.Dispose();
             }
             base.Dispose(disposing);
         }
