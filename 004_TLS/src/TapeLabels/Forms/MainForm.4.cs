@@ -349,7 +349,7 @@ namespace TapeLabels.Forms
 			{
 				if (style.UnsavedChanges)
 				{
-					var result = ShowLocalizedMessage("Language/Messages/StyleHasUnsavedChanges", "{0} has unsaved changes. Do you want to save this style?", "Your attention is required", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, (string.IsNullOrEmpty(style.GetName("en")) ? Path.GetFileNameWithoutExtension(style.Filename) : style.GetName("en")));
+					var result = ShowLocalizedMessage("Language/Messages/StyleHasUnsavedChanges", "{0} has unsaved changes. Do you want to save this style?", "Your attention is required", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, style.GetNameOrFileName("en"));
 					if (result == DialogResult.Cancel)
 					{
 						return true;
@@ -386,7 +386,7 @@ namespace TapeLabels.Forms
 			{
 				if (style.UnsavedChanges)
 				{
-					var result = ShowLocalizedMessage("Language/Messages/StyleHasUnsavedChanges", "{0} has unsaved changes. Do you want to save this style?", "Your attention is required", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, (string.IsNullOrEmpty(style.GetName("en")) ? Path.GetFileNameWithoutExtension(style.Filename) : style.GetName("en")));
+					var result = ShowLocalizedMessage("Language/Messages/StyleHasUnsavedChanges", "{0} has unsaved changes. Do you want to save this style?", "Your attention is required", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, style.GetNameOrFileName("en"));
 					if (result == DialogResult.Cancel)
 					{
 						return true;

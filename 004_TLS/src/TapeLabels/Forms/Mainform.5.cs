@@ -128,7 +128,7 @@ namespace TapeLabels.Forms
 				}
 				// Uses the name in the current UI language for the confirmation text, falling back
 				// to the file name.
-				string schemeName = string.IsNullOrEmpty(setts.GetName(this.GetLocalizationIsoCode())) ? Path.GetFileNameWithoutExtension(setts.Filename) : setts.GetName(this.GetLocalizationIsoCode());
+				string schemeName = setts.GetNameOrFileName(this.GetLocalizationIsoCode());
 				if (this.ShowLocalizedMessage(Language.Language_Messages_DeleteFile_Path, Language.Language_Messages_DeleteFile_DefaultText, Language.Language_Messages_DeleteFile_DefaultTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question, new object[]
 				{
 					schemeName
@@ -198,7 +198,7 @@ namespace TapeLabels.Forms
 				this.saveFileDialog1.Filter = this.GetLocalizedText("Filetypes/Borderstyle", "Border Style Files", Array.Empty<object>()) + "|*.borderstyle";
 				// Unlike colour styles, the export name always uses the English name, falling back
 				// to the file name.
-				this.saveFileDialog1.FileName = CommonFunctions.CleanFileName((string.IsNullOrEmpty(setts.GetName("en")) ? Path.GetFileNameWithoutExtension(setts.Filename) : setts.GetName("en")) + ".borderstyle");
+				this.saveFileDialog1.FileName = CommonFunctions.CleanFileName(setts.GetNameOrFileName("en") + ".borderstyle");
 				if (this.saveFileDialog1.ShowDialog() == DialogResult.OK)
 				{
 					await setts.SaveAsAsync(this.saveFileDialog1.FileName, false);
@@ -238,7 +238,7 @@ namespace TapeLabels.Forms
 				{
 					return;
 				}
-				string schemeName = string.IsNullOrEmpty(setts.GetName(this.GetLocalizationIsoCode())) ? Path.GetFileNameWithoutExtension(setts.Filename) : setts.GetName(this.GetLocalizationIsoCode());
+				string schemeName = setts.GetNameOrFileName(this.GetLocalizationIsoCode());
 				if (this.ShowLocalizedMessage(Language.Language_Messages_DeleteFile_Path, Language.Language_Messages_DeleteFile_DefaultText, Language.Language_Messages_DeleteFile_DefaultTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question, new object[]
 				{
 					schemeName

@@ -533,7 +533,7 @@ public class TemplatesEditor : TLSUserControl
 
         // The name shown in the prompt is the name in the current language, read where SetName writes it,
         // with the file name as the fallback.
-        string displayName = string.IsNullOrEmpty(selectedTemplate.GetName(_language.Current.Iso6391Code)) ? Path.GetFileNameWithoutExtension(selectedTemplate.Filename) : selectedTemplate.GetName(_language.Current.Iso6391Code);
+        string displayName = selectedTemplate.GetNameOrFileName(_language.Current.Iso6391Code);
 
         if (_language.Current.ShowMessage(Language_Messages_DeleteFile_Path, Language_Messages_DeleteFile_DefaultText, Language_Messages_DeleteFile_DefaultTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question, displayName) == DialogResult.Yes)
         {
@@ -636,7 +636,7 @@ public class TemplatesEditor : TLSUserControl
         {
             if (template.UnsavedChanges)
             {
-                DialogResult r = _language.Current.ShowMessage("Language/Messages/TemplateHasUnsavedChanges", "{0} has unsaved changes. Do you want to save this template now?", "Your attention is required", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, (string.IsNullOrEmpty(template.GetName(_language.Current.Iso6391Code)) ? Path.GetFileNameWithoutExtension(template.Filename) : template.GetName(_language.Current.Iso6391Code)));
+                DialogResult r = _language.Current.ShowMessage("Language/Messages/TemplateHasUnsavedChanges", "{0} has unsaved changes. Do you want to save this template now?", "Your attention is required", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, template.GetNameOrFileName(_language.Current.Iso6391Code));
 
                 switch (r)
                 {

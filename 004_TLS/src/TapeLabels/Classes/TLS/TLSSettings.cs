@@ -63,6 +63,14 @@ namespace TapeLabels.Classes.TLS
         {
             WriteMeta("Name", languageCode, value);
         }
+        /// <summary>
+        /// The name in that language for prompts and file names; the file name when there is none.
+        /// </summary>
+        public string GetNameOrFileName(string languageCode)
+        {
+            string name = GetName(languageCode);
+            return string.IsNullOrEmpty(name) ? System.IO.Path.GetFileNameWithoutExtension(Filename) : name;
+        }
     }
 
     public class TLSXMLTemplate : TLSXMLSettings<TLSXMLTemplate>, INotifyPropertyChanged
