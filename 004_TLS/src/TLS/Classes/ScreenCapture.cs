@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Interop;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
+using TLS.Classes.Helpers;
 
 namespace TLS.Classes;
 
@@ -16,17 +17,6 @@ public static class ScreenCapture
     /// </summary>
     private const int Size = 15;
 
-    [StructLayout(LayoutKind.Sequential)]
-    private struct NativePoint
-    {
-        public int X;
-        public int Y;
-    }
-
-    [DllImport("user32.dll")]
-    [return: MarshalAs(UnmanagedType.Bool)]
-    private static extern bool GetCursorPos(out NativePoint point);
-
     [DllImport("gdi32.dll")]
     [return: MarshalAs(UnmanagedType.Bool)]
     private static extern bool DeleteObject(IntPtr hObject);
@@ -36,11 +26,11 @@ public static class ScreenCapture
     /// </summary>
     public static ImageSource Capture(out Color centerColor)
     {
-        GetCursorPos(out var position);
+        var position = MousePosition.GetMousePosition();
         using var bitmap = new System.Drawing.Bitmap(Size, Size);
         using (var graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
-            graphics.CopyFromScreen(position.X - Size / 2, position.Y - Size / 2, 0, 0, new System.Drawing.Size(Size, Size));
+            graphics.CopyFromScreen((int)position.X - Size / 2, (int)position.Y - Size / 2, 0, 0, new System.Drawing.Size(Size, Size));
         }
 
         var pixel = bitmap.GetPixel(Size / 2, Size / 2);
