@@ -383,6 +383,11 @@ namespace TLS.Classes.Labels
                     LimitationType.TrialVersionLimitation => messages.TrialLabelWhatsThisMessage.Title,
                     LimitationType.HomeEditionOnePageOnly => messages.HomeEditionOnePageMaxMessage.Title,
                     LimitationType.NoAdvancedModeInHomeAndStandardEditions => messages.NoAdvancedModeInHomeAndStandardEditionsMessage.Title,
+                    LimitationType.ColorStyleHasNoValidSignature => messages.ColorStyleHasNoValidSignatureMessage.Title,
+                    LimitationType.BorderStyleHasNoValidSignature => messages.BorderStyleHasNoValidSignatureMessage.Title,
+                    LimitationType.LabelDescriptionHasNoValidSignature => messages.LabelDescriptionHasNoValidSignatureMessage.Title,
+                    LimitationType.TemplateHasNoValidSignature => messages.TemplateHasNoValidSignatureMessage.Title,
+                    LimitationType.InfoLabelHasNoValidSignature => messages.InfoLabelHasNoValidSignatureMessage.Title,
                     _ => null,
                 };
                 return string.IsNullOrWhiteSpace(text) ? limitation.ToString() : text;
@@ -447,24 +452,36 @@ namespace TLS.Classes.Labels
         /// <summary>
         /// Home and Standard have no advanced mode, so there every label of an advanced document
         /// is limited. The trial uses only the first five barcode labels, the Home edition only
-        /// the first page.
+        /// the first page. In Home and Standard a label that uses a custom (unsigned) colour
+        /// style, border style, label description, template or info label is limited too.
         /// </summary>
         private void UpdateLimitations(bool fromAdvancedMode)
         {
             var edition = Statics.MaxEdition;
             long labelsPerPage = Math.Max(1, Template?.Data?.LabelsPerPage ?? 1);
             var barcodeLabels = 0;
+            var homeOrStandard = edition is Edition.Home or Edition.Standard;
             for (var i = 0; i < Labels.Count; i++)
             {
                 var label = Labels[i];
                 if (label is ColoredLabel) barcodeLabels++;
 
-                if (fromAdvancedMode && edition is Edition.Home or Edition.Standard)
+                if (fromAdvancedMode && homeOrStandard)
                     label.Limitation = LimitationType.NoAdvancedModeInHomeAndStandardEditions;
                 else if (edition == Edition.Trial && label is ColoredLabel && barcodeLabels > TrialLabelCount)
                     label.Limitation = LimitationType.TrialVersionLimitation;
                 else if (edition == Edition.Home && (StartPosition + (long)i) / labelsPerPage > 0)
                     label.Limitation = LimitationType.HomeEditionOnePageOnly;
+                else if (homeOrStandard && label.ColorStyle is { HasValidSignature: false })
+                    label.Limitation = LimitationType.ColorStyleHasNoValidSignature;
+                else if (homeOrStandard && label.BorderStyle is { HasValidSignature: false })
+                    label.Limitation = LimitationType.BorderStyleHasNoValidSignature;
+                else if (homeOrStandard && label is ColoredLabel { LabelDescription.HasValidSignature: false })
+                    label.Limitation = LimitationType.LabelDescriptionHasNoValidSignature;
+                else if (homeOrStandard && Template is { HasValidSignature: false })
+                    label.Limitation = LimitationType.TemplateHasNoValidSignature;
+                else if (homeOrStandard && label is PrintedInfoLabel { InfoLabelFile.HasValidSignature: false })
+                    label.Limitation = LimitationType.InfoLabelHasNoValidSignature;
                 else
                     label.Limitation = LimitationType.None;
             }
