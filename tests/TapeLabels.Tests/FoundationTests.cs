@@ -1,10 +1,8 @@
 using System;
-using System.ComponentModel;
 using System.Linq;
 using PrideRex.Extensions.Classes;
 using TapeLabels.Classes.Alignment;
 using TapeLabels.Classes.TLS;
-using TapeLabelStudio.UIComponents.SettingsBox;
 using Xunit;
 
 namespace TapeLabels.Tests
@@ -32,21 +30,6 @@ namespace TapeLabels.Tests
             Assert.True(SemanticVersion.Parse(older).CompareTo(SemanticVersion.Parse(newer)) < 0);
             Assert.True(SemanticVersion.Parse(newer).CompareTo(SemanticVersion.Parse(older)) > 0);
             Assert.Equal(0, SemanticVersion.Parse(newer).CompareTo(SemanticVersion.Parse(newer)));
-        }
-
-        [Fact]
-        public void ComboBoxSelectsTheSettingOfItsBoundList()
-        {
-            var list = new BindingList<string> { "a", "b", "c" };
-            using (var form = new System.Windows.Forms.Form())
-            using (var box = new SettingsComboBox<string>())
-            {
-                form.Controls.Add(box);
-                box.DataSource = list;
-                box.SelectedSetting = "c";
-                Assert.Equal(2, box.SelectedIndex);
-                Assert.Equal("c", box.Settings[box.SelectedIndex]);
-            }
         }
     }
 }

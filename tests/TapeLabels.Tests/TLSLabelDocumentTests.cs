@@ -29,7 +29,7 @@ namespace TapeLabels.Tests
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, "t.xml"), "<?xml version=\"1.0\"?><Settings><Template><Page><OverallOffsetX>10</OverallOffsetX><OverallOffsetY>15</OverallOffsetY>"
-                + "<OffsetNextColumn>100</OffsetNextColumn><OffsetNextRow>20</OffsetNextRow><Columns>2</Columns><LabelsPerPage>10</LabelsPerPage><Size>A4</Size></Page>"
+                + "<OffsetNextColumn>100</OffsetNextColumn><OffsetNextRow>20</OffsetNextRow><Columns>2</Columns><LabelsPerPage>4</LabelsPerPage><Size>A4</Size></Page>"
                 + "<Label><Width>79</Width><Height>17</Height><Length>6</Length><MediaType><HasMediaType>True</HasMediaType></MediaType></Label></Template></Settings>");
             File.WriteAllText(Path.Combine(folder, "c.colorstyle"), "<?xml version=\"1.0\"?><Settings><TLSVersion>2</TLSVersion><ColorStyle><Colors>"
                 + "<Defaults><ForegroundColor>255,0,0,0</ForegroundColor><BackgroundColor>255,255,255,255</BackgroundColor></Defaults>"
@@ -64,17 +64,18 @@ namespace TapeLabels.Tests
         [Fact]
         public async Task SkippedPlacesCountTowardsThePages()
         {
-            Assert.Equal(1, (await Document(9, 1)).Pages);
-            Assert.Equal(2, (await Document(9, 2)).Pages);
+            Assert.Equal(1, (await Document(4, 0)).Pages);
+            Assert.Equal(2, (await Document(4, 1)).Pages);
         }
 
         [Fact]
         public async Task PdfHoldsTheLabelsOnTheirPagesOrOnlyTheFirstPage()
         {
-            TLSLabelDocument document = await Document(9, 2);
+            // The trial's five labels from the first place; a page holds four.
+            TLSLabelDocument document = await Document(5, 0);
             List<List<string>> pages = Fills(document.CreatePdfDocument("c", "a", "t", "s", false, -1));
-            // One grey media type box per label: the first page holds 10 places less 2 skipped.
-            Assert.Equal(new[] { 8, 1 }, pages.Select(fills => fills.Count(fill => fill == Grey)));
+            // One grey media type box per label.
+            Assert.Equal(new[] { 4, 1 }, pages.Select(fills => fills.Count(fill => fill == Grey)));
             Assert.Single(Fills(document.CreatePdfDocument("c", "a", "t", "s", true, 1)));
         }
 
