@@ -45,7 +45,7 @@ public static class Statics
     public static string ProgramName => Flavor.Name;
 
     /// <summary>
-    /// Everything except ASCII letters is removed, so "Tape Label Studio" gives "TapeLabelStudio".
+    /// Everything except ASCII letters is removed, so "Label Maker 2" gives "LabelMaker".
     /// </summary>
     public static string UpdateName => Regex.Replace(ProgramName, "[^A-Za-z]", string.Empty);
 
