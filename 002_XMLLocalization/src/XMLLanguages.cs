@@ -5,6 +5,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 
 namespace XMLLocalization
@@ -190,10 +191,10 @@ namespace XMLLocalization
         }
 
         /// <summary>
-        /// Async void cannot be awaited by the caller. The constructor therefore returns before the
-        /// files are loaded, and Current may still be null right after construction.
+        /// Files are loaded before this returns. The constructor therefore returns with the files
+        /// loaded and the desired language already selected.
         /// </summary>
-        public async void Refresh(string searchDirectory, string languageFileExtension = "xml")
+        public void Refresh(string searchDirectory, string languageFileExtension = "xml")
         {
             if (Directory.Exists(searchDirectory))
             {
@@ -204,7 +205,7 @@ namespace XMLLocalization
                 {
                     try
                     {
-                        var language = await XMLLanguageFile.FromFileAsync(filename);
+                        var language = Task.Run(() => XMLLanguageFile.FromFileAsync(filename)).GetAwaiter().GetResult();
                         // Files are appended without removing earlier ones. Calling this again
                         // adds duplicates.
                         _languages.Add(language);

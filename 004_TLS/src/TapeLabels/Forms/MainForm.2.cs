@@ -627,9 +627,7 @@ namespace TapeLabels.Forms
             WriteLog("Application started");
             WriteLog("Loading settings");
 
-            // Languages. The files load asynchronously from the constructor and Current is set once
-            // they are read, so a slow start could otherwise find none.
-            for (var i = 0; i < 200 && _languages.Current == null; i++) await Task.Delay(50);
+            // Languages
             LoadLanguages();
 
             Program.SplashScreen.AddProgress(5);
