@@ -23,7 +23,7 @@ public class BarcodeHorizontalTextAtTopCustomTextLeftAlignment : BaseAlignment, 
 
     public override void Draw(AlignmentDrawParameters parameters)
     {
-        if ( parameters.Label.ColorStyle is null || string.IsNullOrEmpty(parameters.Label.Identifier) ) return;
+        if ( parameters.Label.ColorStyle?.Data is null || string.IsNullOrEmpty(parameters.Label.Identifier) ) return;
 
         XSize size1 = parameters.Graphics.MeasureString(parameters.Label.Identifier, parameters.LabelFont);
         XSize size2 = parameters.Template.UsingMediaType && !string.IsNullOrWhiteSpace(parameters.Label.MediaType)
