@@ -33,7 +33,7 @@ namespace TLS.Classes.Alignments
         {
             // Without a colour style there is no foreground colour to draw with, so the label is
             // left blank.
-            if (parameters.Label.ColorStyle == null)
+            if (parameters.Label.ColorStyle == null || parameters.Label.ColorStyle.Data == null)
                 return;
 
             XRect bounds = new XRect(XUnit.FromMillimeter(parameters.BarcodeOffsetXmm + parameters.OffsetXmm), XUnit.FromMillimeter(parameters.OffsetYmm), XUnit.FromMillimeter(parameters.BarcodeWidthmm), XUnit.FromMillimeter(parameters.Template.LabelHeight));
