@@ -31,13 +31,15 @@ public class NoBarcodeTextCenteredLabelDescriptionCenteredAlignment : BaseAlignm
         PdfSharp.Drawing.XSize stringSize;
         // Font grows by 1pt from LabelFont's size while the text stays narrower than the area and
         // shorter than its height minus the description and 2pt. It stops after size 24. The font
-        // kept is the last one measured.
+        // kept is the largest measured one that fits, or the first one if none fits.
         do
         {
             font = new PdfSharp.Drawing.XFont(parameters.LabelFont.Name, size);
             stringSize = parameters.Graphics.MeasureString(parameters.Label.Label, font);
             size++;
         } while (stringSize.Width < rectangle.Width && stringSize.Height < (rectangle.Height - descriptionHeight - 2) && size <= 24);
+        if ((stringSize.Width >= rectangle.Width || stringSize.Height >= (rectangle.Height - descriptionHeight - 2)) && font.Size > parameters.LabelFont.Size)
+            font = new PdfSharp.Drawing.XFont(parameters.LabelFont.Name, font.Size - 1);
         stringSize = parameters.Graphics.MeasureString(parameters.Label.Label, font);
 
         // Text and description are centred as one block. With an 85pt area, 20pt text and 10pt
