@@ -53,6 +53,7 @@ namespace TLS.Classes.Json
         private const int NoiseLength = 12;
         private string? _unModifiedSerializedData;
         private T? _data;
+        private bool _isCompressedFile;
 
         public T? Data
         {
@@ -147,7 +148,14 @@ namespace TLS.Classes.Json
         /// </summary>
         public async Task SaveAsync()
         {
-            await SaveToFileAsync(FileName!);
+            if (_isCompressedFile)
+            {
+                await SaveToCompressedFileAsync(FileName!);
+            }
+            else
+            {
+                await SaveToFileAsync(FileName!);
+            }
         }
 
         public async Task SaveToCompressedFileAsync(string filename)
@@ -163,8 +171,9 @@ namespace TLS.Classes.Json
                 ResetUnsavedChanges();
             }
             // FileName is only updated after a successful write, so SaveAsync afterwards writes
-            // plain JSON to the compressed file's path.
+            // compressed text to the compressed file's path.
             FileName = filename;
+            _isCompressedFile = true;
         }
 
         public void CalculateSignature(string privateKeyXMLString)
@@ -209,6 +218,7 @@ namespace TLS.Classes.Json
             if (data != null)
             {
                 data.FileName = filename;
+                data._isCompressedFile = true;
             }
             return data;
         }
