@@ -73,7 +73,7 @@ public static class AutomaticModeService
         {
 
             viewModel.PageSize = viewModel.Template.Data.GetPageSize(viewModel.LabelDocument.Labels.Count,
-                viewModel.LabelDocument.StartPosition).ToSize();
+                viewModel.StartPosition).ToSize();
         }
     }
         
@@ -143,7 +143,7 @@ public static class AutomaticModeService
             
         // The list is only rebuilt when the count changes, so identifiers are not regenerated on
         // every update.
-        if (viewModel.LabelDocument.Labels.Count != viewModel.NumberOfLabels)
+        if (viewModel.LabelDocument.Labels.Count(item => !(item is PrintedInfoLabel)) != viewModel.NumberOfLabels)
         {
             CreateNewLabelList(viewModel);
         }
