@@ -611,7 +611,7 @@ namespace TLS.Classes.Templates
                 return new XSize(XUnit.FromMillimeter(width), XUnit.FromMillimeter(height));
             }
 
-            if (pagesize.ToLower().Contains('x'))
+            if (pagesize.ToLower().Contains('x') && !Enum.IsDefined(typeof(PageSize), pagesize))
             {
                 string[] values = pagesize.ToLower().Split(new[] { 'x' }, 2);
                 var width = values[0].ToDouble(210.0).Result;
@@ -619,7 +619,7 @@ namespace TLS.Classes.Templates
                 return new XSize(XUnit.FromMillimeter(width), XUnit.FromMillimeter(height));
             }
 
-            if (Enum.TryParse(pagesize, out PageSize pageSize))
+            if (Enum.TryParse(pagesize, out PageSize pageSize) && Enum.IsDefined(typeof(PageSize), pageSize))
             {
                 return PageSizeConverter.ToSize(pageSize);
             }
