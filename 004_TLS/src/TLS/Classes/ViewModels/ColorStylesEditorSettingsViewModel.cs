@@ -534,10 +534,10 @@ public class ColorStylesEditorSettingsViewModel : BaseViewModel
         // recorded.
         if (property is null) return;
         var oldValue = property.GetValue(obj);
-        // A change is detected by comparing hash codes of the old and new value. When they match,
+        // A change is detected by comparing the old and new value for equality. When they match,
         // nothing is set and no undo entry is pushed. Null to null counts as unchanged, so
         // clearing an already empty colour leaves both stacks untouched.
-        if (oldValue?.GetHashCode() != newValue?.GetHashCode())
+        if (!object.Equals(oldValue, newValue))
         {
             // The entry captures obj, property, oldValue and newValue. Running it restores
             // oldValue, then pushes a redo entry. That redo entry reapplies newValue through this
