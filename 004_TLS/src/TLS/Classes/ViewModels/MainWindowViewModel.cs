@@ -384,7 +384,17 @@ public class MainWindowViewModel : BaseViewModel, IDisposable
 
                 // ShowDialog returns bool?, so only a confirmed choice saves.
                 if (saveFileDialog.ShowDialog() == true)
-                    await FeedbackService.SaveReport(sendFeedbackDialogViewModel, saveFileDialog.FileName);
+                {
+                    try
+                    {
+                        await FeedbackService.SaveReport(sendFeedbackDialogViewModel, saveFileDialog.FileName);
+                    }
+                    catch (Exception saveEx)
+                    {
+                        SetInfoText(saveEx.Message);
+                        await ShowSendFeedbackDialog(sendFeedbackDialogViewModel); // Retry if saving did not succeed.
+                    }
+                }
                 else
                     await ShowSendFeedbackDialog(sendFeedbackDialogViewModel); // Retry if user decides not to save.
             }
