@@ -53,6 +53,13 @@ public partial class AdvancedModeControl
     public AdvancedModeControl()
     {
         InitializeComponent();
+        Unloaded += (_, _) =>
+        {
+            if (ViewModel != null)
+            {
+                ViewModel.PropertyChanged -= ViewModelOnPropertyChanged;
+            }
+        };
     }
 
     /// <summary>
@@ -156,7 +163,8 @@ public partial class AdvancedModeControl
             return;
         }
 
-        // Subscribes each time the data context changes and never unsubscribes here.
+        // Subscribes each time the data context changes, removing any earlier subscription first.
+        ViewModel.PropertyChanged -= ViewModelOnPropertyChanged;
         ViewModel.PropertyChanged += ViewModelOnPropertyChanged;
         RefreshPreview();
     }
@@ -260,6 +268,8 @@ public partial class AdvancedModeControl
             return;
         }
 
+        ViewModel.PropertyChanged -= ViewModelOnPropertyChanged;
+        ViewModel.PropertyChanged += ViewModelOnPropertyChanged;
         // Starts in full page zoom once loaded, when ActualWidth and ActualHeight are known.
         ViewModel.PredefinedZoom = Zoom.FullPage;
     }
