@@ -46,6 +46,11 @@ namespace TLS.XAML
 				// marshalled through the dispatcher.
 				Dispatcher.Invoke(() =>
 				{
+					if (Mouse.LeftButton != MouseButtonState.Pressed)
+					{
+						_capturing = false;
+						return;
+					}
 					CapturePreview.Source = TLS.Classes.ScreenCapture.Capture(out _currentColor);
 					if (DataContext is not ColorPickerViewModel viewModel) return;
 					viewModel.Color = _currentColor;
@@ -73,8 +78,11 @@ namespace TLS.XAML
 
 			CapturePreviewGrid.Visibility = System.Windows.Visibility.Visible;
 			_capturing = true;
-			_previewThread = new Thread(RefreshPreview);
-			_previewThread.Start();
+			if (_previewThread == null || !_previewThread.IsAlive)
+			{
+				_previewThread = new Thread(RefreshPreview) { IsBackground = true };
+				_previewThread.Start();
+			}
 		}
 
 		private void UIElement_OnMouseLeftButtonUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
