@@ -82,9 +82,14 @@ public partial class DecimalUpDown
                 var ctrl = (DecimalUpDown)o;
 
                 // Set value to minimum/maximum if the value is outside the allowed range
-                ctrl.SetValue(ValueProperty, Math.Min(
+                var clamped = Math.Min(
                     Math.Max((decimal)args.NewValue, (decimal)ctrl.GetValue(MinimumProperty)),
-                    (decimal)ctrl.GetValue(MaximumProperty)));
+                    (decimal)ctrl.GetValue(MaximumProperty));
+                if (clamped != (decimal)args.NewValue)
+                {
+                    ctrl.SetValue(ValueProperty, clamped);
+                    return;
+                }
                 ctrl.SetValue(FormattedTextProperty, string.Format(ctrl.FormatString, args.NewValue));
 
                 // Raise value changed routed event
