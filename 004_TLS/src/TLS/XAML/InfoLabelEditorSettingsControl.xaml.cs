@@ -50,7 +50,7 @@ public partial class InfoLabelEditorSettingsControl
 					{
 						// The button may have been released before the queued callback ran, so the
 						// state is checked again.
-						if (e.LeftButton != MouseButtonState.Pressed) return;
+						if (e.LeftButton != MouseButtonState.Pressed || _infoLabelElementDraggableAdorner is not null) return;
 						var dataObj = new DataObject();
 						dataObj.SetData("Source", draggedContentPresenter.Content);
 
@@ -63,6 +63,7 @@ public partial class InfoLabelEditorSettingsControl
 						var result = DragDrop.DoDragDrop(draggedContentPresenter, dataObj, DragDropEffects.Move);
 
 						myAdornerLayer?.Remove(_infoLabelElementDraggableAdorner);
+						_infoLabelElementDraggableAdorner = null;
 						e.Handled = true;
 					});
 				},
