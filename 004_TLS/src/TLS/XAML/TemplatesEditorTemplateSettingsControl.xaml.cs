@@ -56,6 +56,13 @@ public partial class TemplatesEditorTemplateSettingsControl : UserControl
         PagePreview.SetRenderFunction(RenderPagePreview);
     }
 
+    private Action _unsubscribeStyleData;
+
+    private void StyleData_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+    {
+        RefreshPreview();
+    }
+
     private void ViewModel_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs propertyChangedEventArgs)
     {
         // update zoom factor or print page size
@@ -156,7 +163,10 @@ public partial class TemplatesEditorTemplateSettingsControl : UserControl
                 RefreshPreview();
 
                 // trigger page layout changed events
-                ViewModel.SelectedStyle.Data.PropertyChanged += (_, _) => RefreshPreview();
+                _unsubscribeStyleData?.Invoke();
+                var styleData = ViewModel.SelectedStyle.Data;
+                styleData.PropertyChanged += StyleData_PropertyChanged;
+                _unsubscribeStyleData = () => styleData.PropertyChanged -= StyleData_PropertyChanged;
                 break;
         }
     }
