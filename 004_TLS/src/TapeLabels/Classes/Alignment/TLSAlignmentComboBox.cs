@@ -64,6 +64,8 @@ namespace TapeLabels.Classes.Alignment
 
             if (e.Index <= -1 || e.Index >= Items.Count)
             {
+                graphic.Dispose();
+                image.Dispose();
                 return;
             }
 
@@ -88,6 +90,9 @@ namespace TapeLabels.Classes.Alignment
             graphic.DrawString(Items[e.Index].ToString(), Font, Brushes.Black,
                                 new PointF(0, 0), StringFormat.GenericDefault);
             e.Graphics.DrawImage(image, e.Bounds.Left, e.Bounds.Top);
+            xGraphics.Dispose();
+            graphic.Dispose();
+            image.Dispose();
 
             base.OnDrawItem(e);
         }
