@@ -47,6 +47,7 @@ namespace TapeLabels.Classes.BorderStyle
 					MainForm.ColorVariable, Color.White, 0f);
 
 				fTempGraphics.FillRectangle(format, new Rectangle(0, 0, DropDownWidth, ItemHeight));
+				format.Dispose();
 			}
 			else
 			{
@@ -66,6 +67,8 @@ namespace TapeLabels.Classes.BorderStyle
 			}
 
 			e.Graphics.DrawImage(fTempImage, e.Bounds.Left, e.Bounds.Top);
+			fTempGraphics.Dispose();
+			fTempImage.Dispose();
 		}
 	}
 }
