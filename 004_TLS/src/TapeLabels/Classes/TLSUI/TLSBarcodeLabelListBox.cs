@@ -47,6 +47,7 @@ namespace TapeLabels.Classes.TLSUI
                 LinearGradientBrush gradientBrush = new LinearGradientBrush(bounds, MainForm.ColorVariable, Color.White, 0f);
 
                 g.FillRectangle(gradientBrush, bounds);
+                gradientBrush.Dispose();
             }
             else
             {
@@ -55,6 +56,8 @@ namespace TapeLabels.Classes.TLSUI
 
             if (e.Index <= -1 || e.Index >= Items.Count)
             {
+                g.Dispose();
+                image.Dispose();
                 return;
             }
 
@@ -117,6 +120,10 @@ namespace TapeLabels.Classes.TLSUI
             }
 
             e.Graphics.DrawImage(image, e.Bounds);
+
+            font.Dispose();
+            g.Dispose();
+            image.Dispose();
 
             base.OnDrawItem(e);
         }
