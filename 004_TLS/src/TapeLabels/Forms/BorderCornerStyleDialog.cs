@@ -102,8 +102,9 @@ namespace TapeLabels.Forms
 
         private void btnOk_Click(object sender, EventArgs e)
         {
-            // Width, dash, size and shape are copied back only on OK, so Cancel leaves them as
-            // they were.
+            // Width, dash, size, shape and colour are copied back only on OK, so Cancel leaves them
+            // as they were.
+            this.BorderCorner.Color = this.panelCornerColorPreview.BackColor;
             this.BorderCorner.Width = (double)this.udLinewidth.Value;
             this.BorderCorner.DashStyle = (System.Drawing.Drawing2D.DashStyle)this.cbBorderstyle.SelectedIndex;
             this.BorderCorner.Size = (float)this.udCornersize.Value;
@@ -113,14 +114,13 @@ namespace TapeLabels.Forms
         private void btnBordercolor_Click(object sender, EventArgs e)
         {
             // A null result leaves the colour as it was.
-            Color? c = ExtendedColorDialog.GetColor(this.BorderCorner.Color, this.MainForm);
+            Color? c = ExtendedColorDialog.GetColor(this.panelCornerColorPreview.BackColor, this.MainForm);
             if (c == null)
             {
                 return;
             }
-            // The colour is written at once, before OK, so Cancel does not undo it.
-            this.BorderCorner.Color = (Color)c;
-            this.panelCornerColorPreview.BackColor = this.BorderCorner.Color;
+            // The colour is only shown in the preview here and is written back on OK.
+            this.panelCornerColorPreview.BackColor = (Color)c;
         }
 
         private void boxCornerStyle_DrawItem(object sender, DrawItemEventArgs e)
