@@ -164,6 +164,7 @@ namespace TapeLabels.Forms
 
         private void btnOk_Click(object sender, EventArgs e)
         {
+            if (cbFontname.SelectedItem == null || cbFontstyle.SelectedItem == null || cbFontsize.SelectedItem == null) { return; }
             FontName = cbFontname.SelectedItem.ToString();
             // Reverses the integer-string encoding used for the style items.
             FontStyle = (FontStyle)int.Parse(cbFontstyle.SelectedItem.ToString());
@@ -199,7 +200,7 @@ namespace TapeLabels.Forms
 
             string text = combobox.Items[e.Index].ToString();
 
-            Font f = new Font(cbFontname.SelectedItem.ToString(), (float)(double)combobox.Items[e.Index]);
+            Font f = new Font(cbFontname.SelectedItem != null ? cbFontname.SelectedItem.ToString() : Font.FontFamily.Name, (float)(double)combobox.Items[e.Index]);
 
             // In the closed box the selected size is drawn in the dialog font so it fits the
             // fixed-height edit area. Only open list entries show the size in the chosen family,
