@@ -169,26 +169,34 @@ namespace TapeLabels.Forms
             }
         }
 
+        private bool _fCloseConfirmed;
+
         /// <summary>
         /// The handler is async void, so WinForms reads e.Cancel when the first await yields. The
-        /// cancel flags set after that point arrive too late for the closing decision. Settings are
-        /// saved and the update is launched whatever the outcome.
+        /// closing is therefore cancelled at once and the form is closed again once the checks
+        /// pass. Settings are saved whatever the outcome; the update is launched only on close.
         /// </summary>
         private async void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
             LogService.Log();
 
+            if (_fCloseConfirmed) return;
+
+            e.Cancel = true;
+
             WriteLog("Application closing");
 
             // Don't close if there are unsaved changes.
-            e.Cancel = await TemplatesEditor.HasUnsavedChangesAsync();
+            var cancel = await TemplatesEditor.HasUnsavedChangesAsync();
             // The short-circuit || stops the later editors from being asked once one of them has
             // already cancelled.
-            e.Cancel = e.Cancel || await ColorStylesEditorHasUnsavedChangesAsync();
-            e.Cancel = e.Cancel || await BorderStylesEditorHasUnsavedChangesAsync();
-            e.Cancel = e.Cancel || await LabelsFileHasUnsavedChanges();
+            cancel = cancel || await ColorStylesEditorHasUnsavedChangesAsync();
+            cancel = cancel || await BorderStylesEditorHasUnsavedChangesAsync();
+            cancel = cancel || await LabelsFileHasUnsavedChanges();
 
             await SaveSettings();
+
+            if (cancel) return;
 
             // A failure to start the updater is only logged, so closing still completes.
             if (InstallUpdateOnExit)
@@ -204,6 +212,9 @@ namespace TapeLabels.Forms
             }
 
             WriteLog("Application shutdown completed");
+
+            _fCloseConfirmed = true;
+            Close();
         }
 
         /// <summary>
