@@ -78,6 +78,9 @@ namespace TapeLabels.Forms {
 			//don't apply setting when loading
 			if (CurrentlyLoadingSettings) return;
 
+			//an empty advanced label list leaves the file as it is
+			if (rbAdvancedTab.Checked && !(AdvancedModeEditor.GetTapeLabelList()?.Any() ?? false)) return;
+
 			LogService.Log("ApplyChangesToCurrentLabelFileAsync", true);
 
 			// Notifications stay suspended while the whole file is rebuilt, so the many writes
@@ -99,8 +102,7 @@ namespace TapeLabels.Forms {
 			if (rbAdvancedTab.Checked) {
 				List<TLSBarcodeLabel> labels = AdvancedModeEditor.GetTapeLabelList();
 
-				// Returning here leaves the file cleared and change notification still suspended,
-				// because the reset at the end of the method is never reached.
+				// An empty list was already turned away before the file was cleared.
 				if (labels == null || !labels.Any()) return;
 
 				XmlNode rootNode = CurrentLabelFile.RootNode;
@@ -220,9 +222,8 @@ namespace TapeLabels.Forms {
 
 				//save the changes
 				if (d == DialogResult.Yes) {
-					// The result of the save is ignored, so a cancelled or failed save still goes
-					// on to an empty document.
-					await SaveLabelConfigAsync();
+					// A cancelled or failed save keeps the current document.
+					if (!await SaveLabelConfigAsync()) return;
 				}
 			}
 
