@@ -33,9 +33,12 @@ namespace TapeLabels.Forms
 
 				if (result == DialogResult.Yes)
 				{
-					// The result of the save is ignored, so loading continues even if the save did
-					// not succeed.
-					await SaveLabelConfigAsync(false);
+					// Loading stops if the save did not succeed, so the unsaved changes are kept.
+					if (!await SaveLabelConfigAsync(false))
+					{
+						CurrentlyLoadingSettings = false;
+						return;
+					}
 				}
 			}
 
