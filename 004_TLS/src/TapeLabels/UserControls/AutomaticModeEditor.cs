@@ -346,7 +346,7 @@ namespace TapeLabels.UserControls
         /// </summary>
         private void LetterTextBox_KeyPress(object sender, KeyPressEventArgs e)
         {
-            var globalCallbacks = Keys.Left + "" + Keys.Delete + Keys.Tab + Keys.Control + Keys.Shift + Keys.Back + Convert.ToChar(3) +
+            var globalCallbacks = (char) Keys.Back + "" + (char) Keys.Tab + Convert.ToChar(3) +
                                   Convert.ToChar(22);
             var totalSupportedChars = Strings.SupportedCharacters + globalCallbacks;
             var supportedCharsStringWithoutFixed =
