@@ -351,6 +351,7 @@ public class TemplatesEditor : TLSUserControl
         nudTemplateEditorBarcodewidth.Value = (decimal)selectedTemplate.BarcodeWidth;
         nudTemplateEditorTextboxleft.Value = (decimal)selectedTemplate.OffsetBoxX;
         boxTemplateEditorHasMediatype.SelectedIndex = selectedTemplate.UsingMediaType ? 0 : 1;
+        nudTemplateEditorLabelLength.Value = selectedTemplate.LabelLength;
 
         // This visibility switch only happens on selection, so changing the paper type in the
         // paper size dialog does not show or hide the labels-per-page spinner until another
