@@ -25,7 +25,7 @@ public class BarcodeHorizontalTextAtBottomCustomTextLeftAlignment : BaseAlignmen
     {
         // Without a colour style there is no brush, and an empty identifier leaves nothing to
         // anchor the layout, so nothing is drawn, not even the barcode.
-        if ( parameters.Label.ColorStyle is null || string.IsNullOrEmpty(parameters.Label.Identifier) ) return;
+        if ( parameters.Label.ColorStyle?.Data is null || string.IsNullOrEmpty(parameters.Label.Identifier) ) return;
 
         XSize size1 = parameters.Graphics.MeasureString(parameters.Label.Identifier, parameters.LabelFont);
         XSize size2 = parameters.Template.UsingMediaType && !string.IsNullOrWhiteSpace(parameters.Label.MediaType)

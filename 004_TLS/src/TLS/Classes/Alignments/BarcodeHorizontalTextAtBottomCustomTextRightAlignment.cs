@@ -24,7 +24,7 @@ public class BarcodeHorizontalTextAtBottomCustomTextRightAlignment : BaseAlignme
     public override void Draw(AlignmentDrawParameters parameters)
     {
         // Without a colour style or an identifier the whole label, barcode included, is skipped.
-        if ( parameters.Label.ColorStyle is null || string.IsNullOrEmpty(parameters.Label.Identifier) ) return;
+        if ( parameters.Label.ColorStyle?.Data is null || string.IsNullOrEmpty(parameters.Label.Identifier) ) return;
 
         XSize size1 = parameters.Graphics.MeasureString(parameters.Label.Identifier, parameters.LabelFont);
         XSize size2 = parameters.Template.UsingMediaType && !string.IsNullOrWhiteSpace(parameters.Label.MediaType)
