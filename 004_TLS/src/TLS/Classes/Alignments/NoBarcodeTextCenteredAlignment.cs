@@ -35,8 +35,8 @@ public class NoBarcodeTextCenteredAlignment : BaseAlignment
 
         // The do-while always measures at least once, so a configured size above 24 is still drawn
         // at that size. From smaller sizes it grows one point per pass. It stops when the text
-        // reaches the area's width or height, or after 24 is measured. The size measured last is
-        // the one drawn.
+        // reaches the area's width or height, or after 24 is measured. The largest measured size
+        // that fits is drawn, or the first one if none fits.
         do
         {
             font = new XFont(parameters.LabelFont.Name, fontSize);
@@ -45,6 +45,8 @@ public class NoBarcodeTextCenteredAlignment : BaseAlignment
             fontSize += 1;
         }
         while (measure.Width < labelBounds.Width && (measure.Height < labelBounds.Height && fontSize <= 24));
+        if ((measure.Width >= labelBounds.Width || measure.Height >= labelBounds.Height) && font.Size > parameters.LabelFont.Size)
+            font = new XFont(parameters.LabelFont.Name, font.Size - 1);
 
         parameters.Graphics.DrawString(parameters.Label.Label, font, xBrush, labelBounds, XStringFormats.Center);
     }

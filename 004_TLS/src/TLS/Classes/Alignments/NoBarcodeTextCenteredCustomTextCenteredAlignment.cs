@@ -48,13 +48,15 @@ namespace TLS.Classes.Alignments
             XSize textSize;
             // Runs at least once, so a starting size above 24 is measured once and kept. Otherwise
             // sizes grow by 1 until the title hits the width, or the height left after custom text
-            // and a 2-unit gap, or size 24.
+            // and a 2-unit gap, or size 24. The largest measured size that fits is kept.
             do
             {
                 font = new XFont(parameters.LabelFont.Name, fontSize);
                 textSize = parameters.Graphics.MeasureString(parameters.Label.Label, font);
                 fontSize = fontSize + 1;
             } while (textSize.Width < bounds.Width && textSize.Height < bounds.Height - customTextBounds.Height - 2 && fontSize <= 24);
+            if ((textSize.Width >= bounds.Width || textSize.Height >= bounds.Height - customTextBounds.Height - 2) && font.Size > parameters.LabelFont.Size)
+                font = new XFont(parameters.LabelFont.Name, font.Size - 1);
 
             //Get final text size
             textSize = parameters.Graphics.MeasureString(parameters.Label.Label, font);
