@@ -55,7 +55,7 @@ namespace TapeLabels.Forms
 			{
 				SetMillimeters(nudWidth, paperSize.ToDouble(210));
 			}
-			else if (paperSize.ToLower().Contains("x"))
+			else if (paperSize.ToLower().Contains("x") && !Enum.IsDefined(typeof(PdfSharp.PageSize), paperSize))
 			{
 				string[] vals = paperSize.ToLower().Split(new[] { 'x' }, 2);
 				SetMillimeters(nudWidth, vals[0].ToDouble(210));

@@ -558,8 +558,8 @@ namespace TLS.Classes.Templates
             }
 
             // The order of checks matters: a "210x297" string is handled before enum parsing, and
-            // only text without an x reaches the PageSize name or number checks.
-            if (pagesize.ToLower().Contains('x'))
+            // only a PageSize name or text without an x reaches the PageSize name or number checks.
+            if (pagesize.ToLower().Contains('x') && !Enum.IsDefined(typeof(PageSize), pagesize))
             {
                 string[] values = pagesize.ToLower().Split(new[] { 'x' }, 2);
                 var valuewidth = values[0].ToDouble(210.0).Result;
@@ -567,9 +567,9 @@ namespace TLS.Classes.Templates
                 return $"{valuewidth}mm x {valueheight}mm";
             }
 
-            // Enum.TryParse also accepts numeric strings, so a value like "5" can already succeed
-            // here as long as it maps to a name.
-            if (Enum.TryParse<PageSize>(pagesize, out var pageSize))
+            // Enum.TryParse also accepts numeric strings, so a value like "5" succeeds here as long
+            // as it maps to a name.
+            if (Enum.TryParse<PageSize>(pagesize, out var pageSize) && Enum.IsDefined(typeof(PageSize), pageSize))
             {
                 return pageSize.ToString();
             }

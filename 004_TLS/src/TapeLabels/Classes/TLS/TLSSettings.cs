@@ -342,8 +342,9 @@ namespace TapeLabels.Classes.TLS
         public double BarcodeOffsetX => (LabelWidth - BarcodeWidth) / 2;
 
         /// <summary>
-        /// Size strings are tried in this order: a continuous width, then "WxH" in millimetres,
-        /// then a PdfSharp PageSize name, then a PageSize number. Parts that fail to parse fall
+        /// Size strings are tried in this order: a continuous width, then "WxH" in millimetres
+        /// (unless the text is a PageSize name such as Executive), then a PdfSharp PageSize name,
+        /// then a PageSize number. Parts that fail to parse fall
         /// back to 210 × 297 mm, and an unparsable number falls back to 5.
         /// </summary>
         public static string PageSizeStringToFormattedString(string pagesize, bool continousPaper)
@@ -353,7 +354,7 @@ namespace TapeLabels.Classes.TLS
                 double width = pagesize.ToDouble(DefaultPageWidth);
                 return $"{width}mm";
             }
-            else if (pagesize.ToLower().Contains("x"))
+            else if (pagesize.ToLower().Contains("x") && !Enum.IsDefined(typeof(PdfSharp.PageSize), pagesize))
             {
                 // Only the first 'x' splits, so "210x297" gives 210 and 297, and any further 'x'
                 // stays in the height part.
@@ -364,7 +365,7 @@ namespace TapeLabels.Classes.TLS
 
                 return $"{width}mm x {height}mm";
             }
-            else if (Enum.TryParse(pagesize, out PdfSharp.PageSize size))
+            else if (Enum.TryParse(pagesize, out PdfSharp.PageSize size) && Enum.IsDefined(typeof(PdfSharp.PageSize), size))
             {
                 return size.ToString();
             }
@@ -397,7 +398,7 @@ namespace TapeLabels.Classes.TLS
                 double height = OverallOffsetY + Rows * OffsetNextRow;
                 return new PdfSharp.Drawing.XSize(PdfSharp.Drawing.XUnit.FromMillimeter(width), PdfSharp.Drawing.XUnit.FromMillimeter(height));
             }
-            else if (ps.ToLower().Contains("x"))
+            else if (ps.ToLower().Contains("x") && !Enum.IsDefined(typeof(PdfSharp.PageSize), ps))
             {
                 var vals = ps.ToLower().Split(new[] { 'x' }, 2);
 
@@ -406,7 +407,7 @@ namespace TapeLabels.Classes.TLS
 
                 return new PdfSharp.Drawing.XSize(PdfSharp.Drawing.XUnit.FromMillimeter(width), PdfSharp.Drawing.XUnit.FromMillimeter(height));
             }
-            else if (Enum.TryParse(ps, out PdfSharp.PageSize e))
+            else if (Enum.TryParse(ps, out PdfSharp.PageSize e) && Enum.IsDefined(typeof(PdfSharp.PageSize), e))
             {
                 return PdfSharp.PageSizeConverter.ToSize(e);
             }
