@@ -595,9 +595,9 @@ public class AdvancedModeEditorViewModel : PreviewWindowViewModel, IModeEditorVi
 
         object? oldValue = propInfo.GetValue(obj);
 
-        // Old and new values are compared by hash code only. If the hash codes are equal,
-        // including when both are null, nothing is set and no undo entry is pushed.
-        if (oldValue?.GetHashCode() != newValue?.GetHashCode())
+        // Old and new values are compared for equality. If they are equal, including when both
+        // are null, nothing is set and no undo entry is pushed.
+        if (!object.Equals(oldValue, newValue))
         {
             CurrentFile?.Data.UndoStack.Push(new UndoStackAction()
             {

@@ -655,7 +655,7 @@ public class AutomaticModeEditorViewModel : PreviewWindowViewModel, IModeEditorV
 
         object? oldValue = propInfo.GetValue(obj);
 
-        if (oldValue?.GetHashCode() == newValue?.GetHashCode())
+        if (object.Equals(oldValue, newValue))
             return;
 
         CurrentFile?.Data?.UndoStack.Push(new UndoStackAction

@@ -166,7 +166,7 @@ public class BorderStylesEditorSettingsViewModel : PreviewWindowViewModel
         PropertyInfo? property = obj.GetType().GetProperty(propertyname);
         if (property == null) return;
         var oldValue = property.GetValue(obj);
-        if (oldValue?.GetHashCode() == newValue?.GetHashCode()) return;
+        if (object.Equals(oldValue, newValue)) return;
 
         SelectedStyle?.Data?.UndoStack.Push(new UndoStackAction
         {

@@ -248,9 +248,9 @@ public class InfoLabelEditorSettingsViewModel<T> : BaseViewModel where T : IInfo
 
         var oldValue = pi.GetValue(obj);
 
-        // A change is recorded only when the hash codes differ; a property that is null beforehand
-        // is never set here.
-        if (oldValue != null && oldValue.GetHashCode() != newValue.GetHashCode())
+        // A change is recorded only when the values differ; a property that is null beforehand is
+        // never set here.
+        if (oldValue != null && !object.Equals(oldValue, newValue))
         {
             SelectedStyle?.Data.UndoStack.Push(new UndoStackAction
             {

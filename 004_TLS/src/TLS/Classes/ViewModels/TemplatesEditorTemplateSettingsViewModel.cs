@@ -64,8 +64,8 @@ namespace TLS.Classes.ViewModels
             if (await IsStyleReadOnlyAsync()) return;
 
             var font = await PickAFont(SelectedStyle?.Data?.LabelFont, dialogOpenedEventHandler);
-            // If the dialog is cancelled, PickAFont returns the same font object. The hash
-            // comparison in SetNewValueAndPushUndo then sees no change and records no undo entry.
+            // If the dialog is cancelled, PickAFont returns the same font object. The equality
+            // check in SetNewValueAndPushUndo then sees no change and records no undo entry.
             SetNewValueAndPushUndo(SelectedStyle.Data, nameof(Template.LabelFont), font);
         });
 
@@ -462,8 +462,8 @@ namespace TLS.Classes.ViewModels
 
         /// <summary>
         /// Sets a property by name through reflection and records the change for undo. An unknown
-        /// name is ignored. Change detection compares GetHashCode only, so equal hashes count as no
-        /// change. If the old value is null, nothing is set. newValue must be non-null whenever the
+        /// name is ignored. Change detection compares the values for equality, so equal values count
+        /// as no change. If the old value is null, nothing is set. newValue must be non-null whenever the
         /// old value is not null.
         /// </summary>
         private void SetNewValueAndPushUndo(object obj, string propertyname, object newValue, bool pushedFromRedo = false)
@@ -476,7 +476,7 @@ namespace TLS.Classes.ViewModels
 
             var oldValue = prop.GetValue(obj);
 
-            if (oldValue != null && oldValue.GetHashCode() != newValue.GetHashCode())
+            if (oldValue != null && !object.Equals(oldValue, newValue))
             {
                 // The undo entry captures obj, prop and both values. Running it restores the old
                 // value, then pushes a redo entry that applies newValue again.
