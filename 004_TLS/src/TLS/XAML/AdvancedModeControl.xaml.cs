@@ -324,7 +324,7 @@ public partial class AdvancedModeControl
                 {
                     // Checked again because the button may have been released before the queued
                     // work runs.
-                    if (e.LeftButton == MouseButtonState.Pressed)
+                    if (e.LeftButton == MouseButtonState.Pressed && _defaultDraggableAdorner is null)
                     {
                         var dataObject = new DataObject();
                         dataObject.SetData("Source", draggedItem);
@@ -337,6 +337,7 @@ public partial class AdvancedModeControl
 
                         // Remove the adorner after drag
                         adornerLayer?.Remove(_defaultDraggableAdorner);
+                        _defaultDraggableAdorner = null;
 
                         e.Handled = true;
                     }

@@ -46,7 +46,7 @@ namespace TLS.XAML
           {
             // The drag only starts once the dispatcher runs this, so the button is checked again
             // in case it was released in the meantime.
-            if (e.LeftButton != MouseButtonState.Pressed)
+            if (e.LeftButton != MouseButtonState.Pressed || _infoLabelElementDraggableAdorner is not null)
               return;
 
             DataObject dragData = new DataObject();
@@ -61,6 +61,7 @@ namespace TLS.XAML
             DragDrop.DoDragDrop(draggedContentPresenter, dragData, DragDropEffects.Move);
 
             adornerLayer?.Remove(_infoLabelElementDraggableAdorner);
+            _infoLabelElementDraggableAdorner = null;
             e.Handled = true;
           }));
         }, CancellationToken.None);
