@@ -47,7 +47,8 @@ public partial class PrinterCalibrationControl : UserControl
         // exit if model was not created yet
         if (ViewModel == null) { return; }
 
-        // listen to View Model changes
+        // listen to View Model changes, once
+        ViewModel.PropertyChanged -= ViewModelOnPropertyChanged;
         ViewModel.PropertyChanged += ViewModelOnPropertyChanged;
 
         RefreshPreview();

@@ -44,9 +44,9 @@ public partial class TemplatesEditorTemplateSettingsControl : UserControl
 
     private void TemplatesEditorTemplateSettingsControl_OnDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
     {
+        // The previous model's handler is removed, so only the current model drives the preview.
+        if (e.OldValue is TemplatesEditorTemplateSettingsViewModel oldViewModel) oldViewModel.PropertyChanged -= ViewModel_PropertyChanged;
         if (ViewModel == null) { return; }
-        // Subscribes on each DataContext change without removing earlier handlers, so re-binding
-        // the same model duplicates them.
         ViewModel.PropertyChanged += ViewModel_PropertyChanged;
     }
 
