@@ -142,6 +142,8 @@ namespace TapeLabels.Forms
             ComboBox cb = sender as ComboBox;
             if (cb == null || e.Index <= -1 || e.Index >= cb.Items.Count)
             {
+                g.Dispose();
+                bmp.Dispose();
                 return;
             }
             string text = cb.Items[e.Index].ToString();
@@ -149,6 +151,8 @@ namespace TapeLabels.Forms
             text = this.MainForm.GetLocalizedText("Language/Controls/BorderCornerStyleDialog/CornerStyles/" + text, text);
             g.DrawString(text, Font, Brushes.Black, 1, 1);
             e.Graphics.DrawImage(bmp, e.Bounds.Left, e.Bounds.Top);
+            g.Dispose();
+            bmp.Dispose();
         }
 
         /// <summary>Erforderliche Methode für die Designerunterstützung. 

@@ -78,6 +78,8 @@ namespace TapeLabels.Forms
                 // nothing is copied.
                 e.Graphics.DrawImage(bitmap, e.Bounds.Left, e.Bounds.Top);
             }
+            bitmapGraphics.Dispose();
+            bitmap.Dispose();
 
 
         }
@@ -149,6 +151,8 @@ namespace TapeLabels.Forms
 
                 e.Graphics.DrawImage(bitmap, e.Bounds.Left, e.Bounds.Top);
             }
+            bitmapGraphics.Dispose();
+            bitmap.Dispose();
         }
 
         public DialogResult ShowDialog(Font f)
@@ -222,6 +226,8 @@ namespace TapeLabels.Forms
             bitmapGraphics.DrawString(text, f, Brushes.Black, textPos);
 
             e.Graphics.DrawImage(bitmap, e.Bounds.Left, e.Bounds.Top);
+            bitmapGraphics.Dispose();
+            bitmap.Dispose();
         }
 
         private void cbFontsize_MeasureItem(object sender, MeasureItemEventArgs e)

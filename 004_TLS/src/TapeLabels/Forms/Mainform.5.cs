@@ -355,6 +355,8 @@ namespace TapeLabels.Forms
 			// row cleared.
 			if (e.Index <= -1 || e.Index >= this.TemplatesBindingList.Count)
 			{
+				graphics.Dispose();
+				bitmap.Dispose();
 				return;
 			}
 			TLSXMLTemplate template = this.TemplatesBindingList[e.Index];
@@ -405,6 +407,8 @@ namespace TapeLabels.Forms
 				top += 18;
 			}
 			e.Graphics.DrawImage(bitmap, e.Bounds.Left, e.Bounds.Top);
+			graphics.Dispose();
+			bitmap.Dispose();
 		}
 
 		private void roSettings_Click(object sender, EventArgs e)

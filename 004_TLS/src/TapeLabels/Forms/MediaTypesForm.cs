@@ -53,6 +53,8 @@ namespace TapeLabels.Forms
             }
 
             e.Graphics.DrawImage(bmp, e.Bounds.Left, e.Bounds.Top);
+            blankShape.Dispose();
+            bmp.Dispose();
         }
 
         public new DialogResult ShowDialog(string defaultMediaType, out string returnMediaType)

@@ -112,6 +112,8 @@ namespace TapeLabels.UserControls
 					g.DrawString(BorderStyle.GetName(MainForm.GetLocalizationIsoCode()), this.Font, Brushes.Black, new Point(11, 10), StringFormat.GenericDefault);
 			}
 			e.Graphics.DrawImage(bufferbitmap, e.Bounds.Left, e.Bounds.Top);
+			g.Dispose();
+			bufferbitmap.Dispose();
 		}
 		private void BorderStyleSplitContainer_Paint(object sender, PaintEventArgs e)
 		{

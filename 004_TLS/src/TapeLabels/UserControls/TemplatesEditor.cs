@@ -183,6 +183,8 @@ public class TemplatesEditor : TLSUserControl
         }
 
         e.Graphics.DrawImage(bitmap, e.Bounds.Left, e.Bounds.Top);
+        graphics.Dispose();
+        bitmap.Dispose();
     }
 
     private void btnTemplatePrefixFont_Click(object sender, EventArgs e)
@@ -693,6 +695,8 @@ public class TemplatesEditor : TLSUserControl
         // DrawImage, so an invalid index draws nothing on screen.
         if (e.Index <= -1 || e.Index >= _templateBindingList.Count)
         {
+            graphics.Dispose();
+            bitmap.Dispose();
             return;
         }
 
@@ -739,6 +743,8 @@ public class TemplatesEditor : TLSUserControl
             marginTop += 18;
         }
         e.Graphics.DrawImage(bitmap, e.Bounds.Left, e.Bounds.Top);
+        graphics.Dispose();
+        bitmap.Dispose();
     }
 
     protected override void Dispose(bool disposing)

@@ -60,6 +60,8 @@ namespace TapeLabels.Classes.ColorStyle
             // never copied to the screen.
             if (e.Index <= -1 || e.Index >= Items.Count)
             {
+                graphics.Dispose();
+                bitmap.Dispose();
                 return;
             }
 
@@ -78,6 +80,9 @@ namespace TapeLabels.Classes.ColorStyle
             graphics.DrawString(setts.GetName(MainForm.GetLocalizationIsoCode()), Font, Brushes.Black, new Point(0, 0), StringFormat.GenericDefault);
 
             e.Graphics.DrawImage(bitmap, e.Bounds.Left, e.Bounds.Top);
+            xGraphics.Dispose();
+            graphics.Dispose();
+            bitmap.Dispose();
             base.OnDrawItem(e);
         }
     }

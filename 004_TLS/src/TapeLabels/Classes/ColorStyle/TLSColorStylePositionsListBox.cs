@@ -91,6 +91,8 @@ namespace TapeLabels.Classes.ColorStyle
             }
 
             e.Graphics.DrawImage(bitmap, e.Bounds.Left, e.Bounds.Top);
+            graphics.Dispose();
+            bitmap.Dispose();
 
             base.OnDrawItem(e);
         }
