@@ -14,7 +14,7 @@ namespace TapeLabels.Tests
             $"<btnPrint><Text>{button}</Text><ToolTip>{tip}</ToolTip></btnPrint></MainForm></Controls></Language></Settings>";
 
         [Fact]
-        public async Task LoadsLanguagesChoosesOneAndTranslatesForm()
+        public void LoadsLanguagesChoosesOneAndTranslatesForm()
         {
             var dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(dir);
@@ -22,8 +22,8 @@ namespace TapeLabels.Tests
             File.WriteAllText(Path.Combine(dir, "en.xml"), LanguageFile(Guid.NewGuid().ToString(), "English", "en", "Labels", "Print", "Print all labels"));
             File.WriteAllText(Path.Combine(dir, "de.xml"), LanguageFile(german.ToString(), "Deutsch", "de", "Etiketten", "Drucken", "Alle drucken"));
 
+            // The files are loaded and a language chosen before the constructor returns.
             var languages = new XMLLanguages(dir, "xml");
-            for (var i = 0; i < 500 && languages.Current == null; i++) await Task.Delay(10);
             Assert.Equal(2, languages.AvailableLanguageFiles.Count);
             languages.SetDesiredLanguage(german);
             Assert.Equal("Deutsch", languages.Current.Name);
