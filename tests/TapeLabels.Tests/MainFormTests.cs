@@ -170,6 +170,15 @@ namespace TapeLabels.Tests
                 await Form.LoadLabelConfigAsync(file, false);
             }));
             Assert.Equal(new[] { "TLS100", "TLS101", "TLS102" }, Form.AdvancedModeEditor.AdvancedViewLabelsBindingList.Select(label => label.Identifier));
+            // An emptied list leaves the label file as it is, its guid included, and its change notification on.
+            var guid = Form.CurrentLabelFile.Guid;
+            Assert.Empty(_app.Run(async () =>
+            {
+                Form.AdvancedModeEditor.AdvancedViewLabelsBindingList.Clear();
+                await Form.RefreshAllAsync(true, 500);
+            }));
+            Assert.Equal(guid, Form.CurrentLabelFile.Guid);
+            Assert.True(Form.CurrentLabelFile.ReadBool("", false, "Advanced"));
         }
     }
 }
