@@ -196,8 +196,8 @@ namespace TapeLabels
                         e.StackTrace;
             _mainform.WriteLog(error);
 
-            var dlgengage = new ExceptionForm(_mainform) { ErrorText = error };
-            dlgengage.ShowDialog();
+            var exceptionForm = new ExceptionForm(_mainform) { ErrorText = error };
+            exceptionForm.ShowDialog();
         }
 
 
@@ -215,12 +215,12 @@ namespace TapeLabels
 
             // This rule lets any account open the global mutex, so an updater running under a
             // different user can still find it.
-            var noUserWithFullAccess =
+            var everyoneFullAccessRule =
                 new MutexAccessRule(new SecurityIdentifier(WellKnownSidType.WorldSid, null),
                     MutexRights.FullControl, AccessControlType.Allow);
 
             var gSec = new MutexSecurity();
-            gSec.AddAccessRule(noUserWithFullAccess);
+            gSec.AddAccessRule(everyoneFullAccessRule);
             // Mutex access rules exist on Windows only; elsewhere the mutex keeps its default access.
             if (Environment.OSVersion.Platform == PlatformID.Win32NT) GlobalMutex.SetAccessControl(gSec);
 

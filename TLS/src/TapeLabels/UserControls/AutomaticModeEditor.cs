@@ -143,10 +143,10 @@ namespace TapeLabels.UserControls
             // Variable.
             if (LabelTextBoxes.Any())
             {
-                var supportedCharacters = "TLS1" + new string('0', LabelTextBoxes.Count - 4);
+                var startLabel = "TLS1" + new string('0', LabelTextBoxes.Count - 4);
                 for (var i = 0; i < LabelTextBoxes.Count; i++)
                 {
-                    LabelTextBoxes[i].LabelLetterTextBox.Text = supportedCharacters[i].ToString();
+                    LabelTextBoxes[i].LabelLetterTextBox.Text = startLabel[i].ToString();
                     LabelTextBoxes[i].LabelLetterTextBox.LastText =
                         LabelTextBoxes[i].LabelLetterTextBox.Text;
                     LabelTextBoxes[i].Mode = LabelLetterMode.Variable;
@@ -339,21 +339,21 @@ namespace TapeLabels.UserControls
         }
 
         /// <summary>
-        /// Keys the list does not support are swallowed by setting e.Handled. globalCallbacks also
-        /// lets through the control characters 3 and 22, which are produced by Ctrl+C and Ctrl+V. A
-        /// supported key that is neither a letter nor a digit switches the box to Fixed, because
-        /// such a character cannot be stepped.
+        /// Keys the list does not support are swallowed by setting e.Handled. editingKeys also
+        /// lets through Backspace, Tab and the control characters 3 and 22, which are produced by
+        /// Ctrl+C and Ctrl+V. A supported key that is neither a letter nor a digit switches the box
+        /// to Fixed, because such a character cannot be stepped.
         /// </summary>
         private void LetterTextBox_KeyPress(object sender, KeyPressEventArgs e)
         {
-            var globalCallbacks = (char) Keys.Back + "" + (char) Keys.Tab + Convert.ToChar(3) +
-                                  Convert.ToChar(22);
-            var totalSupportedChars = Strings.SupportedCharacters + globalCallbacks;
+            var editingKeys = (char) Keys.Back + "" + (char) Keys.Tab + Convert.ToChar(3) +
+                              Convert.ToChar(22);
+            var totalSupportedChars = Strings.SupportedCharacters + editingKeys;
             var supportedCharsStringWithoutFixed =
-                Strings.SupportedCharactersLetters + Strings.SupportedCharactersNumbers + globalCallbacks;
-            var test = e.KeyChar.ToString().ToUpper();
-            e.Handled = !totalSupportedChars.Contains(test);
-            var fixedKey = !supportedCharsStringWithoutFixed.Contains(test);
+                Strings.SupportedCharactersLetters + Strings.SupportedCharactersNumbers + editingKeys;
+            var keyText = e.KeyChar.ToString().ToUpper();
+            e.Handled = !totalSupportedChars.Contains(keyText);
+            var fixedKey = !supportedCharsStringWithoutFixed.Contains(keyText);
 
             if (!(sender is TLSLabelLetterTextBox letterTextBox)) return;
             var labelLetterEditor = letterTextBox.LabelLetterEditor();
@@ -392,16 +392,16 @@ namespace TapeLabels.UserControls
         {
             try
             {
-                var maxLabels = LabelTextBoxes.Count;
+                var boxCount = LabelTextBoxes.Count;
                 var labelsPossible = 1;
 
-                for (var i = 0; i < maxLabels; i++)
+                for (var i = 0; i < boxCount; i++)
                 {
                     var variable = LabelTextBoxes[i].Mode == LabelLetterMode.Variable;
                     // An empty box makes Text[0] throw. The catch then returns 0, and that 0 caps
                     // NumberOfLabels and GetTapeLabelList to zero labels.
-                    var charTest = LabelTextBoxes[i].LabelLetterTextBox.Text[0];
-                    var characterSet = MainForm.SupportedCharactersNumbers.Contains(charTest.ToString())
+                    var firstChar = LabelTextBoxes[i].LabelLetterTextBox.Text[0];
+                    var characterSet = MainForm.SupportedCharactersNumbers.Contains(firstChar.ToString())
                         ? MainForm.SupportedCharactersNumbers
                         : MainForm.SupportedCharactersLetters;
                     var possibilities = variable ? characterSet.Length : 1;
@@ -499,7 +499,7 @@ namespace TapeLabels.UserControls
             }
 
             var colorStyle = boxColorStyle.SelectedSetting;
-            var borderStyle = (TLSXMLBorderStyle) boxBorderStyle.SelectedItem;
+            var borderStyle = boxBorderStyle.SelectedSetting;
             barcodeLabels.Add(new TLSBarcodeLabel
             {
                 Identifier = baseString,

@@ -92,24 +92,24 @@ namespace TapeLabels.UserControls
 			// list. In that case only the background is painted.
 			if (e.Index > -1 && e.Index < lb.Items.Count)
 			{
-				TLSXMLBorderStyle BorderStyle = lb.Settings[e.Index];
+				TLSXMLBorderStyle style = lb.Settings[e.Index];
 
-				BorderStyle.DrawTo(g, new RectangleF(6, 6, e.Bounds.Width - 12, lb.ItemHeight - 12));
+				style.DrawTo(g, new RectangleF(6, 6, e.Bounds.Width - 12, lb.ItemHeight - 12));
                 
 				// Read-only items show an icon at x 11, so their name starts at x 23 instead of
 				// 11. Unsaved items are bold and end with " *".
-				if (BorderStyle.ReadOnly)
+				if (style.ReadOnly)
 				{
 					g.DrawImage(Images._readonly, new Point(11, 12));
-					g.DrawString(BorderStyle.GetName(MainForm.GetLocalizationIsoCode()), this.Font, Brushes.Black, new Point(23, 10), StringFormat.GenericDefault);
+					g.DrawString(style.GetName(MainForm.GetLocalizationIsoCode()), this.Font, Brushes.Black, new Point(23, 10), StringFormat.GenericDefault);
 				}
-				else if (BorderStyle.UnsavedChanges)
+				else if (style.UnsavedChanges)
 				{
-					Font f13 = new Font(this.Font, FontStyle.Bold);
-					g.DrawString(BorderStyle.GetName(MainForm.GetLocalizationIsoCode()) + " *", f13, Brushes.Black, new Point(11, 10), StringFormat.GenericDefault);
+					Font boldFont = new Font(this.Font, FontStyle.Bold);
+					g.DrawString(style.GetName(MainForm.GetLocalizationIsoCode()) + " *", boldFont, Brushes.Black, new Point(11, 10), StringFormat.GenericDefault);
 				}
 				else
-					g.DrawString(BorderStyle.GetName(MainForm.GetLocalizationIsoCode()), this.Font, Brushes.Black, new Point(11, 10), StringFormat.GenericDefault);
+					g.DrawString(style.GetName(MainForm.GetLocalizationIsoCode()), this.Font, Brushes.Black, new Point(11, 10), StringFormat.GenericDefault);
 			}
 			e.Graphics.DrawImage(bufferbitmap, e.Bounds.Left, e.Bounds.Top);
 			g.Dispose();

@@ -175,11 +175,11 @@ namespace TapeLabels.UserControls
 		{
 			ToolStripMenuItem toolStripMenuItem = sender as ToolStripMenuItem;
 			// This one handler serves every item of the shared context menu, and SourceControl
-			// tells which list box opened it. The flag is true for the content list; any other
+			// tells which list box opened it. The isContentList is true for the content list; any other
 			// source is treated as the positions list.
 			ContextMenuStrip contextMenuStrip = (toolStripMenuItem != null) ? (toolStripMenuItem.Owner as ContextMenuStrip) : null;
 			ListBox listBox = (contextMenuStrip != null) ? (contextMenuStrip.SourceControl as ListBox) : null;
-			bool flag = listBox == lbColorStylesContent;
+			bool isContentList = listBox == lbColorStylesContent;
 			if (listBox == null)
 			{
 				return;
@@ -195,7 +195,7 @@ namespace TapeLabels.UserControls
 			}
 			if (toolStripMenuItem == miSetBackgroundColor)
 			{
-				Color? color = ExtendedColorDialog.GetColor(flag ? selectedSetting.GetBackgroundColorByContent(listBox.SelectedItems[0].ToString()) : selectedSetting.GetBackgroundColorByPosition(int.Parse(listBox.SelectedItems[0].ToString())), MainForm);
+				Color? color = ExtendedColorDialog.GetColor(isContentList ? selectedSetting.GetBackgroundColorByContent(listBox.SelectedItems[0].ToString()) : selectedSetting.GetBackgroundColorByPosition(int.Parse(listBox.SelectedItems[0].ToString())), MainForm);
 				if (color == null)
 				{
 					return;
@@ -204,7 +204,7 @@ namespace TapeLabels.UserControls
 				// returned, so nothing changes in that case.
 				foreach (string text in listBox.SelectedItems)
 				{
-					if (flag)
+					if (isContentList)
 					{
 						selectedSetting.SetBackgroundColorByContent(text, color.Value);
 					}
@@ -218,81 +218,81 @@ namespace TapeLabels.UserControls
 			}
 			else if (toolStripMenuItem == miSetBorderColor)
 			{
-				Color? color = ExtendedColorDialog.GetColor(flag ? selectedSetting.GetBorderColorByContent(listBox.SelectedItems[0].ToString()) : selectedSetting.GetBorderColorByPosition(int.Parse(listBox.SelectedItems[0].ToString())), MainForm);
+				Color? color = ExtendedColorDialog.GetColor(isContentList ? selectedSetting.GetBorderColorByContent(listBox.SelectedItems[0].ToString()) : selectedSetting.GetBorderColorByPosition(int.Parse(listBox.SelectedItems[0].ToString())), MainForm);
 				if (color == null)
 				{
 					return;
 				}
-				foreach (string text2 in listBox.SelectedItems)
+				foreach (string text in listBox.SelectedItems)
 				{
-					if (flag)
+					if (isContentList)
 					{
-						selectedSetting.SetBorderColorByContent(text2, color.Value);
+						selectedSetting.SetBorderColorByContent(text, color.Value);
 					}
 					else
 					{
-						selectedSetting.SetBorderColorByPosition(int.Parse(text2), color.Value);
+						selectedSetting.SetBorderColorByPosition(int.Parse(text), color.Value);
 					}
 				}
 			}
 			else if (toolStripMenuItem == miSetTextColor)
 			{
-				Color? color = ExtendedColorDialog.GetColor(flag ? selectedSetting.GetForegroundColorByContent(listBox.SelectedItems[0].ToString()) : selectedSetting.GetForegroundColorByPosition(int.Parse(listBox.SelectedItems[0].ToString())), MainForm);
+				Color? color = ExtendedColorDialog.GetColor(isContentList ? selectedSetting.GetForegroundColorByContent(listBox.SelectedItems[0].ToString()) : selectedSetting.GetForegroundColorByPosition(int.Parse(listBox.SelectedItems[0].ToString())), MainForm);
 				if (color == null)
 				{
 					return;
 				}
-				foreach (string text3 in listBox.SelectedItems)
+				foreach (string text in listBox.SelectedItems)
 				{
-					if (flag)
+					if (isContentList)
 					{
-						selectedSetting.SetForegroundColorByContent(text3, color.Value);
+						selectedSetting.SetForegroundColorByContent(text, color.Value);
 					}
 					else
 					{
-						selectedSetting.SetForegroundColorByPosition(int.Parse(text3), color.Value);
+						selectedSetting.SetForegroundColorByPosition(int.Parse(text), color.Value);
 					}
 				}
 			}
 			else if (toolStripMenuItem == miClearBackgroundColor)
 			{
-				foreach (string text4 in listBox.SelectedItems)
+				foreach (string text in listBox.SelectedItems)
 				{
-					if (flag)
+					if (isContentList)
 					{
-						selectedSetting.RemoveBackgroundColorByContent(text4);
+						selectedSetting.RemoveBackgroundColorByContent(text);
 					}
 					else
 					{
-						selectedSetting.RemoveBackgroundColorByPosition(int.Parse(text4));
+						selectedSetting.RemoveBackgroundColorByPosition(int.Parse(text));
 					}
 				}
 			}
 			else if (toolStripMenuItem == miClearTextColor)
 			{
-				foreach (string text5 in listBox.SelectedItems)
+				foreach (string text in listBox.SelectedItems)
 				{
-					if (flag)
+					if (isContentList)
 					{
-						selectedSetting.RemoveForegroundColorByContent(text5);
+						selectedSetting.RemoveForegroundColorByContent(text);
 					}
 					else
 					{
-						selectedSetting.RemoveForegroundColorByPosition(int.Parse(text5));
+						selectedSetting.RemoveForegroundColorByPosition(int.Parse(text));
 					}
 				}
 			}
 			else if (toolStripMenuItem == miClearBorderColor)
 			{
-				foreach (string text6 in listBox.SelectedItems)
+				foreach (string text in listBox.SelectedItems)
 				{
-					if (flag)
+					if (isContentList)
 					{
-						selectedSetting.RemoveBorderColorByContent(text6);
+						selectedSetting.RemoveBorderColorByContent(text);
 					}
 					else
 					{
-						selectedSetting.RemoveBorderColorByPosition(int.Parse(text6));
+						selectedSetting.RemoveBorderColorByPosition(int.Parse(text));
 					}
 				}
 			}
@@ -323,32 +323,32 @@ namespace TapeLabels.UserControls
 			{
 				return;
 			}
-			Color color;
-			Color color2;
-			Color color3;
+			Color backColor;
+			Color foreColor;
+			Color borderColor;
 			if (listBox != lbColorStylesContent)
 			{
 				// A position with no override of its own shows the style's default colour instead.
-				color = (selectedSetting.GetBackgroundColorByPosition(int.Parse(text)) ?? selectedSetting.DefaultBackgroundColor);
-				color2 = (selectedSetting.GetForegroundColorByPosition(int.Parse(text)) ?? selectedSetting.DefaultForegroundColor);
-				color3 = (selectedSetting.GetBorderColorByPosition(int.Parse(text)) ?? selectedSetting.DefaultBorderColor);
+				backColor = (selectedSetting.GetBackgroundColorByPosition(int.Parse(text)) ?? selectedSetting.DefaultBackgroundColor);
+				foreColor = (selectedSetting.GetForegroundColorByPosition(int.Parse(text)) ?? selectedSetting.DefaultForegroundColor);
+				borderColor = (selectedSetting.GetBorderColorByPosition(int.Parse(text)) ?? selectedSetting.DefaultBorderColor);
 			}
 			else
 			{
 				// Content without an override also falls back to the style defaults.
-				color = (selectedSetting.GetBackgroundColorByContent(text) ?? selectedSetting.DefaultBackgroundColor);
-				color2 = (selectedSetting.GetForegroundColorByContent(text) ?? selectedSetting.DefaultForegroundColor);
-				color3 = (selectedSetting.GetBorderColorByContent(text) ?? selectedSetting.DefaultBorderColor);
+				backColor = (selectedSetting.GetBackgroundColorByContent(text) ?? selectedSetting.DefaultBackgroundColor);
+				foreColor = (selectedSetting.GetForegroundColorByContent(text) ?? selectedSetting.DefaultForegroundColor);
+				borderColor = (selectedSetting.GetBorderColorByContent(text) ?? selectedSetting.DefaultBorderColor);
 			}
 			Bitmap image = new Bitmap(16, 16);
 			Graphics graphics = Graphics.FromImage(image);
-			graphics.FillRectangle(new SolidBrush(color), graphics.ClipBounds);
+			graphics.FillRectangle(new SolidBrush(backColor), graphics.ClipBounds);
 			miSetBackgroundColor.Image = image;
 			image = new Bitmap(16, 16);
 			graphics = Graphics.FromImage(image);
 			// A 2-pixel pen centred on a rectangle from 1 to 15 covers pixels 0 to 16, so the
 			// stroke fills the icon edge without being clipped.
-			graphics.DrawRectangle(new Pen(color3, 2f), new Rectangle(1, 1, 14, 14));
+			graphics.DrawRectangle(new Pen(borderColor, 2f), new Rectangle(1, 1, 14, 14));
 			miSetBorderColor.Image = image;
 			StringFormat format = new StringFormat
 			{
@@ -360,7 +360,7 @@ namespace TapeLabels.UserControls
 			// The white ground keeps the text colour visible whatever the background override is.
 			graphics.FillRectangle(new SolidBrush(Color.White), graphics.ClipBounds);
 			// The item's own text is drawn in its text colour, centred in the 16x16 cell.
-			graphics.DrawString(text, Font, new SolidBrush(color2), new Rectangle(0, 0, 16, 16), format);
+			graphics.DrawString(text, Font, new SolidBrush(foreColor), new Rectangle(0, 0, 16, 16), format);
 			miSetTextColor.Image = image;
 		}
 

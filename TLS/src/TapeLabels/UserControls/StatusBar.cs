@@ -221,7 +221,7 @@ namespace TapeLabels.UserControls
         private void csZoomSlider_ValueChanged(object sender, EventArgs e)
         {
             MainForm.CurrentPagePreview.ZoomPercent = csZoomSlider.Value;
-            this.lblZoom.Text = MainForm.GetLocalizedText(Language.Language_Messages_ZoomLabel_Path, "{0}%", MainForm.CurrentPagePreview.ZoomPercent);
+            this.lblZoom.Text = MainForm.GetLocalizedText(Language.Language_Messages_ZoomLabel_Path, Language.Language_Messages_ZoomLabel_DefaultText, MainForm.CurrentPagePreview.ZoomPercent);
         }
 
         private void lblZoomMinus_MouseDown(object sender, MouseEventArgs e)

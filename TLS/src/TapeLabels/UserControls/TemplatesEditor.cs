@@ -385,33 +385,33 @@ public class TemplatesEditor : TLSUserControl
             return;
         }
 
-        TLSXMLTemplate sender = SelectedTemplate;
-        if (sender == null)
+        TLSXMLTemplate template = SelectedTemplate;
+        if (template == null)
         {
             return;
         }
 
         // The font labels are reloaded from the template on every render, so a font picked in the
         // dialog survives only because the tick wrote it into the template before the repaint.
-        lblTemplatePrefixFont.Font = new Font(sender.LabelFont.Name, (float)sender.LabelFont.Size, (FontStyle)sender.LabelFont.Style);
+        lblTemplatePrefixFont.Font = new Font(template.LabelFont.Name, (float)template.LabelFont.Size, (FontStyle)template.LabelFont.Style);
 
-        lblTemplatePrefixFont.Text = string.Format("{0}, {1}, {2}", sender.LabelFont.Name, sender.LabelFont.Size, MainForm.GetLocalizedText(string.Format("Language/Controls/FontDialogForm/FontStyle{0}", sender.LabelFont.Style), ((FontStyle)sender.LabelFont.Style).ToString()));
-        lblTemplateSuffixFont.Font = new Font(sender.MediaTypeFont.Name, (float)sender.MediaTypeFont.Size, (FontStyle)sender.MediaTypeFont.Style);
-        lblTemplateSuffixFont.Text = string.Format("{0}, {1}, {2}", sender.MediaTypeFont.Name, sender.MediaTypeFont.Size, MainForm.GetLocalizedText(string.Format("Language/Controls/FontDialogForm/FontStyle{0}", sender.MediaTypeFont.Style), ((FontStyle)sender.MediaTypeFont.Style).ToString()));
+        lblTemplatePrefixFont.Text = string.Format("{0}, {1}, {2}", template.LabelFont.Name, template.LabelFont.Size, MainForm.GetLocalizedText(string.Format("Language/Controls/FontDialogForm/FontStyle{0}", template.LabelFont.Style), ((FontStyle)template.LabelFont.Style).ToString()));
+        lblTemplateSuffixFont.Font = new Font(template.MediaTypeFont.Name, (float)template.MediaTypeFont.Size, (FontStyle)template.MediaTypeFont.Style);
+        lblTemplateSuffixFont.Text = string.Format("{0}, {1}, {2}", template.MediaTypeFont.Name, template.MediaTypeFont.Size, MainForm.GetLocalizedText(string.Format("Language/Controls/FontDialogForm/FontStyle{0}", template.MediaTypeFont.Style), ((FontStyle)template.MediaTypeFont.Style).ToString()));
 
         //Custom
-        lblTemplateCustomFont.Font = new Font(sender.CustomTextFont.Name, (float)sender.CustomTextFont.Size, (FontStyle)sender.CustomTextFont.Style);
-        lblTemplateCustomFont.Text = string.Format("{0}, {1}, {2}", sender.CustomTextFont.Name, sender.CustomTextFont.Size, MainForm.GetLocalizedText(string.Format("Language/Controls/FontDialogForm/FontStyle{0}", sender.CustomTextFont.Style), ((FontStyle)sender.CustomTextFont.Style).ToString()));
+        lblTemplateCustomFont.Font = new Font(template.CustomTextFont.Name, (float)template.CustomTextFont.Size, (FontStyle)template.CustomTextFont.Style);
+        lblTemplateCustomFont.Text = string.Format("{0}, {1}, {2}", template.CustomTextFont.Name, template.CustomTextFont.Size, MainForm.GetLocalizedText(string.Format("Language/Controls/FontDialogForm/FontStyle{0}", template.CustomTextFont.Style), ((FontStyle)template.CustomTextFont.Style).ToString()));
 
         //Build some labels for preview
-        string mediaType = sender.UsingMediaType ? "XX" : "";
+        string mediaType = template.UsingMediaType ? "XX" : "";
         // Identifiers longer than three characters start with a three-letter prefix and the rest
         // is a zero-padded counter, e.g. LabelLength 6 gives "TLS000", "TLS001", ...; with
         // LabelLength 3 or less there is no prefix and "D3" gives "000".
-        string labelPrefix = sender.LabelLength > 3 ? "TLS" : "";
+        string labelPrefix = template.LabelLength > 3 ? "TLS" : "";
         // The "D" width is a minimum, so when the count outgrows it the identifier becomes longer
         // than LabelLength, e.g. "D1" turns index 10 into "10".
-        string format = "D" + (sender.LabelLength - labelPrefix.Length);
+        string format = "D" + (template.LabelLength - labelPrefix.Length);
 
         TLSXMLBorderStyle borderStyle = new();
         borderStyle.LeftBorder = new TapeLabels.Classes.BorderStyle.BorderStyle(BorderStylePosition.Left, borderStyle) { Width = 1 };
@@ -424,7 +424,7 @@ public class TemplatesEditor : TLSUserControl
         List<TLSLabelBase> labelsCollection = [];
         // Continuous paper has no page limit, so the preview fills 100 sample labels; otherwise it
         // fills exactly one page's worth.
-        for (int i = 0; i < (sender.ContinousPaper ? 100 : sender.LabelsPerPage); i++)
+        for (int i = 0; i < (template.ContinousPaper ? 100 : template.LabelsPerPage); i++)
         {
             labelsCollection.Add(new TLSBarcodeLabel
             {
@@ -448,7 +448,7 @@ public class TemplatesEditor : TLSUserControl
         // The shared document's labels, template and offsets are overwritten on every render, so
         // other views using MainForm.LabelDocument see this preview state afterwards.
         MainForm.LabelDocument.Labels = labelsCollection;
-        MainForm.LabelDocument.Template = sender;
+        MainForm.LabelDocument.Template = template;
         MainForm.LabelDocument.PrintDebugInfo = true;
         MainForm.LabelDocument.UserConfiguredOffsetX = 0;
         MainForm.LabelDocument.UserConfiguredOffsetY = 0;

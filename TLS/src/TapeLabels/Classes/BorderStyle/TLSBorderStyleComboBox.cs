@@ -37,38 +37,38 @@ namespace TapeLabels.Classes.BorderStyle
 			if (MainForm == null) return;
 			// The item is rendered into an off-screen bitmap of the drop-down width and then
 			// copied to e.Bounds in one step.
-			var fTempImage = new Bitmap(DropDownWidth, ItemHeight);
-			Graphics fTempGraphics = Graphics.FromImage(fTempImage);
+			var bitmap = new Bitmap(DropDownWidth, ItemHeight);
+			Graphics graphics = Graphics.FromImage(bitmap);
 
 			if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
 			{
-				var format = new LinearGradientBrush(
+				var gradientBrush = new LinearGradientBrush(
 					new Rectangle(0, 0, DropDownWidth, ItemHeight),
 					MainForm.ColorVariable, Color.White, 0f);
 
-				fTempGraphics.FillRectangle(format, new Rectangle(0, 0, DropDownWidth, ItemHeight));
-				format.Dispose();
+				graphics.FillRectangle(gradientBrush, new Rectangle(0, 0, DropDownWidth, ItemHeight));
+				gradientBrush.Dispose();
 			}
 			else
 			{
-				fTempGraphics.FillRectangle(Brushes.White, new Rectangle(0, 0, DropDownWidth, ItemHeight));
+				graphics.FillRectangle(Brushes.White, new Rectangle(0, 0, DropDownWidth, ItemHeight));
 			}
 
 			// e.Index is -1 when there is no item to draw, for example in an empty list. That case
 			// gets only the background.
 			if (e.Index > -1 && e.Index < Items.Count)
 			{
-				var fStyle = Settings[e.Index];
+				var borderStyle = Settings[e.Index];
 				// The preview is inset 5 pixels on each side. With ItemHeight 35 the border
 				// rectangle is 25 high.
-				fStyle.DrawTo(fTempGraphics, new RectangleF(5, 5, DropDownWidth - 15, ItemHeight - 10));
+				borderStyle.DrawTo(graphics, new RectangleF(5, 5, DropDownWidth - 15, ItemHeight - 10));
 				// The name is drawn after the border so that it sits on top of the preview lines.
-				fTempGraphics.DrawString(fStyle.GetName(MainForm.GetLocalizationIsoCode()), Font, Brushes.Black, new Point(10, 10), StringFormat.GenericDefault);
+				graphics.DrawString(borderStyle.GetName(MainForm.GetLocalizationIsoCode()), Font, Brushes.Black, new Point(10, 10), StringFormat.GenericDefault);
 			}
 
-			e.Graphics.DrawImage(fTempImage, e.Bounds.Left, e.Bounds.Top);
-			fTempGraphics.Dispose();
-			fTempImage.Dispose();
+			e.Graphics.DrawImage(bitmap, e.Bounds.Left, e.Bounds.Top);
+			graphics.Dispose();
+			bitmap.Dispose();
 		}
 	}
 }

@@ -65,7 +65,7 @@ namespace TapeLabels.Classes.ColorStyle
                 return;
             }
 
-            TLSXMLColorStyle setts = Settings[e.Index];
+            TLSXMLColorStyle colorStyle = Settings[e.Index];
 
             XGraphics xGraphics = XGraphics.FromGraphics(graphics, new XSize(10, 3));
 
@@ -73,11 +73,11 @@ namespace TapeLabels.Classes.ColorStyle
             {
                 // The shared preview label is given each item's style in turn, so after drawing it
                 // holds the style of the last item drawn.
-                PreviewLabel.ColorStyle = setts;
+                PreviewLabel.ColorStyle = colorStyle;
                 MainForm.LabelDocument.DrawOneLabel(PreviewLabel, xGraphics, 8, 18, false, -1);
             }
 
-            graphics.DrawString(setts.GetName(MainForm.GetLocalizationIsoCode()), Font, Brushes.Black, new Point(0, 0), StringFormat.GenericDefault);
+            graphics.DrawString(colorStyle.GetName(MainForm.GetLocalizationIsoCode()), Font, Brushes.Black, new Point(0, 0), StringFormat.GenericDefault);
 
             e.Graphics.DrawImage(bitmap, e.Bounds.Left, e.Bounds.Top);
             xGraphics.Dispose();

@@ -41,32 +41,32 @@ namespace TapeLabels.Classes.ColorStyle
 
             if (e.Index > -1 && e.Index < Items.Count)
             {
-                TLSXMLColorStyle setts = Settings[e.Index];
+                TLSXMLColorStyle colorStyle = Settings[e.Index];
 
                 // Read-only styles never get the unsaved mark; the name is shifted right to clear
                 // the icon.
-                if (setts.ReadOnly)
+                if (colorStyle.ReadOnly)
                 {
                     graphics.DrawImage(Images._readonly, new Point(1, 2));
-                    graphics.DrawString(setts.GetName(MainForm.GetLocalizationIsoCode()), Font, Brushes.Black, new Point(13, 0), StringFormat.GenericDefault);
+                    graphics.DrawString(colorStyle.GetName(MainForm.GetLocalizationIsoCode()), Font, Brushes.Black, new Point(13, 0), StringFormat.GenericDefault);
                 }
                 else
                 {
-                    if (setts.UnsavedChanges)
+                    if (colorStyle.UnsavedChanges)
                     {
                         Font boldFont = new Font(Font, FontStyle.Bold);
-                        graphics.DrawString(setts.GetName(MainForm.GetLocalizationIsoCode()) + " *", boldFont, Brushes.Black, new Point(0, 0), StringFormat.GenericDefault);
+                        graphics.DrawString(colorStyle.GetName(MainForm.GetLocalizationIsoCode()) + " *", boldFont, Brushes.Black, new Point(0, 0), StringFormat.GenericDefault);
                     }
                     else
                     {
-                        graphics.DrawString(setts.GetName(MainForm.GetLocalizationIsoCode()), Font, Brushes.Black, new Point(0, 0), StringFormat.GenericDefault);
+                        graphics.DrawString(colorStyle.GetName(MainForm.GetLocalizationIsoCode()), Font, Brushes.Black, new Point(0, 0), StringFormat.GenericDefault);
                     }
                 }
 
                 // One swatch per supported digit and letter that has a background colour;
                 // characters without one are skipped, so the strip can be shorter than the
                 // character list.
-                System.Collections.Generic.List<Color> colors = (MainForm.SupportedCharactersNumbers + MainForm.SupportedCharactersLetters).Select(c => setts.GetBackgroundColorByContent(c.ToString())).Where(color => color != null).Cast<Color>().ToList();
+                System.Collections.Generic.List<Color> colors = (MainForm.SupportedCharactersNumbers + MainForm.SupportedCharactersLetters).Select(c => colorStyle.GetBackgroundColorByContent(c.ToString())).Where(color => color != null).Cast<Color>().ToList();
 
                 if (colors.Count > 0)
                 {

@@ -63,7 +63,7 @@ namespace TapeLabels.Classes.ColorStyle
                 Color foreColor = ColorStyle.GetForegroundColorByPosition(position) ?? ColorStyle.DefaultForegroundColor;
                 Color borderColor = ColorStyle.GetBorderColorByPosition(position) ?? ColorStyle.DefaultBorderColor;
 
-                Font boldFont = new Font(Font.FontFamily, Font.Size + 3f);
+                Font largeFont = new Font(Font.FontFamily, Font.Size + 3f);
                 // The number swatch is a square with the row height as its side, inset by one
                 // pixel so the border stays inside the row.
                 Rectangle numberColoredRect = new Rectangle(1, 1, e.Bounds.Height - 2, e.Bounds.Height - 2);
@@ -81,7 +81,7 @@ namespace TapeLabels.Classes.ColorStyle
                 // 46.67.
                 float w = (float)((e.Bounds.Width - e.Bounds.Height) / 3.0);
 
-                graphics.DrawString(position.ToString(), boldFont, new SolidBrush(foreColor), numberColoredRect, sf);
+                graphics.DrawString(position.ToString(), largeFont, new SolidBrush(foreColor), numberColoredRect, sf);
 
                 // Each column passes w - 8 as the limit, which keeps a small gap before the next
                 // column.
@@ -105,17 +105,17 @@ namespace TapeLabels.Classes.ColorStyle
         {
             string shortenedText = text;
 
-            bool positionChanged = false;
+            bool shortened = false;
 
             // The length floor of 3 ends the loop even when nothing fits, so the result may still
             // be wider than maxwidth.
             while (g.MeasureString("[" + shortenedText +"]", font).Width > maxwidth && shortenedText.Length > 3)
             {
                 shortenedText = shortenedText.Left(shortenedText.Length - 1);
-                positionChanged = true;
+                shortened = true;
             }
 
-            return "[" + shortenedText + (positionChanged ? "…" : "") + "]";
+            return "[" + shortenedText + (shortened ? "…" : "") + "]";
         }
     }
 }

@@ -250,10 +250,10 @@ namespace TapeLabels.Classes.ColorStyle
 
                 foreach (XmlNode tag in Tags)
                 {
-                    XmlNode settings = tag.GetExistingNode("BackgroundColor");
-                    if (settings != null)
+                    XmlNode colorNode = tag.GetExistingNode("BackgroundColor");
+                    if (colorNode != null)
                     { 
-                        Color? a = ReadColor(settings);
+                        Color? a = ReadColor(colorNode);
                         if (a.HasValue)
                         {
                             // Add throws if a key repeats, for example when two elements share a
@@ -262,20 +262,20 @@ namespace TapeLabels.Classes.ColorStyle
                         }
                     }
 
-                    settings = tag.GetExistingNode("ForegroundColor");
-                    if (settings != null)
+                    colorNode = tag.GetExistingNode("ForegroundColor");
+                    if (colorNode != null)
                     {
-                        Color? a = ReadColor(settings);
+                        Color? a = ReadColor(colorNode);
                         if (a.HasValue)
                         {
                             ForegroundColors.Add(tag.Name, a.Value);
                         }
                     }
 
-                    settings = tag.GetExistingNode("BorderColor");
-                    if (settings != null)
+                    colorNode = tag.GetExistingNode("BorderColor");
+                    if (colorNode != null)
                     {
-                        Color? a = ReadColor(settings);
+                        Color? a = ReadColor(colorNode);
                         if (a.HasValue)
                         {
                             BorderColors.Add(tag.Name, a.Value);

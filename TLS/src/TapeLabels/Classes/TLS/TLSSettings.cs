@@ -19,9 +19,8 @@ namespace TapeLabels.Classes.TLS
             string old = ReadString("Template", string.Empty, field.ToLower());
             string oldAll = ReadString("Scheme", old, $"{field}_en");
             string oldLanguage = ReadString("Scheme", oldAll, $"{field}_{languageCode}");
-            string templateonly = ReadString($"Meta/en/{field}", oldLanguage);
-            string nowversion = ReadString($"Meta/{languageCode}/{field}", templateonly);
-            return nowversion;
+            string english = ReadString($"Meta/en/{field}", oldLanguage);
+            return ReadString($"Meta/{languageCode}/{field}", english);
         }
         protected bool WriteMeta(string field, string languageCode, string value)
         {

@@ -64,7 +64,7 @@ namespace TapeLabels.Classes.TLSUI
             // Smaller font for the media type and the option marks.
             Font font = new Font(Font.FontFamily, Font.Size - 1);
             // This assumes Settings holds the labels in the same order as Items.
-            TLSBarcodeLabel settings = Settings[e.Index];
+            TLSBarcodeLabel label = Settings[e.Index];
 
             int xValue = 5;
 
@@ -72,51 +72,51 @@ namespace TapeLabels.Classes.TLSUI
             {
                 // Centers a 16 px icon in the row. Text then starts at 26, leaving 5 px on each
                 // side of the icon.
-                ImageList.Draw(g, xValue, (e.Bounds.Height - 16) / 2, settings.ImageIndex);
+                ImageList.Draw(g, xValue, (e.Bounds.Height - 16) / 2, label.ImageIndex);
                 xValue = 26;
             }
 
-            SizeF identifierSize = g.MeasureString(settings.Identifier, Font);
-            SizeF mediaTypeSize = g.MeasureString(settings.MediaType, font);
+            SizeF identifierSize = g.MeasureString(label.Identifier, Font);
+            SizeF mediaTypeSize = g.MeasureString(label.MediaType, font);
 
             // The identifier is centered, and the smaller media type sits flush with its bottom.
             // Example: row 20, identifier 15, media type 13 gives top 2.5 and media type y 4.5.
             float lineTopY = (e.Bounds.Height - identifierSize.Height) / 2;
             float lineBottomY = lineTopY + identifierSize.Height - mediaTypeSize.Height;
 
-            g.DrawString(settings.Identifier, Font, Brushes.Black,
+            g.DrawString(label.Identifier, Font, Brushes.Black,
                 new PointF(xValue, lineTopY), StringFormat.GenericDefault);
 
-            g.DrawString(settings.MediaType, font, Brushes.Black,
+            g.DrawString(label.MediaType, font, Brushes.Black,
                 new PointF(xValue + identifierSize.Width + 1, lineBottomY), StringFormat.GenericDefault);
 
             // Options start at the next 20 pixel column
             float x = xValue + (int)(Math.Ceiling((identifierSize.Width + mediaTypeSize.Width + 1) / 20.0)) * 20;
 
             // Checksum, gray when n/a
-            g.DrawString("#", font, settings.AdvancedOptions.HasFlag(TLSAdvancedOptions.UseChecksum) ? Brushes.Black : Brushes.LightGray, x, lineTopY, StringFormat.GenericDefault);
+            g.DrawString("#", font, label.AdvancedOptions.HasFlag(TLSAdvancedOptions.UseChecksum) ? Brushes.Black : Brushes.LightGray, x, lineTopY, StringFormat.GenericDefault);
             // Example: with widths 47 + 30 + 1 = 78 and xValue 26, the marks start at 26 + 80 =
             // 106. Each mark then moves x by its width plus a 3 px gap.
             x += g.MeasureString("#", font).Width + 3;
 
             // Stretch, gray when n/a
-            g.DrawString("↔", font, settings.AdvancedOptions.HasFlag(TLSAdvancedOptions.StretchBarcode) ? Brushes.Black : Brushes.LightGray, x, lineTopY, StringFormat.GenericDefault);
+            g.DrawString("↔", font, label.AdvancedOptions.HasFlag(TLSAdvancedOptions.StretchBarcode) ? Brushes.Black : Brushes.LightGray, x, lineTopY, StringFormat.GenericDefault);
             x += g.MeasureString("↔", font).Width + 3;
 
             // Antialiasing barcode, gray when n/a
-            g.DrawString("AB", Font, settings.AdvancedOptions.HasFlag(TLSAdvancedOptions.AntialiasingBarcode) ? Brushes.Black : Brushes.LightGray, x, lineTopY, StringFormat.GenericDefault);
+            g.DrawString("AB", Font, label.AdvancedOptions.HasFlag(TLSAdvancedOptions.AntialiasingBarcode) ? Brushes.Black : Brushes.LightGray, x, lineTopY, StringFormat.GenericDefault);
             x += g.MeasureString("AB", font).Width + 3;
 
             // Antialiasing label, gray when n/a
-            g.DrawString("AL", Font, settings.AdvancedOptions.HasFlag(TLSAdvancedOptions.AntialiasingLabel) ? Brushes.Black : Brushes.LightGray, x, lineTopY, StringFormat.GenericDefault);
+            g.DrawString("AL", Font, label.AdvancedOptions.HasFlag(TLSAdvancedOptions.AntialiasingLabel) ? Brushes.Black : Brushes.LightGray, x, lineTopY, StringFormat.GenericDefault);
             x += g.MeasureString("AL", Font).Width + 3;
 
             // Custom text, gray when n/a
-            if (!string.IsNullOrEmpty(settings.CustomText))
+            if (!string.IsNullOrEmpty(label.CustomText))
             {
                 // Custom text is drawn only when it is set, and last so that it can run to the
                 // item's edge.
-                g.DrawString(settings.CustomText, Font, settings.Alignment.SupportsCustomText ? Brushes.Black : Brushes.LightGray, x, lineTopY, StringFormat.GenericDefault);
+                g.DrawString(label.CustomText, Font, label.Alignment.SupportsCustomText ? Brushes.Black : Brushes.LightGray, x, lineTopY, StringFormat.GenericDefault);
             }
 
             e.Graphics.DrawImage(image, e.Bounds);
