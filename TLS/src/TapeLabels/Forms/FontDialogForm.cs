@@ -244,10 +244,10 @@ namespace TapeLabels.Forms
             }
 
             Font f = new Font(combobox.Items[e.Index].ToString(), (float)(double)combobox.Items[e.Index]);
-            var t = e.Graphics.MeasureString(combobox.Items[e.Index].ToString(), f);
+            var textSize = e.Graphics.MeasureString(combobox.Items[e.Index].ToString(), f);
             // Never shorter than the standard item height, so small sizes such as 4.0 still get a
             // full row.
-            e.ItemHeight = Math.Max(combobox.ItemHeight, (int)Math.Ceiling(t.Height));
+            e.ItemHeight = Math.Max(combobox.ItemHeight, (int)Math.Ceiling(textSize.Height));
         }
 
         private void cbFontname_SelectedIndexChanged(object sender, EventArgs e)

@@ -101,8 +101,8 @@ namespace TapeLabels.Forms
 
 				// Only the item_ sections hold labels; InfoLabel, BorderStyles and ColorStyles sit beside them.
 				List<string> sections = CurrentLabelFile.ReadSections().Where(section => section.StartsWith("item_")).ToList();
-				Dictionary<Guid, TLSXMLColorStyle> colorstyleguids = new();
-				Dictionary<Guid, TLSXMLBorderStyle> borderstyleguids = new();
+				Dictionary<Guid, TLSXMLColorStyle> colorStylesByGuid = new();
+				Dictionary<Guid, TLSXMLBorderStyle> borderStylesByGuid = new();
 				// List change events are off during the bulk add so the grid is not refreshed once
 				// per label. The ResetBindings call after the loop brings it up to date in a
 				// single pass.
@@ -133,22 +133,22 @@ namespace TapeLabels.Forms
 					// seen, and the result is cached for later sections. A guid with no matching
 					// style is cached and assigned as null.
 					Guid? colorstyleguid = CurrentLabelFile.ReadGuid(section, null, "ColorStyle");
-					if ((colorstyleguid is not null) && colorstyleguids.ContainsKey((Guid)colorstyleguid))
-						label.ColorStyle = colorstyleguids[(Guid)colorstyleguid];
+					if ((colorstyleguid is not null) && colorStylesByGuid.ContainsKey((Guid)colorstyleguid))
+						label.ColorStyle = colorStylesByGuid[(Guid)colorstyleguid];
 					else if (colorstyleguid is not null)
 					{
 						label.ColorStyle = AutomaticModeEditor.boxColorStyle.Items.Cast<TLSXMLColorStyle>().FirstOrDefault(item => item.Guid == colorstyleguid);
-						colorstyleguids.Add((Guid)colorstyleguid, label.ColorStyle);
+						colorStylesByGuid.Add((Guid)colorstyleguid, label.ColorStyle);
 					}
 
 					label.BorderStyle = (TLSXMLBorderStyle)AutomaticModeEditor.boxBorderStyle.Items[0];
 					Guid? borderstyleguid = CurrentLabelFile.ReadGuid(section, null, "BorderStyle");
-					if ((borderstyleguid is not null) && borderstyleguids.ContainsKey((Guid)borderstyleguid))
-						label.BorderStyle = borderstyleguids[(Guid)borderstyleguid];
+					if ((borderstyleguid is not null) && borderStylesByGuid.ContainsKey((Guid)borderstyleguid))
+						label.BorderStyle = borderStylesByGuid[(Guid)borderstyleguid];
 					else if (borderstyleguid is not null)
 					{
 						label.BorderStyle = AutomaticModeEditor.boxBorderStyle.Items.Cast<TLSXMLBorderStyle>().FirstOrDefault(item => item.Guid == borderstyleguid);
-						borderstyleguids.Add((Guid)borderstyleguid, label.BorderStyle);
+						borderStylesByGuid.Add((Guid)borderstyleguid, label.BorderStyle);
 					}
 
 					AdvancedModeEditor.AdvancedViewLabelsBindingList.Add(label);
@@ -213,8 +213,7 @@ namespace TapeLabels.Forms
 		private void CurrentLabelFile_SettingsChanged(BaseSettings<Settings> sender, string origin)
 		{
 			// An asterisk after the file name marks unsaved changes in the window title.
-			var unsavedchanges = CurrentLabelFile.UnsavedChanges ? "*" : "";
-			Text = Program.Name + " - " + Path.GetFileName(CurrentLabelFile.Filename) + unsavedchanges;
+			Text = Program.Name + " - " + Path.GetFileName(CurrentLabelFile.Filename) + (CurrentLabelFile.UnsavedChanges ? "*" : "");
 		}
 
 		private async void rbSaveConfig_Click(object sender, EventArgs e)
@@ -319,7 +318,7 @@ namespace TapeLabels.Forms
 			_fLastActiveTab = ribbonBar.ActiveTab;
 		}
 
-		private void lbColorStyles_setts_SettingsChanged(XMLSettings.BaseSettings<TLSXMLColorStyle> sender, string origin)
+		private void ColorStyle_SettingsChanged(XMLSettings.BaseSettings<TLSXMLColorStyle> sender, string origin)
 		{
 			// Changes to styles that are not selected are ignored, so the buttons always reflect
 			// the selected style.
@@ -330,7 +329,7 @@ namespace TapeLabels.Forms
 			rbColorStyleSave.Enabled = sender.UnsavedChanges;
 		}
 
-		private void lbBorderStyles_setts_SettingsChanged(XMLSettings.BaseSettings<TLSXMLBorderStyle> sender, string origin)
+		private void BorderStyle_SettingsChanged(XMLSettings.BaseSettings<TLSXMLBorderStyle> sender, string origin)
 		{
 			if (BorderStylesEditor.lbBorderStyles.SelectedSetting != sender)
 				return;

@@ -115,15 +115,15 @@ namespace TapeLabels.Forms {
 					for (int i = 0; i < labels.Count; i++) {
 						TLSBarcodeLabel row = labels[i];
 
-						XmlNode amn = rootNode.CreateNode($"item_{i}");
+						XmlNode itemNode = rootNode.CreateNode($"item_{i}");
 
-						CurrentLabelFile.WriteString(amn, row.Identifier, "Identifier");
-						CurrentLabelFile.WriteString(amn, row.MediaType, "MediaType");
-						CurrentLabelFile.WriteInt(amn, row.Alignment.Value, "Alignment");
-						CurrentLabelFile.WriteInt(amn, (int) row.AdvancedOptions, "AdvancedOptions");
-						CurrentLabelFile.WriteGuid(amn, row.ColorStyle.Guid, "ColorStyle");
-						CurrentLabelFile.WriteGuid(amn, row.BorderStyle.Guid, "BorderStyle");
-						CurrentLabelFile.WriteString(amn, row.CustomText, "CustomText");
+						CurrentLabelFile.WriteString(itemNode, row.Identifier, "Identifier");
+						CurrentLabelFile.WriteString(itemNode, row.MediaType, "MediaType");
+						CurrentLabelFile.WriteInt(itemNode, row.Alignment.Value, "Alignment");
+						CurrentLabelFile.WriteInt(itemNode, (int) row.AdvancedOptions, "AdvancedOptions");
+						CurrentLabelFile.WriteGuid(itemNode, row.ColorStyle.Guid, "ColorStyle");
+						CurrentLabelFile.WriteGuid(itemNode, row.BorderStyle.Guid, "BorderStyle");
+						CurrentLabelFile.WriteString(itemNode, row.CustomText, "CustomText");
 
 						if (row.BorderStyle.Guid.HasValue) {
 							usedborderstyles.Add(row.BorderStyle.Guid.Value);
@@ -180,7 +180,7 @@ namespace TapeLabels.Forms {
 			// share it; GUIDs not found in the binding list are skipped.
 			foreach (Guid item in usedborderstyles.Distinct()) {
 
-				TLSXMLBorderStyle xbs = BorderStylesBindingList.FirstOrDefault(xml => xml.Guid == item);
+				TLSXMLBorderStyle xbs = BorderStylesBindingList.FirstOrDefault(style => style.Guid == item);
 
 				if (xbs != null) {
 					if (CurrentLabelFile.RootNode?.OwnerDocument != null) {
@@ -196,7 +196,7 @@ namespace TapeLabels.Forms {
 			XmlNode colorStylesNode = CurrentLabelFile.RootNode.CreateNode("ColorStyles");
 			foreach (var item in usedcolorstyles.Distinct()) {
 
-				TLSXMLColorStyle xcs = ColorStylesBindingList.FirstOrDefault(xml => xml.Guid == item);
+				TLSXMLColorStyle xcs = ColorStylesBindingList.FirstOrDefault(style => style.Guid == item);
 
 				if (xcs != null) {
 					if (CurrentLabelFile.RootNode?.OwnerDocument != null) {

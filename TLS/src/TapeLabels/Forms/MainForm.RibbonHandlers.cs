@@ -42,17 +42,17 @@ namespace TapeLabels.Forms
 			{
 				return;
 			}
-			TLSXMLColorStyle setts = this.ColorStylesBindingList[this.ColorStylesEditor.lbColorStyles.SelectedIndex];
+			TLSXMLColorStyle style = this.ColorStylesBindingList[this.ColorStylesEditor.lbColorStyles.SelectedIndex];
 			if (sender == this.rbColorStyleUndo)
 			{
-				setts.Undo();
+				style.Undo();
 				// Re-running the selection handler reloads the editor panes from the reverted
 				// values.
 				this.ColorStylesEditor.lbColorStyles_SelectedIndexChanged(this.ColorStylesEditor.lbColorStyles, EventArgs.Empty);
 			}
 			else if (sender == this.rbColorStyleOpenDir)
 			{
-				setts.OpenContainingFolderInExplorer();
+				style.OpenContainingFolderInExplorer();
 			}
 			else if (sender == this.rbColorStyleSave)
 			{
@@ -66,7 +66,7 @@ namespace TapeLabels.Forms
 				{
 					// Save failures are logged and shown to the user instead of escaping an async
 					// void handler, where they would be unhandled.
-					await setts.SaveAsync(false, false, null);
+					await style.SaveAsync(false, false, null);
 				}
 				catch (Exception ex)
 				{
@@ -86,10 +86,10 @@ namespace TapeLabels.Forms
 				this.saveFileDialog1.Filter = this.GetLocalizedText("Filetypes/Colorstyle", "Color Style Files", Array.Empty<object>()) + "|*.colorstyle";
 				// The suggested file name comes from the style's name in the current UI language,
 				// cleaned so it is a usable file name.
-				this.saveFileDialog1.FileName = CommonFunctions.CleanFileName(setts.GetName(this.GetLocalizationIsoCode()) + ".colorstyle");
+				this.saveFileDialog1.FileName = CommonFunctions.CleanFileName(style.GetName(this.GetLocalizationIsoCode()) + ".colorstyle");
 				if (this.saveFileDialog1.ShowDialog() == DialogResult.OK)
 				{
-					await setts.SaveAsAsync(this.saveFileDialog1.FileName, false);
+					await style.SaveAsAsync(this.saveFileDialog1.FileName, false);
 				}
 			}
 			else if (sender == this.rbColorStyleClone)
@@ -105,42 +105,42 @@ namespace TapeLabels.Forms
 				do
 				{
 					copyNumber++;
-					newfile = Program.AppDataPathName + "styles\\Copy " + ((copyNumber > 1) ? (copyNumber.ToString() + " ") : "") + "of " + Path.GetFileName(setts.Filename);
+					newfile = Program.AppDataPathName + "styles\\Copy " + ((copyNumber > 1) ? (copyNumber.ToString() + " ") : "") + "of " + Path.GetFileName(style.Filename);
 				}
 				while (File.Exists(newfile));
-				TLSXMLColorStyle clone = TLSXMLColorStyle.Clone(newfile, setts);
+				TLSXMLColorStyle clone = TLSXMLColorStyle.Clone(newfile, style);
 				// The display name in the UI language gets the same "Copy n of" prefix as the file,
 				// so the clone is told apart in the list.
-				clone.SetName(this.GetLocalizationIsoCode(), "Copy " + ((copyNumber > 1) ? (copyNumber.ToString() + " ") : "") + "of " + setts.GetName(this.GetLocalizationIsoCode()));
+				clone.SetName(this.GetLocalizationIsoCode(), "Copy " + ((copyNumber > 1) ? (copyNumber.ToString() + " ") : "") + "of " + style.GetName(this.GetLocalizationIsoCode()));
 				// Subscribing keeps the clone's edits reported like those of loaded styles.
-				clone.SettingsChanged += this.lbColorStyles_setts_SettingsChanged;
+				clone.SettingsChanged += this.ColorStyle_SettingsChanged;
 				this.ColorStylesBindingList.Add(clone);
 				// Mono's list drops its selection when the list changes; the cloned style is
 				// selected again.
-				this.ColorStylesEditor.lbColorStyles.SelectedSetting = setts;
+				this.ColorStylesEditor.lbColorStyles.SelectedSetting = style;
 			}
 			else if (sender == this.rbColorStyleDelete)
 			{
 				// Read-only styles cannot be deleted; the click is ignored without a message.
-				if (setts.ReadOnly)
+				if (style.ReadOnly)
 				{
 					return;
 				}
 				// Uses the name in the current UI language for the confirmation text, falling back
 				// to the file name.
-				string schemeName = setts.GetNameOrFileName(this.GetLocalizationIsoCode());
+				string styleName = style.GetNameOrFileName(this.GetLocalizationIsoCode());
 				if (this.ShowLocalizedMessage(Language.Language_Messages_DeleteFile_Path, Language.Language_Messages_DeleteFile_DefaultText, Language.Language_Messages_DeleteFile_DefaultTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question, new object[]
 				{
-					schemeName
+					styleName
 				}) == DialogResult.Yes)
 				{
 					// The style may exist only in memory, so the file is deleted only if present;
 					// it is still removed from the list either way.
-					if (File.Exists(setts.Filename))
+					if (File.Exists(style.Filename))
 					{
-						FileSystem.DeleteFile(setts.Filename);
+						FileSystem.DeleteFile(style.Filename);
 					}
-					this.ColorStylesBindingList.Remove(setts);
+					this.ColorStylesBindingList.Remove(style);
 					// Mono's list drops its selection here, so the first style is selected; the
 					// editor is refreshed because the selection moves after removal.
 					this.ColorStylesEditor.lbColorStyles.SelectedIndex = Math.Min(0, this.ColorStylesBindingList.Count - 1);
@@ -151,7 +151,7 @@ namespace TapeLabels.Forms
 			{
 				new MetaDataEditorForm<TLSXMLColorStyle>(this)
 				{
-					Settings = setts
+					Settings = style
 				}.ShowDialog();
 			}
 			this.ColorStylesEditor.lbColorStylesContent.Refresh();
@@ -169,7 +169,7 @@ namespace TapeLabels.Forms
 			{
 				return;
 			}
-			TLSXMLBorderStyle setts = this.BorderStylesBindingList[this.BorderStylesEditor.lbBorderStyles.SelectedIndex];
+			TLSXMLBorderStyle style = this.BorderStylesBindingList[this.BorderStylesEditor.lbBorderStyles.SelectedIndex];
 			if (sender == this.rbBorderStyleSave)
 			{
 				if (!this.LicensingService.IsMinProLicensed())
@@ -178,7 +178,7 @@ namespace TapeLabels.Forms
 				}
 				try
 				{
-					await setts.SaveAsync(false, false, null);
+					await style.SaveAsync(false, false, null);
 				}
 				catch (Exception ex)
 				{
@@ -198,10 +198,10 @@ namespace TapeLabels.Forms
 				this.saveFileDialog1.Filter = this.GetLocalizedText("Filetypes/Borderstyle", "Border Style Files", Array.Empty<object>()) + "|*.borderstyle";
 				// Unlike colour styles, the export name always uses the English name, falling back
 				// to the file name.
-				this.saveFileDialog1.FileName = CommonFunctions.CleanFileName(setts.GetNameOrFileName("en") + ".borderstyle");
+				this.saveFileDialog1.FileName = CommonFunctions.CleanFileName(style.GetNameOrFileName("en") + ".borderstyle");
 				if (this.saveFileDialog1.ShowDialog() == DialogResult.OK)
 				{
-					await setts.SaveAsAsync(this.saveFileDialog1.FileName, false);
+					await style.SaveAsAsync(this.saveFileDialog1.FileName, false);
 				}
 			}
 			else if (sender == this.rbBorderStyleClone)
@@ -214,41 +214,41 @@ namespace TapeLabels.Forms
 					copyNumber++;
 					// Same "Copy n of" search as for colour styles, so the clone never overwrites
 					// an existing file.
-					newfile = Program.AppDataPathName + "styles\\Copy " + ((copyNumber > 1) ? (copyNumber.ToString() + " ") : "") + "of " + Path.GetFileName(setts.Filename);
+					newfile = Program.AppDataPathName + "styles\\Copy " + ((copyNumber > 1) ? (copyNumber.ToString() + " ") : "") + "of " + Path.GetFileName(style.Filename);
 				}
 				while (File.Exists(newfile));
-				TLSXMLBorderStyle clone = TLSXMLBorderStyle.Clone(newfile, setts);
-				clone.SettingsChanged += this.lbBorderStyles_setts_SettingsChanged;
-				clone.SetName(this.GetLocalizationIsoCode(), "Copy " + ((copyNumber > 1) ? (copyNumber.ToString() + " ") : "") + "of " + setts.GetName(this.GetLocalizationIsoCode()));
+				TLSXMLBorderStyle clone = TLSXMLBorderStyle.Clone(newfile, style);
+				clone.SettingsChanged += this.BorderStyle_SettingsChanged;
+				clone.SetName(this.GetLocalizationIsoCode(), "Copy " + ((copyNumber > 1) ? (copyNumber.ToString() + " ") : "") + "of " + style.GetName(this.GetLocalizationIsoCode()));
 				this.BorderStylesBindingList.Add(clone);
-				this.BorderStylesEditor.lbBorderStyles.SelectedSetting = setts;
+				this.BorderStylesEditor.lbBorderStyles.SelectedSetting = style;
 			}
 			else if (sender == this.rbBorderStyleOpenDir)
 			{
-				setts.OpenContainingFolderInExplorer();
+				style.OpenContainingFolderInExplorer();
 			}
 			else if (sender == this.rbBorderStyleUndo)
 			{
-				setts.Undo();
+				style.Undo();
 				this.BorderStylesEditor.lbBorderStyles_SelectedIndexChanged(this.BorderStylesEditor.lbBorderStyles, EventArgs.Empty);
 			}
 			else if (sender == this.rbBorderStyleDelete)
 			{
-				if (setts.ReadOnly)
+				if (style.ReadOnly)
 				{
 					return;
 				}
-				string schemeName = setts.GetNameOrFileName(this.GetLocalizationIsoCode());
+				string styleName = style.GetNameOrFileName(this.GetLocalizationIsoCode());
 				if (this.ShowLocalizedMessage(Language.Language_Messages_DeleteFile_Path, Language.Language_Messages_DeleteFile_DefaultText, Language.Language_Messages_DeleteFile_DefaultTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question, new object[]
 				{
-					schemeName
+					styleName
 				}) == DialogResult.Yes)
 				{
-					if (File.Exists(setts.Filename))
+					if (File.Exists(style.Filename))
 					{
-						FileSystem.DeleteFile(setts.Filename);
+						FileSystem.DeleteFile(style.Filename);
 					}
-					this.BorderStylesBindingList.Remove(setts);
+					this.BorderStylesBindingList.Remove(style);
 					this.BorderStylesEditor.lbBorderStyles.SelectedIndex = Math.Min(0, this.BorderStylesBindingList.Count - 1);
 					this.BorderStylesEditor.lbBorderStyles_SelectedIndexChanged(this.BorderStylesEditor.lbBorderStyles, EventArgs.Empty);
 				}
@@ -257,7 +257,7 @@ namespace TapeLabels.Forms
 			{
 				new MetaDataEditorForm<TLSXMLBorderStyle>(this)
 				{
-					Settings = setts
+					Settings = style
 				}.ShowDialog();
 			}
 			this.BorderStylesEditor.lbBorderStyles.Refresh();
@@ -361,25 +361,21 @@ namespace TapeLabels.Forms
 			}
 			TLSXMLTemplate template = this.TemplatesBindingList[e.Index];
 			string pageSizeStringFormatted = template.PageSizeStringFormatted;
-			double labelSize = template.LabelWidth;
 			// Sizes use the invariant culture, so the decimal separator does not follow the user's
 			// locale.
-			string labelWidthText = labelSize.ToString(CultureInfo.InvariantCulture);
-			labelSize = template.LabelHeight;
-			string labelHeightText = labelSize.ToString(CultureInfo.InvariantCulture);
-			string labelsPerPageValue;
+			string labelWidthText = template.LabelWidth.ToString(CultureInfo.InvariantCulture);
+			string labelHeightText = template.LabelHeight.ToString(CultureInfo.InvariantCulture);
+			string labelsPerPageText;
 			// Continuous paper has no fixed count per page, so the localized "Unlimited" is shown
 			// instead.
 			if (!template.ContinousPaper)
 			{
-				int labelsPerPage = template.LabelsPerPage;
-				labelsPerPageValue = labelsPerPage.ToString();
+				labelsPerPageText = template.LabelsPerPage.ToString();
 			}
 			else
 			{
-				labelsPerPageValue = this.GetLocalizedText("Language/Messages/CommonTexts/Unlimited", "Unlimited", Array.Empty<object>());
+				labelsPerPageText = this.GetLocalizedText("Language/Messages/CommonTexts/Unlimited", "Unlimited", Array.Empty<object>());
 			}
-			string labelsPerPageText = labelsPerPageValue;
 			string supportedLabels = template.GetSupportedLabels(this.GetLocalizationIsoCode());
 			string paperKey = template.ContinousPaper ? "ContinuousPaper" : "StandardPaper";
 			// The localized template text takes five placeholders in this fixed order: supported

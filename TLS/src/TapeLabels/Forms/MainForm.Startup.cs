@@ -254,7 +254,7 @@ namespace TapeLabels.Forms
                         // ordinal and case-sensitive, so the path casing must match
                         // Program.ExePathName.
                         style.ReadOnly = style.Filename.IndexOf(Program.ExePathName, StringComparison.Ordinal) == 0;
-                        style.SettingsChanged += lbColorStyles_setts_SettingsChanged;
+                        style.SettingsChanged += ColorStyle_SettingsChanged;
 
                         ColorStylesBindingList.Add(style);
                     }
@@ -325,7 +325,7 @@ namespace TapeLabels.Forms
                             .FromFileAsync(filename);
 
                         style.ReadOnly = style.Filename.IndexOf(Program.ExePathName, StringComparison.Ordinal) == 0;
-                        style.SettingsChanged += lbBorderStyles_setts_SettingsChanged;
+                        style.SettingsChanged += BorderStyle_SettingsChanged;
 
                         BorderStylesBindingList.Add(style);
                     }
@@ -796,11 +796,11 @@ namespace TapeLabels.Forms
 
         private void pagePreview_MouseWheel(object sender, MouseEventArgs e)
         {
-            if (!(sender is PdfSharp.Forms.PagePreview pagePreview)) return;
+            if (!(sender is PdfSharp.Forms.PagePreview preview)) return;
 
             if (ModifierKeys == Keys.Control)
             {
-                pagePreview.ZoomPercent = GetNewZoom(pagePreview.ZoomPercent, e.Delta > 0);
+                preview.ZoomPercent = GetNewZoom(preview.ZoomPercent, e.Delta > 0);
                 StatusBar.UpdateStatusBar();
             }
             else
@@ -808,7 +808,7 @@ namespace TapeLabels.Forms
                 // Without Control, the wheel scrolls by half the delta, clamped to the scrollbar
                 // range. One notch (delta 120) moves 60 units, and the minus sign makes wheel-up
                 // scroll up.
-                pagePreview.vScrollBar.Value = Math.Min(pagePreview.vScrollBar.Maximum, Math.Max(pagePreview.vScrollBar.Minimum, pagePreview.vScrollBar.Value - e.Delta / 2));
+                preview.vScrollBar.Value = Math.Min(preview.vScrollBar.Maximum, Math.Max(preview.vScrollBar.Minimum, preview.vScrollBar.Value - e.Delta / 2));
             }
 
             if (e is HandledMouseEventArgs handled) handled.Handled = true;

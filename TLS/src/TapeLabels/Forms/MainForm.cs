@@ -304,34 +304,34 @@ namespace TapeLabels.Forms
             Uri url = new Uri(string.Format(Program.UpdateUrl, Program.UpdateName, Program.RawVersion));
             try
             {
-                Settings newversion;
+                Settings updateInfo;
                 // Automatic proxy mode passes no proxy; otherwise the configured server and port
                 // are used, with port 0 when unset.
                 if (UserSettings.ReadBool("Settings/Proxy", true, "Auto"))
                 {
-                    newversion = await Settings.FromUrlAsync(url, null);
+                    updateInfo = await Settings.FromUrlAsync(url, null);
                 }
                 else
                 {
-                    newversion = await Settings.FromUrlAsync(url, UserSettings.ReadString("Settings/Proxy", null, "Server"),
+                    updateInfo = await Settings.FromUrlAsync(url, UserSettings.ReadString("Settings/Proxy", null, "Server"),
                         UserSettings.ReadInt("Settings/Proxy", 0, "Port"), null, null);
                 }
 
                 SemanticVersion thisVersion = SemanticVersion.Parse(Program.RawVersion);
                 // A missing version entry defaults to the running version, so the comparison then
                 // reports no update.
-                SemanticVersion newVersion = SemanticVersion.Parse(newversion.ReadString(Program.UpdateName, Program.RawVersion,"versionavailable"));
+                SemanticVersion newVersion = SemanticVersion.Parse(updateInfo.ReadString(Program.UpdateName, Program.RawVersion,"versionavailable"));
 
                 // An update is offered only when the server version is strictly newer.
                 if (thisVersion.CompareTo(newVersion) < 0)
                 {
-                    String url_string = newversion.ReadString(Program.UpdateName, string.Empty, "downloadurl");
-                    UpdateAvailableForm newv = new UpdateAvailableForm(this)
+                    String url_string = updateInfo.ReadString(Program.UpdateName, string.Empty, "downloadurl");
+                    UpdateAvailableForm updateForm = new UpdateAvailableForm(this)
                     {
                         DownloadUrl = url_string,
-                        webBrowser1 = {DocumentText = newversion.ReadText(Program.UpdateName, "")}
+                        webBrowser1 = {DocumentText = updateInfo.ReadText(Program.UpdateName, "")}
                     };
-                    newv.ShowDialog();
+                    updateForm.ShowDialog();
                 }
                 else
                 {

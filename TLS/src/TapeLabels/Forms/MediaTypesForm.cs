@@ -22,38 +22,38 @@ namespace TapeLabels.Forms
 
         private void listBox1_DrawItem(object sender, DrawItemEventArgs e)
         {
-            ListBox l1 = sender as ListBox;
+            ListBox listBox = sender as ListBox;
 
-            if (l1 == null) return;
+            if (listBox == null) return;
 
             // The row is painted off-screen first and then blitted in one step. The gradient brush
             // and fills use the row's local coordinates from 0,0.
             Bitmap bmp = new Bitmap(e.Bounds.Width, e.Bounds.Height);
-            Graphics blankShape = Graphics.FromImage(bmp);
+            Graphics graphics = Graphics.FromImage(bmp);
 
             if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
             {
-                LinearGradientBrush blackBrush = new LinearGradientBrush(new Rectangle(0, 0, e.Bounds.Width, e.Bounds.Height), MainForm.ColorVariable, Color.White, 0.0f);
-                blankShape.FillRectangle(blackBrush, new Rectangle(0, 0, e.Bounds.Width, e.Bounds.Height));
+                LinearGradientBrush gradientBrush = new LinearGradientBrush(new Rectangle(0, 0, e.Bounds.Width, e.Bounds.Height), MainForm.ColorVariable, Color.White, 0.0f);
+                graphics.FillRectangle(gradientBrush, new Rectangle(0, 0, e.Bounds.Width, e.Bounds.Height));
             }
             else
             {
-                blankShape.FillRectangle(Brushes.White, new Rectangle(0, 0, e.Bounds.Width, e.Bounds.Height));
+                graphics.FillRectangle(Brushes.White, new Rectangle(0, 0, e.Bounds.Width, e.Bounds.Height));
             }
 
-            if (e.Index > -1 && e.Index < l1.Items.Count)
+            if (e.Index > -1 && e.Index < listBox.Items.Count)
             {
-                SizeF strSize = blankShape.MeasureString(l1.Items[e.Index].ToString(), Font);
+                SizeF strSize = graphics.MeasureString(listBox.Items[e.Index].ToString(), Font);
                 // Vertical centring uses the full item text height. In a 20-pixel row with
                 // 13-pixel text, both strings start at y = 3.5.
-                blankShape.DrawString(l1.Items[e.Index].ToString().Substring(0, 2), Font, new SolidBrush(ForeColor), 2, (e.Bounds.Height - strSize.Height) / 2.0F);
+                graphics.DrawString(listBox.Items[e.Index].ToString().Substring(0, 2), Font, new SolidBrush(ForeColor), 2, (e.Bounds.Height - strSize.Height) / 2.0F);
                 // The description starts at x = 35 and gets its spaces trimmed, so it lines up in
                 // a column whatever padding follows the code.
-                blankShape.DrawString(l1.Items[e.Index].ToString().Substring(2).Trim(), Font, new SolidBrush(ForeColor), 35, (e.Bounds.Height - strSize.Height) / 2.0F);
+                graphics.DrawString(listBox.Items[e.Index].ToString().Substring(2).Trim(), Font, new SolidBrush(ForeColor), 35, (e.Bounds.Height - strSize.Height) / 2.0F);
             }
 
             e.Graphics.DrawImage(bmp, e.Bounds.Left, e.Bounds.Top);
-            blankShape.Dispose();
+            graphics.Dispose();
             bmp.Dispose();
         }
 

@@ -13,7 +13,7 @@ namespace TapeLabels.Forms
 	public sealed class SplashScreen : Form
 	{
 		/// <summary>List layout of bars, so that random bar "collation" can be used.</summary>
-		private readonly List<bool> barWidths = [];
+		private readonly List<bool> wideBars = [];
 
 		/// <summary>Initializes a new instance of the <see cref="SplashScreen"/> class.</summary>
 		public SplashScreen()
@@ -34,7 +34,7 @@ namespace TapeLabels.Forms
 			for (int i = 0; i < add; i++)
 			{
 				// Each step appends one entry: true draws a wide bar, false a narrow one.
-				this.barWidths.Add(CommonFunctions.RandNumber(1, 3) == 1);
+				this.wideBars.Add(CommonFunctions.RandNumber(1, 3) == 1);
 			}
 			// Invoke runs the repaint on the thread that owns the panel, so steps can be reported
 			// from another thread. The panel's handle must already exist.
@@ -57,9 +57,9 @@ namespace TapeLabels.Forms
 			// Each bar takes an 8-pixel slot. A wide bar covers x 0 to 4 of the slot and a narrow
 			// one x 1 to 3, so bar 3 starts at 24 or 25. The 576-pixel panel holds 72 slots, and
 			// later bars fall outside it.
-			for (int i = 0; i < this.barWidths.Count; i++)
+			for (int i = 0; i < this.wideBars.Count; i++)
 			{
-				if (this.barWidths[i])
+				if (this.wideBars[i])
 				{
 					graphics.FillRectangle(brush, (i * 8) + 0, 0, 5, e.ClipRectangle.Height);
 				}
