@@ -4,10 +4,9 @@ using Forms=System.Windows.Forms;
 
 namespace XMLLocalization {
     /// <summary>
-    /// Receives the entered text, not an error message. It returns "" to accept, or the message to
-    /// show.
+    /// Receives the entered text. It returns "" to accept, or the message to show.
     /// </summary>
-    public delegate string InputBoxValidation(string errorMessage);
+    public delegate string InputBoxValidation(string input);
 
     public class InputBox {
         public static Forms.DialogResult Show(string title, string promptText, ref string value, InputBoxValidation validation = null) {

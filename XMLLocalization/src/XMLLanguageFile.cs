@@ -17,8 +17,8 @@ namespace XMLLocalization
         /// this code is treated as English.
         /// </summary>
         public string Iso6391Code => ReadString("Language", "en", "ISO639-1Code").ToLower();
-        public string Author => ReadString("Language", (string) null, "Author");
-        public string Version => ReadString("Language", (string) null, "Version");
+        public string Author => ReadString("Language", null, "Author");
+        public string Version => ReadString("Language", null, "Version");
 
         public DialogResult ShowMessage(string section, string defaulttext, string defaulttitle,
             MessageBoxButtons buttons, MessageBoxIcon icon,

@@ -42,8 +42,8 @@ namespace XMLLocalization
         {
             // Uses the tooltip and components that were given on the first call for each
             // container, because later calls never replace the cache entry.
-            foreach (var _ in _containerCache)
-                LoadLanguageForContainer(_.Key, _.Value.Item1, _.Value.Item2, _.Value.Item3);
+            foreach (var entry in _containerCache)
+                LoadLanguageForContainer(entry.Key, entry.Value.Item1, entry.Value.Item2, entry.Value.Item3);
         }
 
         /// <summary>

@@ -253,11 +253,11 @@ namespace XMLSettings
 			// text. The signature stays in XmlDoc, so every signed flush appends one more
 			// Signature element, and VerifyXmlAsync accepts only a single one.
 			if (sign) SignXml(privateKeyXMLString);
-			string s = filename ?? Filename;
+			string targetFilename = filename ?? Filename;
 			// The compressed form is written as text. On reading, DecompressIfNeededAsync
 			// recognises it because it does not start with an XML declaration.
-			string t = compress ? await XmlDoc.InnerXml.CompressStringAsync() : XmlDoc.InnerXml;
-			await WriteTextToFileAsync(s, t);
+			string contentToSave = compress ? await XmlDoc.InnerXml.CompressStringAsync() : XmlDoc.InnerXml;
+			await WriteTextToFileAsync(targetFilename, contentToSave);
 			// The baseline is updated only after the write succeeds. If the write throws, the
 			// changes remain reported as unsaved.
 			_unchangedInnerXml = XMLString;
@@ -395,15 +395,15 @@ namespace XMLSettings
 		private void CreateSections(string section)
 		{
 			if (_freadonly) return;
-			XmlNode root = XmlDoc.DocumentElement?.SelectSingleNode("/Settings");
-			if (root == null) return;
+			XmlNode node = XmlDoc.DocumentElement?.SelectSingleNode("/Settings");
+			if (node == null) return;
 			// The path is split on '/' and empty segments are dropped. Each segment is looked up
 			// as a relative XPath and appended when it is missing. For example, "a//b" produces
 			// Settings/a/b.
 			string[] xSections = section.Split(new[] {'/'}, StringSplitOptions.RemoveEmptyEntries);
 			foreach (string s in xSections)
 			{
-				root = root.SelectSingleNode(s) ?? root.AppendChild(XmlDoc.CreateElement(s));
+				node = node.SelectSingleNode(s) ?? node.AppendChild(XmlDoc.CreateElement(s));
 			}
 		}
 
@@ -440,30 +440,30 @@ namespace XMLSettings
 		{
 			// ToColor receives the default, so unparsable or missing text also ends up as
 			// defaultValue.
-			Color? nullable = ReadString(section, null, attributename).ToColor(defaultValue);
-			if (!nullable.HasValue) return defaultValue;
-			return nullable.GetValueOrDefault();
+			Color? color = ReadString(section, null, attributename).ToColor(defaultValue);
+			if (!color.HasValue) return defaultValue;
+			return color.GetValueOrDefault();
 		}
 
 		public Color ReadColor(XmlNode section, Color defaultValue, string attributename = null)
 		{
-			Color? nullable = ReadString(section, null, attributename).ToColor(defaultValue);
-			if (!nullable.HasValue) return defaultValue;
-			return nullable.GetValueOrDefault();
+			Color? color = ReadString(section, null, attributename).ToColor(defaultValue);
+			if (!color.HasValue) return defaultValue;
+			return color.GetValueOrDefault();
 		}
 
 		public Color? ReadColor(string section, Color? defaultValue = null, string attributename = null)
 		{
-			Color? nullable = ReadString(section, null, attributename).ToColor(defaultValue);
-			if (!nullable.HasValue) return defaultValue;
-			return nullable;
+			Color? color = ReadString(section, null, attributename).ToColor(defaultValue);
+			if (!color.HasValue) return defaultValue;
+			return color;
 		}
 
 		public Color? ReadColor(XmlNode section, Color? defaultValue = null, string attributename = null)
 		{
-			Color? nullable = ReadString(section, null, attributename).ToColor(defaultValue);
-			if (!nullable.HasValue) return defaultValue;
-			return nullable;
+			Color? color = ReadString(section, null, attributename).ToColor(defaultValue);
+			if (!color.HasValue) return defaultValue;
+			return color;
 		}
 
 		public bool ReadBool(string section, bool defaultValue, string attributename = null)
@@ -534,9 +534,9 @@ namespace XMLSettings
 
 		public Guid? ReadGuid(string section, Guid? defaultValue, string attributename = null)
 		{
-			Guid? nullable = ReadString(section, null, attributename).ToGuid(defaultValue);
-			if (!nullable.HasValue) return defaultValue;
-			return nullable;
+			Guid? guid = ReadString(section, null, attributename).ToGuid(defaultValue);
+			if (!guid.HasValue) return defaultValue;
+			return guid;
 		}
 
 		public Point ReadPoint(string section, Point defaultValue, string attibutename = null)
@@ -625,8 +625,7 @@ namespace XMLSettings
 
 		public List<XmlNode> ReadSectionNodes(XmlNode section)
 		{
-			var ret = (section?.ChildNodes.Cast<XmlNode>().ToList()) ?? new List<XmlNode>();
-			return ret;
+			return (section?.ChildNodes.Cast<XmlNode>().ToList()) ?? new List<XmlNode>();
 		}
 
 		public List<XmlNode> ReadSectionNodes(string section)

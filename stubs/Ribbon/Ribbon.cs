@@ -139,10 +139,10 @@ namespace System.Windows.Forms
 				return host.HostedControl?.Size ?? Size.Empty;
 			if (!(item is RibbonButton button))
 				return new Size(8, height);
-			int text = TextRenderer.MeasureText(button.Text ?? "", Font).Width, arrow = button.Style == RibbonButtonStyle.Normal ? 0 : Arrow;
+			int textWidth = TextRenderer.MeasureText(button.Text ?? "", Font).Width, arrow = button.Style == RibbonButtonStyle.Normal ? 0 : Arrow;
 			if (button.MaxSizeMode != RibbonElementSizeMode.Large)
-				return new Size(Row + arrow + (button.MaxSizeMode == RibbonElementSizeMode.Medium ? text + 6 : 0), Row);
-			int width = Math.Max(text + 10 + arrow, 40);
+				return new Size(Row + arrow + (button.MaxSizeMode == RibbonElementSizeMode.Medium ? textWidth + 6 : 0), Row);
+			int width = Math.Max(textWidth + 10 + arrow, 40);
 			if (button.MaximumSize.Width > 0)
 				width = Math.Min(width, button.MaximumSize.Width);
 			return new Size(Math.Max(width, button.MinimumSize.Width), height);

@@ -36,7 +36,7 @@ public class LegacyBorderCornerStyle : LegacyBorderStyle
             // A missing per-corner size falls back to the scheme radius, then to 1; the result is
             // cached after the first read.
             return (float)(_fSize ?? (_fSize =
-                (float)Settings.ReadFloat($"BorderStyle/Border/{Position}/Size",
+                Settings.ReadFloat($"BorderStyle/Border/{Position}/Size",
                     Settings.ReadFloat("Scheme/Border", 1f, "Radius"))));
         }
         set

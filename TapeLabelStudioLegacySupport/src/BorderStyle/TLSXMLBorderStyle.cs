@@ -64,14 +64,14 @@ public class TLSXMLBorderStyle : TLSXMLSettings<TLSXMLBorderStyle>
     {
         base.AfterClone();
 
-        GetBorders();
+        CreateBorders();
     }
 
     /// <summary>
     /// Constructors store only the position and settings; values load lazily on first access, so
     /// this reads nothing from the file.
     /// </summary>
-    private void GetBorders()
+    private void CreateBorders()
     {
         TopBorder = new LegacyBorderStyle(LegacyBorderStylePosition.Top, this);
         RightBorder = new LegacyBorderStyle(LegacyBorderStylePosition.Right, this);
@@ -90,17 +90,17 @@ public class TLSXMLBorderStyle : TLSXMLSettings<TLSXMLBorderStyle>
 
         // Base loading does not create the border objects, so they are bound to the loaded
         // settings here.
-        ret.GetBorders();
+        ret.CreateBorders();
 
-        var ls = ret.ReadSections("Meta");
+        var metaLanguages = ret.ReadSections("Meta");
         // With no "Meta" sections, metadata is still built for "en" and "de", each read through
         // the usual getters.
-        if (!ls.Any())
+        if (!metaLanguages.Any())
         {
-            ls = new() { "en", "de" };
+            metaLanguages = new() { "en", "de" };
         }
 
-        ret.MetaData = ls.Select(item => new LegacyMetaData
+        ret.MetaData = metaLanguages.Select(item => new LegacyMetaData
         {
             Language = item,
             Author = ret.GetAuthor(item),

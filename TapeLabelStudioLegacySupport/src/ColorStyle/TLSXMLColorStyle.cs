@@ -11,21 +11,21 @@ namespace TapeLabelStudioLegacySupport.ColorStyle
         private const string SupportedcharactersLetters = "ABCDEFGHIJKLMNOPQRSTUVWXYZ ";
         public static async Task<TLSXMLColorStyle> FromFileAsync(string filename)
         {
-            TLSXMLColorStyle template = await BaseSettings<TLSXMLColorStyle>.FromFileAsync(filename);
+            TLSXMLColorStyle colorStyle = await BaseSettings<TLSXMLColorStyle>.FromFileAsync(filename);
             // The cache must be built before any getter reads ByContentColors or ByPositionColors,
             // which stay null until then.
-            template.ReBuildCache();
-            List<string> metaLanguages = template.ReadSections("Meta");
+            colorStyle.ReBuildCache();
+            List<string> metaLanguages = colorStyle.ReadSections("Meta");
             if (!metaLanguages.Any())
                 metaLanguages = new() { "en", "de" };
-            template.MetaData = metaLanguages.Select(item => new LegacyMetaData()
+            colorStyle.MetaData = metaLanguages.Select(item => new LegacyMetaData()
             {
                 Language = item,
-                Author = template.GetAuthor(item),
-                Name = template.GetName(item),
-                Version = template.GetVersion(item),
+                Author = colorStyle.GetAuthor(item),
+                Name = colorStyle.GetName(item),
+                Version = colorStyle.GetVersion(item),
             }).ToList();
-            return template;
+            return colorStyle;
         }
         /// <summary>
         /// A clone gets its own dictionaries rebuilt from its own XML instead of sharing the

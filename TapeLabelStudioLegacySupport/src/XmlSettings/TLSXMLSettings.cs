@@ -18,11 +18,11 @@ namespace TapeLabelStudioLegacySupport.XmlSettings
             // Each lookup uses the previous one as its default, so later locations win: a
             // Meta/<language> entry overrides Meta/en, which overrides the older Scheme and
             // Template keys.
-            string? val1 = ReadString("Template", string.Empty, field.ToLower());
-            var val2 = ReadString("Scheme", val1, field + "_en");
-            string? val3 = ReadString("Scheme", val2, field + "_" + languageCode);
-            string? val4 = ReadString("Meta/en/" + field, val3);
-            return ReadString("Meta/" + languageCode + "/" + field, val4);
+            string? template = ReadString("Template", string.Empty, field.ToLower());
+            var schemeEnglish = ReadString("Scheme", template, field + "_en");
+            string? schemeLocalized = ReadString("Scheme", schemeEnglish, field + "_" + languageCode);
+            string? metaEnglish = ReadString("Meta/en/" + field, schemeLocalized);
+            return ReadString("Meta/" + languageCode + "/" + field, metaEnglish);
         }
 
         protected bool WriteMeta(string field, string languageCode, string? value)
