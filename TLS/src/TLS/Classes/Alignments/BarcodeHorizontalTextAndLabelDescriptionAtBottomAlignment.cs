@@ -42,11 +42,11 @@ namespace TLS.Classes.Alignments
             }
 
             XBrush fontBrush = new XSolidBrush(parameters.Label.ColorStyle.Data.GetDefaultForegroundColor().ToXColor());
-            XPen redPen = new XPen(parameters.Label.ColorStyle.Data.GetDefaultBorderColor().ToXColor());
+            XPen borderPen = new XPen(parameters.Label.ColorStyle.Data.GetDefaultBorderColor().ToXColor());
             // The description takes whatever width remains between the label's left edge and the
             // first character box.
             XRect labelDescriptionRect = new XRect(XUnit.FromPoint(parameters.Label.RenderedAt.Left), XUnit.FromMillimeter((parameters.Template.LabelHeight - parameters.Template.LetterBoxHeight) + parameters.OffsetYmm), XUnit.FromPoint(letterBoxLeftX - parameters.Label.RenderedAt.Left), parameters.BoxHeightxu);
-            parameters.Graphics.DrawRectangle(redPen, labelDescriptionRect);
+            parameters.Graphics.DrawRectangle(borderPen, labelDescriptionRect);
 
             parameters.Label.LabelDescription?.Data?.Draw(parameters, labelDescriptionRect, fontBrush, XStringFormats.CenterLeft);
 

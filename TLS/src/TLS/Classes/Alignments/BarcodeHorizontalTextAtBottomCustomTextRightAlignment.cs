@@ -26,40 +26,40 @@ public class BarcodeHorizontalTextAtBottomCustomTextRightAlignment : BaseAlignme
         // Without a colour style or an identifier the whole label, barcode included, is skipped.
         if ( parameters.Label.ColorStyle?.Data is null || string.IsNullOrEmpty(parameters.Label.Identifier) ) return;
 
-        XSize size1 = parameters.Graphics.MeasureString(parameters.Label.Identifier, parameters.LabelFont);
-        XSize size2 = parameters.Template.UsingMediaType && !string.IsNullOrWhiteSpace(parameters.Label.MediaType)
+        XSize identifierSize = parameters.Graphics.MeasureString(parameters.Label.Identifier, parameters.LabelFont);
+        XSize mediaTypeSize = parameters.Template.UsingMediaType && !string.IsNullOrWhiteSpace(parameters.Label.MediaType)
                           ? parameters.Graphics.MeasureString(parameters.Label.MediaType, parameters.MediaTypeFont)
                           : new XSize(0, 0);
         // Baseline sits one identifier-line height below the top of the letter box, less one
         // point, on the bottom strip.
         double y = parameters.OffsetYxu
                  + XUnit.FromMillimeter(parameters.Template.LabelHeight - parameters.Template.LetterBoxHeight)
-                 + size1.Height - 1;
+                 + identifierSize.Height - 1;
 
         XUnit identifierX    = XUnit.FromMillimeter(parameters.BarcodeOffsetXmm + parameters.OffsetXmm);
         // Media type follows the identifier with a 1pt gap. Identifier and media type start at the
         // barcode's left edge.
-        XUnit mediaTypeX     = ( XUnit ) ( identifierX + size1.Width + 1 );
-        XUnit offsetX        = XUnit.FromMillimeter(parameters.BarcodeOffsetXmm + parameters.OffsetXmm + parameters.BarcodeWidthmm);
+        XUnit mediaTypeX     = ( XUnit ) ( identifierX + identifierSize.Width + 1 );
+        XUnit barcodeRightX        = XUnit.FromMillimeter(parameters.BarcodeOffsetXmm + parameters.OffsetXmm + parameters.BarcodeWidthmm);
         // Custom text starts 5pt past the identifier and media type. Example: left 10pt, widths 40
         // and 10 give 65pt; it is right-aligned up to the barcode's right edge.
-        XUnit customTextLeft = ( XUnit ) ( identifierX + size1.Width + size2.Width + 5 );
+        XUnit customTextLeft = ( XUnit ) ( identifierX + identifierSize.Width + mediaTypeSize.Width + 5 );
 
-        XSolidBrush brush1 = new XSolidBrush(parameters.Label.ColorStyle!.Data.GetDefaultForegroundColor().ToXColor());
-        XRect       layoutRectangle = new XRect(identifierX, y, size1.Width, 0.0);
+        XSolidBrush textBrush = new XSolidBrush(parameters.Label.ColorStyle!.Data.GetDefaultForegroundColor().ToXColor());
+        XRect       layoutRectangle = new XRect(identifierX, y, identifierSize.Width, 0.0);
 
-        parameters.Graphics.DrawString(parameters.Label.Identifier, parameters.LabelFont, brush1, layoutRectangle, XStringFormats.BaseLineLeft);
+        parameters.Graphics.DrawString(parameters.Label.Identifier, parameters.LabelFont, textBrush, layoutRectangle, XStringFormats.BaseLineLeft);
 
         if ( parameters.Template.UsingMediaType && !string.IsNullOrWhiteSpace(parameters.Label.MediaType) )
         {
-            layoutRectangle = new XRect(mediaTypeX, y, size2.Width, 0.0);
+            layoutRectangle = new XRect(mediaTypeX, y, mediaTypeSize.Width, 0.0);
 
-            parameters.Graphics.DrawString(parameters.Label.MediaType, parameters.MediaTypeFont, brush1, layoutRectangle, XStringFormats.BaseLineLeft);
+            parameters.Graphics.DrawString(parameters.Label.MediaType, parameters.MediaTypeFont, textBrush, layoutRectangle, XStringFormats.BaseLineLeft);
         }
 
-        layoutRectangle = new XRect(customTextLeft, y - size1.Height + 1, (double) offsetX - customTextLeft, size1.Height);
+        layoutRectangle = new XRect(customTextLeft, y - identifierSize.Height + 1, (double) barcodeRightX - customTextLeft, identifierSize.Height);
 
-        parameters.Label.CustomText?.Draw(parameters, layoutRectangle, brush1, XStringFormats.BottomRight);
+        parameters.Label.CustomText?.Draw(parameters, layoutRectangle, textBrush, XStringFormats.BottomRight);
 
         parameters.DrawBarcode(parameters.Graphics, parameters.Label.BarcodeText
                              , parameters.BarcodeOffsetXmm + parameters.OffsetXmm

@@ -25,37 +25,37 @@ public class BarcodeHorizontalTextAtTopCustomTextLeftAlignment : BaseAlignment, 
     {
         if ( parameters.Label.ColorStyle?.Data is null || string.IsNullOrEmpty(parameters.Label.Identifier) ) return;
 
-        XSize size1 = parameters.Graphics.MeasureString(parameters.Label.Identifier, parameters.LabelFont);
-        XSize size2 = parameters.Template.UsingMediaType && !string.IsNullOrWhiteSpace(parameters.Label.MediaType)
+        XSize identifierSize = parameters.Graphics.MeasureString(parameters.Label.Identifier, parameters.LabelFont);
+        XSize mediaTypeSize = parameters.Template.UsingMediaType && !string.IsNullOrWhiteSpace(parameters.Label.MediaType)
                           ? parameters.Graphics.MeasureString(parameters.Label.MediaType, parameters.MediaTypeFont)
                           : new XSize(0, 0);
         // Baseline is one identifier-line height below the top offset, less one point, so the text
         // sits in the top strip.
-        double y = parameters.OffsetYxu + size1.Height - 1;
+        double y = parameters.OffsetYxu + identifierSize.Height - 1;
 
         XUnit offsetX      = XUnit.FromMillimeter(parameters.BarcodeOffsetXmm + parameters.OffsetXmm);
         // Right-aligns identifier plus media type at the barcode's right edge, with 4pt of slack.
         // Example: edge 100, widths 40 and 10 give 46.
-        XUnit identifierX  = ( XUnit ) ( XUnit.FromMillimeter(parameters.BarcodeOffsetXmm + parameters.OffsetXmm + parameters.BarcodeWidthmm) - size1.Width - size2.Width
+        XUnit identifierX  = ( XUnit ) ( XUnit.FromMillimeter(parameters.BarcodeOffsetXmm + parameters.OffsetXmm + parameters.BarcodeWidthmm) - identifierSize.Width - mediaTypeSize.Width
                                        - 4 );
-        XUnit mediaTypeX   = ( XUnit ) ( XUnit.FromMillimeter(parameters.BarcodeOffsetXmm + parameters.OffsetXmm + parameters.BarcodeWidthmm) - size2.Width - 3 );
-        XSolidBrush brush1 = new XSolidBrush(parameters.Label.ColorStyle!.Data.GetDefaultForegroundColor().ToXColor());
-        XRect       layoutRectangle = new XRect(identifierX, y, size1.Width, 0.0);
+        XUnit mediaTypeX   = ( XUnit ) ( XUnit.FromMillimeter(parameters.BarcodeOffsetXmm + parameters.OffsetXmm + parameters.BarcodeWidthmm) - mediaTypeSize.Width - 3 );
+        XSolidBrush textBrush = new XSolidBrush(parameters.Label.ColorStyle!.Data.GetDefaultForegroundColor().ToXColor());
+        XRect       layoutRectangle = new XRect(identifierX, y, identifierSize.Width, 0.0);
         
-        parameters.Graphics.DrawString(parameters.Label.Identifier, parameters.LabelFont, brush1, layoutRectangle, XStringFormats.BaseLineLeft);
+        parameters.Graphics.DrawString(parameters.Label.Identifier, parameters.LabelFont, textBrush, layoutRectangle, XStringFormats.BaseLineLeft);
 
         if ( parameters.Template.UsingMediaType && !string.IsNullOrWhiteSpace(parameters.Label.MediaType) )
         {
-            layoutRectangle = new XRect(mediaTypeX, y, size2.Width, 0.0);
+            layoutRectangle = new XRect(mediaTypeX, y, mediaTypeSize.Width, 0.0);
 
-            parameters.Graphics.DrawString(parameters.Label.MediaType, parameters.MediaTypeFont, brush1, layoutRectangle, XStringFormats.BaseLineLeft);
+            parameters.Graphics.DrawString(parameters.Label.MediaType, parameters.MediaTypeFont, textBrush, layoutRectangle, XStringFormats.BaseLineLeft);
         }
 
         // A zero-height rectangle, so the custom text shares the identifier's baseline, spanning
         // from the barcode's left edge to the identifier.
-        XRect layoutRectangle2 = new XRect(offsetX, y, (double) identifierX - offsetX, 0.0);
+        XRect customTextRectangle = new XRect(offsetX, y, (double) identifierX - offsetX, 0.0);
         
-        parameters.Label.CustomText?.Draw(parameters, layoutRectangle2, brush1, XStringFormats.BaseLineLeft);
+        parameters.Label.CustomText?.Draw(parameters, customTextRectangle, textBrush, XStringFormats.BaseLineLeft);
 
         // The barcode is shifted down by the letter box height so it sits below the text strip.
         parameters.DrawBarcode(parameters.Graphics, parameters.Label.BarcodeText

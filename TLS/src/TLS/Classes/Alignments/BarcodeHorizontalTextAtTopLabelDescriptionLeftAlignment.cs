@@ -25,26 +25,26 @@ namespace TLS.Classes.Alignments
             }
 
             // Get the full dimensions of the full label identifier
-            PdfSharp.Drawing.XSize lifDimensions = parameters.Graphics.MeasureString(parameters.Label.Identifier, parameters.LabelFont);
+            PdfSharp.Drawing.XSize labelIdentifierDimensions = parameters.Graphics.MeasureString(parameters.Label.Identifier, parameters.LabelFont);
             // The size is zero when no media type is shown.
             PdfSharp.Drawing.XSize mediaTypeDimensions = parameters.Template.UsingMediaType && !string.IsNullOrWhiteSpace(parameters.Label.MediaType) ? parameters.Graphics.MeasureString(parameters.Label.MediaType, parameters.MediaTypeFont) : new PdfSharp.Drawing.XSize(0, 0);
 
             // Define the baseline
-            double labelHeightBaseLine = parameters.OffsetYxu + lifDimensions.Height - 1;
+            double labelHeightBaseLine = parameters.OffsetYxu + labelIdentifierDimensions.Height - 1;
 
             // Calculate the label description box
             PdfSharp.Drawing.XUnit labelDescriptionBoxLeftX = PdfSharp.Drawing.XUnit.FromMillimeter(parameters.BarcodeOffsetXmm + parameters.OffsetXmm);
             // The identifier and media type are measured back from the barcode's right edge, with
             // a 4 pt gap. This point is both where the identifier starts and where the description
             // box ends.
-            PdfSharp.Drawing.XUnit labelDescriptionBoxRightX = (PdfSharp.Drawing.XUnit)(PdfSharp.Drawing.XUnit.FromMillimeter(parameters.BarcodeOffsetXmm + parameters.OffsetXmm + parameters.BarcodeWidthmm) - lifDimensions.Width - mediaTypeDimensions.Width - 4);
+            PdfSharp.Drawing.XUnit labelDescriptionBoxRightX = (PdfSharp.Drawing.XUnit)(PdfSharp.Drawing.XUnit.FromMillimeter(parameters.BarcodeOffsetXmm + parameters.OffsetXmm + parameters.BarcodeWidthmm) - labelIdentifierDimensions.Width - mediaTypeDimensions.Width - 4);
 
             // The media type ends 3 pt before the barcode's right edge.
             PdfSharp.Drawing.XUnit mediaTypeX = (PdfSharp.Drawing.XUnit)(PdfSharp.Drawing.XUnit.FromMillimeter(parameters.BarcodeOffsetXmm + parameters.OffsetXmm + parameters.BarcodeWidthmm) - mediaTypeDimensions.Width - 3);
 
             // Write the label identifier to the right of the label description box
             PdfSharp.Drawing.XSolidBrush textBrush = new PdfSharp.Drawing.XSolidBrush(parameters.Label.ColorStyle.Data.GetDefaultForegroundColor().ToXColor());
-            PdfSharp.Drawing.XRect labelIdentifierBox = new PdfSharp.Drawing.XRect(labelDescriptionBoxRightX, labelHeightBaseLine, lifDimensions.Width, 0);
+            PdfSharp.Drawing.XRect labelIdentifierBox = new PdfSharp.Drawing.XRect(labelDescriptionBoxRightX, labelHeightBaseLine, labelIdentifierDimensions.Width, 0);
             parameters.Graphics.DrawString(parameters.Label.Identifier, parameters.LabelFont, textBrush, labelIdentifierBox, PdfSharp.Drawing.XStringFormats.BaseLineLeft);
 
             // If a media type exists then write that too
@@ -55,7 +55,7 @@ namespace TLS.Classes.Alignments
             }
 
             // Define the label description box
-            PdfSharp.Drawing.XRect labelDescriptionBox = new PdfSharp.Drawing.XRect(labelDescriptionBoxLeftX, labelHeightBaseLine - lifDimensions.Height + 1, labelDescriptionBoxRightX - labelDescriptionBoxLeftX, lifDimensions.Height);
+            PdfSharp.Drawing.XRect labelDescriptionBox = new PdfSharp.Drawing.XRect(labelDescriptionBoxLeftX, labelHeightBaseLine - labelIdentifierDimensions.Height + 1, labelDescriptionBoxRightX - labelDescriptionBoxLeftX, labelIdentifierDimensions.Height);
             // The description box runs up one text height from the baseline.
             parameters.Label.LabelDescription?.Data?.Draw(parameters, labelDescriptionBox, textBrush, PdfSharp.Drawing.XStringFormats.BottomLeft);
 

@@ -34,7 +34,7 @@ public class BarcodeVerticalTextOnTheRightAlignment : BaseAlignment
         {
             Color boxBackgroundColor = parameters.Label.ColorStyle.Data.GetBackgroundColor(reversedIdentifier[index], index);
             Color boxForegroundColor = parameters.Label.ColorStyle.Data.GetForegroundColor(reversedIdentifier[index], index);
-            Color scissorLineColor = parameters.Label.ColorStyle.Data.GetBorderColor(reversedIdentifier[index], index);
+            Color borderColor = parameters.Label.ColorStyle.Data.GetBorderColor(reversedIdentifier[index], index);
             XBrush brush = new PdfSharp.Drawing.XSolidBrush(boxBackgroundColor.ToXColor());
             XBrush characterBrush = new PdfSharp.Drawing.XSolidBrush(boxForegroundColor.ToXColor());
             // Box top is LabelHeight minus LetterBoxHeight, e.g. a 30mm label with 8mm boxes puts
@@ -46,7 +46,7 @@ public class BarcodeVerticalTextOnTheRightAlignment : BaseAlignment
                 PdfSharp.Drawing.XUnit.FromMillimeter(parameters.Template.LabelHeight - parameters.Template.LetterBoxHeight + parameters.OffsetYmm),
                 parameters.BoxWidthxu, parameters.BoxHeightxu);
             parameters.Graphics.DrawRectangle(brush, boxRectangle);
-            using (var borderPen = new Pen(scissorLineColor))
+            using (var borderPen = new Pen(borderColor))
             {
                 parameters.Graphics.DrawRectangle(borderPen.ToXPen(), boxRectangle);
             }

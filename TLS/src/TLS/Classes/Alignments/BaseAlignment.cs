@@ -121,11 +121,11 @@ public abstract class BaseAlignment : NotifyPropertyChanged, IAlignment
     {
         // Index parity alternates the line height between a third (even) and two thirds (odd) of
         // the label height, so captions of neighbouring labels do not collide.
-        var labelIndex = parameters.LabelIndex % 2 + 1;
+        var thirds = parameters.LabelIndex % 2 + 1;
         var rect = new XRect(
             parameters.OffsetXxu, parameters.OffsetYxu,
             XUnit.FromMillimeter(parameters.Template.OffsetNextColumn),
-            labelIndex * XUnit.FromMillimeter(parameters.Template.LabelHeight) / 3);
+            thirds * XUnit.FromMillimeter(parameters.Template.LabelHeight) / 3);
         TemplateInfoDrawFunctions.DrawLineWithCap(
             parameters.Graphics,
             StaticLabelResources.TemplateInfoDimensionPen,

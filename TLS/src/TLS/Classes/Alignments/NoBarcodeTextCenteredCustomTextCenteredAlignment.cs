@@ -39,8 +39,8 @@ namespace TLS.Classes.Alignments
             XRect bounds = new XRect(XUnit.FromMillimeter(parameters.BarcodeOffsetXmm + parameters.OffsetXmm), XUnit.FromMillimeter(parameters.OffsetYmm), XUnit.FromMillimeter(parameters.BarcodeWidthmm), XUnit.FromMillimeter(parameters.Template.LabelHeight));
 
             // With no custom text, its size is zero and no height is reserved for it.
-            var customTextBounds = (parameters.Label.CustomText?.Measure(parameters, parameters.CustomTextFont) ?? new XSize(0, 0));
-            XSolidBrush textColor = new XSolidBrush(parameters.Label.ColorStyle.Data.GetDefaultForegroundColor().ToXColor());
+            var customTextSize = (parameters.Label.CustomText?.Measure(parameters, parameters.CustomTextFont) ?? new XSize(0, 0));
+            XSolidBrush textBrush = new XSolidBrush(parameters.Label.ColorStyle.Data.GetDefaultForegroundColor().ToXColor());
             XFont font = new XFont(parameters.LabelFont.Name, parameters.LabelFont.Size);
 
             double fontSize = font.Size;
@@ -54,8 +54,8 @@ namespace TLS.Classes.Alignments
                 font = new XFont(parameters.LabelFont.Name, fontSize);
                 textSize = parameters.Graphics.MeasureString(parameters.Label.Label, font);
                 fontSize = fontSize + 1;
-            } while (textSize.Width < bounds.Width && textSize.Height < bounds.Height - customTextBounds.Height - 2 && fontSize <= 24);
-            if ((textSize.Width >= bounds.Width || textSize.Height >= bounds.Height - customTextBounds.Height - 2) && font.Size > parameters.LabelFont.Size)
+            } while (textSize.Width < bounds.Width && textSize.Height < bounds.Height - customTextSize.Height - 2 && fontSize <= 24);
+            if ((textSize.Width >= bounds.Width || textSize.Height >= bounds.Height - customTextSize.Height - 2) && font.Size > parameters.LabelFont.Size)
                 font = new XFont(parameters.LabelFont.Name, font.Size - 1);
 
             //Get final text size
@@ -63,11 +63,11 @@ namespace TLS.Classes.Alignments
 
             // Centres title and custom text as one block. Example: height 30, title 10, custom 6
             // gives top offset 7.
-            XRect textBounds = new XRect(bounds.Left, bounds.Top + (bounds.Height - textSize.Height - customTextBounds.Height) / 2, bounds.Width, textSize.Height + customTextBounds.Height);
-            parameters.Graphics.DrawString(parameters.Label.Label, font, textColor, textBounds, XStringFormats.TopCenter);
+            XRect textBounds = new XRect(bounds.Left, bounds.Top + (bounds.Height - textSize.Height - customTextSize.Height) / 2, bounds.Width, textSize.Height + customTextSize.Height);
+            parameters.Graphics.DrawString(parameters.Label.Label, font, textBrush, textBounds, XStringFormats.TopCenter);
             // Bottom alignment in the same rectangle puts the custom text directly under the
             // title.
-            parameters.Label.CustomText?.Draw(parameters, textBounds, textColor, XStringFormats.BottomCenter);
+            parameters.Label.CustomText?.Draw(parameters, textBounds, textBrush, XStringFormats.BottomCenter);
         }
     }
 }

@@ -54,17 +54,17 @@ namespace TLS.Classes.ColorStyles
         /// Tests whether a given color style matches a search text, using a case-insensitive
         /// wildcard match against the style's name. An empty or null search text matches everything.
         /// </summary>
-        /// <param name="borderStyle">The color style to test.</param>
+        /// <param name="colorStyle">The color style to test.</param>
         /// <param name="searchText">The search text (may contain "*" wildcards).</param>
         /// <returns><see langword="true"/> if the style matches the search text.</returns>
-        public static bool SearchFunction(ColorStyle borderStyle, string? searchText)
+        public static bool SearchFunction(ColorStyle colorStyle, string? searchText)
         {
             if (string.IsNullOrEmpty(searchText))
                 return true;
 
             // The text is wrapped in wildcards so it matches anywhere in the name: "red" behaves
             // like "*red*" and matches "Dark red border".
-            return Regex.IsMatch(borderStyle.Name, $"*{searchText}*".WildCardToRegular(), RegexOptions.IgnoreCase);
+            return Regex.IsMatch(colorStyle.Name, $"*{searchText}*".WildCardToRegular(), RegexOptions.IgnoreCase);
         }
 
         /// <summary>

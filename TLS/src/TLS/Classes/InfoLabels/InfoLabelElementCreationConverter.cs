@@ -60,9 +60,9 @@ namespace TLS.Classes.InfoLabels
 			var jObject = JObject.Load(reader);
 			// The instance is built empty first and then filled by Populate, so properties are set
 			// through their setters in JSON order.
-			var company = Create(objectType, jObject);
-			serializer.Populate(jObject.CreateReader(), company);
-			return company;
+			var element = Create(objectType, jObject);
+			serializer.Populate(jObject.CreateReader(), element);
+			return element;
 		}
 	}
 }

@@ -77,12 +77,12 @@ namespace TLS.Classes.InfoLabels
 		/// </summary>
 		public static ItemsChangeObservableCollection<IInfoLabelElement> ParsePattern(string pattern)
 		{
-			IList<IInfoLabelRegexElement> infoLabelReplaceElements = GetInfoLabelElements().Where(item => item is IInfoLabelRegexElement).Cast<IInfoLabelRegexElement>().ToList();
+			IList<IInfoLabelRegexElement> regexElements = GetInfoLabelElements().Where(item => item is IInfoLabelRegexElement).Cast<IInfoLabelRegexElement>().ToList();
 
-			return new ItemsChangeObservableCollection<IInfoLabelElement>(Regex.Split(pattern, string.Join("|", infoLabelReplaceElements.Select(item => item.RegexPattern)), RegexOptions.IgnoreCase)
+			return new ItemsChangeObservableCollection<IInfoLabelElement>(Regex.Split(pattern, string.Join("|", regexElements.Select(item => item.RegexPattern)), RegexOptions.IgnoreCase)
 				.ToArray().Where(s => s != string.Empty).Select(item =>
 				{
-					var element = (IInfoLabelElement)Activator.CreateInstance(infoLabelReplaceElements.FirstOrDefault(info => Regex.IsMatch(item, info.RegexPattern, info.RegexOptions))?.GetType() ?? typeof(TextElement));
+					var element = (IInfoLabelElement)Activator.CreateInstance(regexElements.FirstOrDefault(info => Regex.IsMatch(item, info.RegexPattern, info.RegexOptions))?.GetType() ?? typeof(TextElement));
 					if (element == null) return null;
 					element.PatternVariable = item;
 					element.DisplayName = item;

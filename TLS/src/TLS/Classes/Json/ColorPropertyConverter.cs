@@ -52,9 +52,7 @@ namespace TLS.Classes.Json
                 color = (Color)value;
             else
                 return;
-            // The value is converted to Color? because the hex extension is called on a nullable
-            // colour.
-            writer.WriteValue(((Color?)color).ColorToHexString());
+            writer.WriteValue(color.ColorToHexString());
         }
     }
 }

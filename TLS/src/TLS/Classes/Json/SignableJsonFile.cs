@@ -129,14 +129,14 @@ namespace TLS.Classes.Json
             }
             var content = Serialize(this);
             byte[] encodedText = Encoding.UTF8.GetBytes(content);
-            FileStream sourceStream;
+            FileStream fileStream;
 
             // OpenOrCreate does not truncate, so SetLength(0) is needed or a shorter save would
             // leave old bytes at the end.
-            await using (sourceStream = new(filename, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None, bufferSize: 4096, useAsync: true))
+            await using (fileStream = new(filename, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None, bufferSize: 4096, useAsync: true))
             {
-                sourceStream.SetLength(0);
-                await sourceStream.WriteAsync(encodedText);
+                fileStream.SetLength(0);
+                await fileStream.WriteAsync(encodedText);
                 // The snapshot is taken only after the write completes, so a failed write leaves
                 // the changes marked unsaved.
                 ResetUnsavedChanges();
@@ -162,12 +162,12 @@ namespace TLS.Classes.Json
         {
             var content = ToCompressedString();
             byte[] encodedText = Encoding.UTF8.GetBytes(content);
-            FileStream sourceStream;
+            FileStream fileStream;
 
-            await using (sourceStream = new(filename, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None, bufferSize: 4096, useAsync: true))
+            await using (fileStream = new(filename, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None, bufferSize: 4096, useAsync: true))
             {
-                sourceStream.SetLength(0);
-                await sourceStream.WriteAsync(encodedText);
+                fileStream.SetLength(0);
+                await fileStream.WriteAsync(encodedText);
                 ResetUnsavedChanges();
             }
             // FileName is only updated after a successful write, so SaveAsync afterwards writes

@@ -305,18 +305,18 @@ public static class AutomaticModeService
     /// Method to determine the last label depending on the supported characters
     public static char[] GetLastLabel(char[] label, bool[] variable, long count)
     {
-        var content = new string[label.Length];
+        var characterSets = new string[label.Length];
         for (int i = 0; i < label.Length; i++)
         {
-            content[i] = Statics.SupportedCharactersNumbers.Contains(label[i].ToString()) ? Statics.SupportedCharactersNumbers : Statics.SupportedCharactersLetters;
+            characterSets[i] = Statics.SupportedCharactersNumbers.Contains(label[i].ToString()) ? Statics.SupportedCharactersNumbers : Statics.SupportedCharactersLetters;
         }
 
         // The label array is advanced in place by count steps.
-        return GetSuccessorLabel(label, variable, content, count);
+        return GetSuccessorLabel(label, variable, characterSets, count);
     }
 
     /// Method to determine the next successor of the letter array
-    public static char[] GetSuccessorLabel(char[] label, bool[] variable, string[] content, long gap = 1)
+    public static char[] GetSuccessorLabel(char[] label, bool[] variable, string[] characterSets, long gap = 1)
     {
         // Do this x times (x = gap)
         for (long d = 1; d <= gap; d++)
@@ -328,7 +328,7 @@ public static class AutomaticModeService
                 if (variable[i])
                 {
                     // If next letter is possible set it
-                    if (content[i].IndexOf(label[i]) < content[i].Length - 1)
+                    if (characterSets[i].IndexOf(label[i]) < characterSets[i].Length - 1)
                     {
                         // Works like an odometer. Fixed positions are skipped, and the rightmost
                         // variable position that is not yet at the last character of its set moves
@@ -337,14 +337,14 @@ public static class AutomaticModeService
                         // positions, the 10th character followed by the 10th steps to the 2nd
                         // character followed by the 1st. A character missing from its set gives
                         // IndexOf -1, so it becomes the set's first character.
-                        label[i] = content[i][content[i].IndexOf(label[i]) + 1];
+                        label[i] = characterSets[i][characterSets[i].IndexOf(label[i]) + 1];
                         // Stop at the first position that could advance. If no position can, every
                         // variable position ends at its first character and the label wraps
                         // around.
                         break;
                     }
                     // Else start from the beginning 
-                    label[i] = content[i][0];
+                    label[i] = characterSets[i][0];
                 }
             }
         }

@@ -108,7 +108,7 @@ public static class OutputService
                     new MessageBoxCustomButton(
                         Language.Instance.CurrenTranslation.Components.Messages.PrinterNotCalibratedMessage.Buttons?.GetValue(
                             "ContinueButton", "Continue without calibration"));
-                var printerNotCalibratedMessage = await Language.ShowLocalizedMessage(
+                var clickedButton = await Language.ShowLocalizedMessage(
                     Language.Instance.CurrenTranslation.Components.Messages.PrinterNotCalibratedMessage,
                     [
                         calibrateButton,
@@ -118,13 +118,13 @@ public static class OutputService
                     MessageBoxImage.Question,
                     _sessionPrintQueue.Name
                 );
-                if (printerNotCalibratedMessage == calibrateButton) {
+                if (clickedButton == calibrateButton) {
                     // Opens calibration instead of printing; the user has to start the print again
                     // afterwards.
                     MainWindowViewModel.Instance.PrinterCalibrationCommand.Execute(null);
                     return;
                 }
-                if (printerNotCalibratedMessage == cancelButton) {
+                if (clickedButton == cancelButton) {
                     return;
                 }
             }

@@ -28,7 +28,7 @@ public static class UpdateService
     private static string _updateFilename;
     private static Action _downloadCancelled;
     private static bool _isCancelled;
-    private static CancellationTokenSource _cancellationToken;
+    private static CancellationTokenSource _cancellationTokenSource;
 
     public static string VersionAvailable { get; private set; }
 
@@ -83,7 +83,7 @@ public static class UpdateService
     public static void CancelDownload()
     {
         _isCancelled = true;
-        _cancellationToken?.Cancel();
+        _cancellationTokenSource?.Cancel();
         _downloadCancelled?.Invoke();
     }
 
@@ -94,26 +94,26 @@ public static class UpdateService
 
         var tempPathZip = Path.GetTempPath().TrimEnd('\\') + "\\" + Path.GetFileName(_downloadUrl);
 
-        _cancellationToken = new CancellationTokenSource();
+        _cancellationTokenSource = new CancellationTokenSource();
 
         var handler = new HttpClientHandler();
         if (proxyServerSettings.ProxyServerUsage == ProxyServerUsage.ManualProxy)
         {
-            var hwProxy = new WebProxy(proxyServerSettings.Host, proxyServerSettings.Port);
+            var proxy = new WebProxy(proxyServerSettings.Host, proxyServerSettings.Port);
             if (!string.IsNullOrEmpty(proxyServerSettings.Username) && !string.IsNullOrEmpty(proxyServerSettings.Password))
-                hwProxy.Credentials = new NetworkCredential(proxyServerSettings.Username, proxyServerSettings.Password);
-            handler.Proxy = hwProxy;
+                proxy.Credentials = new NetworkCredential(proxyServerSettings.Username, proxyServerSettings.Password);
+            handler.Proxy = proxy;
             handler.UseProxy = true;
         }
         else if (proxyServerSettings.ProxyServerUsage == ProxyServerUsage.AutoProxy)
         {
-            var hwProxy = WebRequest.GetSystemWebProxy();
-            hwProxy.Credentials = CredentialCache.DefaultCredentials;
-            handler.Proxy = hwProxy;
+            var proxy = WebRequest.GetSystemWebProxy();
+            proxy.Credentials = CredentialCache.DefaultCredentials;
+            handler.Proxy = proxy;
             handler.UseProxy = true;
         }
 
-        var client = new HttpClientWithProgress(_downloadUrl, tempPathZip, handler, _cancellationToken.Token);
+        var client = new HttpClientWithProgress(_downloadUrl, tempPathZip, handler, _cancellationTokenSource.Token);
 
         try
         {

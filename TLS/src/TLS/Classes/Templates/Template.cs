@@ -600,14 +600,13 @@ namespace TLS.Classes.Templates
             var pagesize = PageSize;
             if (ContinuousPaper)
             {
-                // Named columns but counts rows: labels plus the skipped start positions, divided
-                // by the labels per row and rounded up. For example 7 labels from start 1 over 2
-                // columns give 4 rows.
-                var columns = (int)Math.Ceiling((double)(labels + startingpoint) / ColumnsPerPage);
+                // Rows: labels plus the skipped start positions, divided by the labels per row
+                // and rounded up. For example 7 labels from start 1 over 2 columns give 4 rows.
+                var rows = (int)Math.Ceiling((double)(labels + startingpoint) / ColumnsPerPage);
                 var width = pagesize.ToDouble(210.0).Result;
                 // The roll is only as long as the top offset plus one row pitch per row; with the
                 // defaults 15 + 4 x 17 gives 83 mm.
-                var height = OverallOffsetY + (columns * OffsetNextRow);
+                var height = OverallOffsetY + (rows * OffsetNextRow);
                 return new XSize(XUnit.FromMillimeter(width), XUnit.FromMillimeter(height));
             }
 

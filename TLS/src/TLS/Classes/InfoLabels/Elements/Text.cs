@@ -17,7 +17,7 @@ namespace TLS.Classes.InfoLabels.Elements;
 public class TextElement : BasicInfoLabelElement, IEditableInfoLabelElement, IInfoLabelElement
 {
     private string _displayName;
-    private string _editorInsertVariable = string.Empty;
+    private string _patternVariable = string.Empty;
 
     /// <summary>
     /// Shows the editor in the "RootDialog" host. It returns true and applies the text only when
@@ -27,8 +27,8 @@ public class TextElement : BasicInfoLabelElement, IEditableInfoLabelElement, IIn
     public async Task<bool> Edit()
     {
         InfoLabelElementTextEditorViewModel viewModel = new InfoLabelElementTextEditorViewModel { Text = DisplayName };
-        InfoLabelElementTextEditorControl contentAsync = new InfoLabelElementTextEditorControl { DataContext = viewModel };
-        object obj = await MaterialDesignThemes.Wpf.DialogHost.Show( contentAsync, "RootDialog" );
+        InfoLabelElementTextEditorControl editorControl = new InfoLabelElementTextEditorControl { DataContext = viewModel };
+        object obj = await MaterialDesignThemes.Wpf.DialogHost.Show( editorControl, "RootDialog" );
 
         if ( obj is not bool returnValue || !returnValue ) return false;
 
@@ -55,11 +55,11 @@ public class TextElement : BasicInfoLabelElement, IEditableInfoLabelElement, IIn
     [DataMember]
     public string PatternVariable
     {
-        get => _editorInsertVariable;
+        get => _patternVariable;
         set
         {
-            if ( _editorInsertVariable == value ) return;
-            _editorInsertVariable = value;
+            if ( _patternVariable == value ) return;
+            _patternVariable = value;
 
             OnPropertyChanged(nameof(PatternVariable));
         }
