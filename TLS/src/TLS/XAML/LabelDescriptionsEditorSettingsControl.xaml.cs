@@ -132,10 +132,10 @@ namespace TLS.XAML
       if (ViewModel == null || sender is not ContentPresenter targetContentPresenter || e.Data.GetData("Source") is not IInfoLabelElement draggedInfoLabelElement || await ViewModel.IsStyleReadOnly())
         return;
 
-      int source = ViewModel.SelectedStyle.Data.Items.IndexOf(draggedInfoLabelElement);
-      int target = ViewModel.SelectedStyle.Data.Items.IndexOf((IInfoLabelElement)targetContentPresenter.Content);
+      int sourceIndex = ViewModel.SelectedStyle.Data.Items.IndexOf(draggedInfoLabelElement);
+      int targetIndex = ViewModel.SelectedStyle.Data.Items.IndexOf((IInfoLabelElement)targetContentPresenter.Content);
 
-      SwitchListPositions( source,  target,  draggedInfoLabelElement);
+      SwitchListPositions( sourceIndex,  targetIndex,  draggedInfoLabelElement);
 
       ViewModel.UpdatePattern();
     }

@@ -89,9 +89,9 @@ namespace TLS.XAML
         });
       }
 
-      MessageBoxCustomButton? messageBoxResult = await ShowDialog(text, title, buttons, image, expandableMessage);
+      MessageBoxCustomButton? pressedButton = await ShowDialog(text, title, buttons, image, expandableMessage);
       // Null when the dialog closed without a button result.
-      return messageBoxResult?.MessageBoxResult;
+      return pressedButton?.MessageBoxResult;
     }
   }
 }

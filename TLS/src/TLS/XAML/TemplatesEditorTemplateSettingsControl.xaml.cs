@@ -129,8 +129,8 @@ public partial class TemplatesEditorTemplateSettingsControl : UserControl
                 string mediaType = ViewModel.SelectedStyle.Data.UsingMediaType ? "XX" : "";
                 // Labels longer than 3 characters get a "TLS" prefix and the number fills the
                 // rest, e.g. length 8 gives format "D5" and ids "TLS00000", "TLS00001".
-                string serial = ViewModel.SelectedStyle.Data.LabelLength > 3 ? "TLS" : "";
-                string format = "D" + (ViewModel.SelectedStyle.Data.LabelLength - serial.Length);
+                string prefix = ViewModel.SelectedStyle.Data.LabelLength > 3 ? "TLS" : "";
+                string format = "D" + (ViewModel.SelectedStyle.Data.LabelLength - prefix.Length);
                 List<PrintedBaseLabel> list = new List<PrintedBaseLabel>();
                 // Continuous paper has no fixed page count, so 100 sample labels stand in for a
                 // page.
@@ -143,7 +143,7 @@ public partial class TemplatesEditorTemplateSettingsControl : UserControl
                         ColorStyle = ViewModel.ColorStyle,
                         BorderStyle = ViewModel.BorderStyle,
                         LabelDescription = ViewModel.LabelDescription,
-                        Identifier = $"{serial}{i.ToString(format)}",
+                        Identifier = $"{prefix}{i.ToString(format)}",
                         MediaType = mediaType
                     });
                 }

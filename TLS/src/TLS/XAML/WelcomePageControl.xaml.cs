@@ -43,7 +43,7 @@ namespace TLS.XAML
         {
             // Presses that start on a Button stay clicks and never start a drag.
             if (ViewModel is null || e.LeftButton != MouseButtonState.Pressed || e.OriginalSource is Button) return;
-            if (sender is not WelcomePageCardBaseControl draggedContentPresenter || Application.Current.Dispatcher is null) return;
+            if (sender is not WelcomePageCardBaseControl draggedCard || Application.Current.Dispatcher is null) return;
 
             Action action = () =>
             {
@@ -55,13 +55,13 @@ namespace TLS.XAML
                    
                     DataObject dragData = new DataObject();
                     // This key must match the one read in ListBoxItem_Drop.
-                    dragData.SetData("Source", draggedContentPresenter.Content);
+                    dragData.SetData("Source", draggedCard.Content);
 
                     AdornerLayer? layer = AdornerLayer.GetAdornerLayer(this);
-                    _draggableAdorner = new DefaultDraggableAdorner(draggedContentPresenter);
+                    _draggableAdorner = new DefaultDraggableAdorner(draggedCard);
                     layer?.Add(_draggableAdorner);
 
-                    DragDrop.DoDragDrop(draggedContentPresenter, dragData, DragDropEffects.Move);
+                    DragDrop.DoDragDrop(draggedCard, dragData, DragDropEffects.Move);
                     layer?.Remove(_draggableAdorner);
                     e.Handled = true; // When a parent StackPanel also has registered a MouseMous event, then the OnDragStarted is fired multiple times. In WPF, if you use the 'Handled = True' - it does not bubble up the tree. Using this, the parent event handlers are not notified.
                 });

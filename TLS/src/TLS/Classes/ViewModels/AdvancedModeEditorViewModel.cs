@@ -70,20 +70,20 @@ public class AdvancedModeEditorViewModel : PreviewWindowViewModel, IModeEditorVi
         
         AdvancedModeAddLabelsViewModel viewModel = new AdvancedModeAddLabelsViewModel(Template);
 
-        var r1 = await DialogHost.Show(new AdvancedModeAddLabelsControl {DataContext = viewModel}, "RootDialog");
+        var dialogResult = await DialogHost.Show(new AdvancedModeAddLabelsControl {DataContext = viewModel}, "RootDialog");
 
-        if (r1 is true && viewModel.Labels.Any())
+        if (dialogResult is true && viewModel.Labels.Any())
         {
-            var viewModel2 = new AdvancedModeTemplateLabelViewModel(Labels, LabelDocument, viewModel.Labels);
-            r1 = await DialogHost.Show(new AdvancedModeTemplateLabelControl() {DataContext = viewModel2} , "RootDialog");
+            var templateLabelViewModel = new AdvancedModeTemplateLabelViewModel(Labels, LabelDocument, viewModel.Labels);
+            dialogResult = await DialogHost.Show(new AdvancedModeTemplateLabelControl() {DataContext = templateLabelViewModel} , "RootDialog");
 
-            if (r1 is true)
+            if (dialogResult is true)
             {
                 // The list is cleared only after both dialogs are confirmed, so cancelling either
                 // one keeps the existing labels.
                 if(result == TLS.Classes.ClearListKeepOrCancel.ClearList)
                     CurrentFile?.Data.Labels.Clear();
-                AdvancedModeService.AddListOfLabels(this, viewModel2.TemplateLabel, viewModel.Labels);
+                AdvancedModeService.AddListOfLabels(this, templateLabelViewModel.TemplateLabel, viewModel.Labels);
                 UpdateLabelParamters();
             }
         }
@@ -108,18 +108,18 @@ public class AdvancedModeEditorViewModel : PreviewWindowViewModel, IModeEditorVi
         if (string.IsNullOrEmpty(viewModel.Input))
             return;
         
-        var r1 = await DialogHost.Show(new AdvancedModeAddLabelsControl {DataContext = viewModel}, "RootDialog");
+        var dialogResult = await DialogHost.Show(new AdvancedModeAddLabelsControl {DataContext = viewModel}, "RootDialog");
 
-        if (r1 is true && viewModel.Labels.Any())
+        if (dialogResult is true && viewModel.Labels.Any())
         {
-            var viewModel2 = new AdvancedModeTemplateLabelViewModel(Labels, LabelDocument, viewModel.Labels);
-            r1 = await DialogHost.Show(new AdvancedModeTemplateLabelControl() {DataContext = viewModel2} , "RootDialog");
+            var templateLabelViewModel = new AdvancedModeTemplateLabelViewModel(Labels, LabelDocument, viewModel.Labels);
+            dialogResult = await DialogHost.Show(new AdvancedModeTemplateLabelControl() {DataContext = templateLabelViewModel} , "RootDialog");
 
-            if (r1 is true)
+            if (dialogResult is true)
             {
                 if(result == TLS.Classes.ClearListKeepOrCancel.ClearList)
                     CurrentFile?.Data.Labels.Clear();
-                AdvancedModeService.AddListOfLabels(this, viewModel2.TemplateLabel, viewModel.Labels);
+                AdvancedModeService.AddListOfLabels(this, templateLabelViewModel.TemplateLabel, viewModel.Labels);
                 UpdateLabelParamters();
             }
         }
@@ -160,23 +160,23 @@ public class AdvancedModeEditorViewModel : PreviewWindowViewModel, IModeEditorVi
             MediaTypeVisibility = Template?.Data is {UsingMediaType: true} ? Visibility.Visible : Visibility.Collapsed
         };
 
-        var r1 = await DialogHost.Show(new FirstLabelSelectionControl() {DataContext = viewModel}, "RootDialog");
+        var dialogResult = await DialogHost.Show(new FirstLabelSelectionControl() {DataContext = viewModel}, "RootDialog");
 
         // Only an explicit false stops here. Any other result, including null, goes on to generate
         // labels.
-        if (r1 is false)
+        if (dialogResult is false)
             return;
 
         var labels = AdvancedModeService.GetLabelsFromFirstLabelConfig(viewModel, Template);        
         
-        var viewModel2 = new AdvancedModeTemplateLabelViewModel(Labels, LabelDocument, labels);
-        r1 = await DialogHost.Show(new AdvancedModeTemplateLabelControl() {DataContext = viewModel2} , "RootDialog");
+        var templateLabelViewModel = new AdvancedModeTemplateLabelViewModel(Labels, LabelDocument, labels);
+        dialogResult = await DialogHost.Show(new AdvancedModeTemplateLabelControl() {DataContext = templateLabelViewModel} , "RootDialog");
 
-        if (r1 is true)
+        if (dialogResult is true)
         {
             if(result == TLS.Classes.ClearListKeepOrCancel.ClearList)
                 CurrentFile?.Data.Labels.Clear();
-            AdvancedModeService.AddListOfLabels(this, viewModel2.TemplateLabel, labels);
+            AdvancedModeService.AddListOfLabels(this, templateLabelViewModel.TemplateLabel, labels);
             UpdateLabelParamters();
         }
     });
@@ -272,9 +272,9 @@ public class AdvancedModeEditorViewModel : PreviewWindowViewModel, IModeEditorVi
             InfoLabelActive = InfoLabelActive,
         };
 
-        var r1 = await DialogHost.Show(new InfoLabelSelectionControl() {DataContext = viewModel}, "RootDialog");
+        var dialogResult = await DialogHost.Show(new InfoLabelSelectionControl() {DataContext = viewModel}, "RootDialog");
 
-        if (r1 is not true)
+        if (dialogResult is not true)
             return;
 
         // Two separate undo entries are pushed, so the first undo reverts InfoLabelActive and the
@@ -287,9 +287,9 @@ public class AdvancedModeEditorViewModel : PreviewWindowViewModel, IModeEditorVi
     {
         PrinterCalibrationSelectionViewModel viewModel = new PrinterCalibrationSelectionViewModel(ShowNonPrintableArea, ShowNonPrintableAreaFor);
 
-        var r1 = await DialogHost.Show(new PrinterCalibrationSelectionControl() {DataContext = viewModel}, "RootDialog");
+        var dialogResult = await DialogHost.Show(new PrinterCalibrationSelectionControl() {DataContext = viewModel}, "RootDialog");
 
-        if (r1 is true)
+        if (dialogResult is true)
         {
             SetNewValueAndPushUndo(this, nameof(ShowNonPrintableArea), viewModel.ShowNonPrintableArea);
             SetNewValueAndPushUndo(this, nameof(ShowNonPrintableAreaFor), viewModel.SelectedPrinterCalibration);
@@ -339,8 +339,8 @@ public class AdvancedModeEditorViewModel : PreviewWindowViewModel, IModeEditorVi
     public ICommand EditHighlightedLabelsCommand => new DelegateCommand(async () =>
     {
         var viewModel = new AdvancedModeTemplateLabelViewModel(Labels, LabelDocument);
-        var r1 = await DialogHost.Show(new AdvancedModeTemplateLabelControl() {DataContext = viewModel} , "RootDialog");
-        if (r1 is true)
+        var dialogResult = await DialogHost.Show(new AdvancedModeTemplateLabelControl() {DataContext = viewModel} , "RootDialog");
+        if (dialogResult is true)
         {
             // Every changed field of every selected label is its own undo entry. Three labels with
             // two changed fields push six entries, each undone separately.
@@ -376,9 +376,9 @@ public class AdvancedModeEditorViewModel : PreviewWindowViewModel, IModeEditorVi
             MaxStartPosition = Template!.Data.LabelsPerPage,
         };
 
-        var r1 = await DialogHost.Show(new PageLayoutControl() {DataContext = viewModel}, "RootDialog");
+        var dialogResult = await DialogHost.Show(new PageLayoutControl() {DataContext = viewModel}, "RootDialog");
 
-        if (r1 is not true)
+        if (dialogResult is not true)
             return;        
         
         SetNewValueAndPushUndo(this, nameof(LeftMargin), viewModel.LeftMarginValue);
@@ -396,10 +396,10 @@ public class AdvancedModeEditorViewModel : PreviewWindowViewModel, IModeEditorVi
             SelectedTemplate = Template,
         };
 
-        var r1 = await DialogHost.Show(new PaperTemplateSelectionControl() {DataContext = viewModel}, "RootDialog");
+        var dialogResult = await DialogHost.Show(new PaperTemplateSelectionControl() {DataContext = viewModel}, "RootDialog");
 
         // Ctrl+click can leave the list without a selection.
-        if (r1 is not true || viewModel.SelectedTemplate == null)
+        if (dialogResult is not true || viewModel.SelectedTemplate == null)
             return;
 
         SetNewValueAndPushUndo(this, nameof(Template), viewModel.SelectedTemplate);

@@ -98,7 +98,7 @@ public class BorderStylesEditorSettingsViewModel : PreviewWindowViewModel
         ColorPickerViewModel cpvm = new() { Color = part.EffectiveColor.ToSWMColor() };
         var result = await DialogHost.Show(new ColorPickerControl { DataContext = cpvm }, "RootDialog");
         if (result is true)
-            SetNewValueAndPushUndo(part, nameof(BorderLineStyle.Color), (System.Drawing.Color?)cpvm.Color.ToSDColor());
+            SetNewValueAndPushUndo(part, nameof(BorderLineStyle.Color), cpvm.Color.ToSDColor());
     });
 
     /// <summary>

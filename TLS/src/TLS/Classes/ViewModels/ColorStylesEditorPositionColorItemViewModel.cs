@@ -60,11 +60,9 @@ namespace TLS.Classes.ViewModels
             {
                 // A missing dictionary, missing key or null entry all give null, meaning "unset";
                 // the display properties then fall back to the style defaults.
-                var result =
+                return
                     _colorStyle.ColorsByPosition?.FirstOrDefault(item => item.Key == Position).Value?.BackgroundColor?
                         .ToSWMColor();
-
-                return result;
             }
             set
             {
@@ -101,11 +99,9 @@ namespace TLS.Classes.ViewModels
         {
             get
             {
-                var result =
+                return
                     _colorStyle.ColorsByPosition?.FirstOrDefault(item => item.Key == Position).Value?.ForegroundColor?
                         .ToSWMColor();
-
-                return result;
             }
             set
             {
@@ -132,11 +128,9 @@ namespace TLS.Classes.ViewModels
         {
             get
             {
-                var result =
+                return
                     _colorStyle.ColorsByPosition?.FirstOrDefault(item => item.Key == Position).Value?.BorderColor?
                         .ToSWMColor();
-
-                return result;
             }
             set
             {
@@ -181,7 +175,7 @@ namespace TLS.Classes.ViewModels
         {
             get
             {
-                var result = new DelegateCommand(
+                return new DelegateCommand(
                     delegate ()
                     {
                         // The parent command receives the position as its parameter so one parent
@@ -189,8 +183,6 @@ namespace TLS.Classes.ViewModels
                         _parentViewModel.SetPositionBackgroundColorCommand.Execute(Position);
                     }
                 );
-
-                return result;
             }
         }
 
@@ -199,14 +191,12 @@ namespace TLS.Classes.ViewModels
         {
             get
             {
-                var result = new DelegateCommand(
+                return new DelegateCommand(
                     delegate ()
                     {
                         _parentViewModel.ClearPositionBackgroundColorCommand.Execute(Position);
                     }
                 );
-
-                return result;
             }
         }
 
@@ -214,14 +204,12 @@ namespace TLS.Classes.ViewModels
         {
             get
             {
-                var result = new DelegateCommand(
+                return new DelegateCommand(
                     delegate ()
                     {
                         _parentViewModel.SetPositionTextColorCommand.Execute(Position);
                     }
                 );
-
-                return result;
             }
         }
 
@@ -230,14 +218,12 @@ namespace TLS.Classes.ViewModels
         {
             get
             {
-                var result = new DelegateCommand(
+                return new DelegateCommand(
                     delegate ()
                     {
                         _parentViewModel.ClearPositionTextColorCommand.Execute(Position);
                     }
                 );
-
-                return result;
             }
         }
 
@@ -245,14 +231,12 @@ namespace TLS.Classes.ViewModels
         {
             get
             {
-                var result = new DelegateCommand(
+                return new DelegateCommand(
                     delegate ()
                     {
                         _parentViewModel.SetPositionBorderColorCommand.Execute(Position);
                     }
                 );
-
-                return result;
             }
         }
 
@@ -261,14 +245,12 @@ namespace TLS.Classes.ViewModels
         {
             get
             {
-                var result = new DelegateCommand(
+                return new DelegateCommand(
                     delegate ()
                     {
                         _parentViewModel.ClearPositionBorderColorCommand.Execute(Position);
                     }
                 );
-
-                return result;
             }
         }
         #endregion

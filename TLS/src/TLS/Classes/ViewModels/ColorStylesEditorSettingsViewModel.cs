@@ -594,8 +594,7 @@ public class ColorStylesEditorSettingsViewModel : BaseViewModel
         if (SelectedStyle.Data.UndoStack.Count == 0) return;
         // The entry is popped before it runs. Its action pushes the matching redo entry, so both
         // stacks change and all four properties are re-raised.
-        var UndoAction = SelectedStyle.Data.UndoStack.Pop();
-        UndoAction.Action();
+        SelectedStyle.Data.UndoStack.Pop().Action();
         OnPropertyChanged(nameof(LastUndoAction));
         OnPropertyChanged(nameof(UndoAvailable));
         OnPropertyChanged(nameof(LastRedoAction));
@@ -609,8 +608,7 @@ public class ColorStylesEditorSettingsViewModel : BaseViewModel
         if (SelectedStyle.Data.RedoStack.Count == 0) return;
         // Running a redo entry pushes a new undo entry through SetNewValueAndPushUndo. Because
         // pushedFromRedo is set, the rest of the redo stack is preserved.
-        var UndoAction = SelectedStyle.Data.RedoStack.Pop();
-        UndoAction.Action();
+        SelectedStyle.Data.RedoStack.Pop().Action();
         OnPropertyChanged(nameof(LastUndoAction));
         OnPropertyChanged(nameof(UndoAvailable));
         OnPropertyChanged(nameof(LastRedoAction));

@@ -29,7 +29,7 @@ namespace TLS.Classes.ViewModels
 
         public string Product => "Tape Label Studio";
 
-        public int ProductFontSize => 60;
+        public int ProductFontSize => Flavor.SplashScreenTitleFontSize;
 
         public string MajorVersion => Statics.YearVersion;
 

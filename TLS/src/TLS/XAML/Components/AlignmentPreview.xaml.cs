@@ -52,8 +52,8 @@ namespace TLS.XAML.Components
             new PropertyMetadata(Zoom.FullPage,
                 (o, _) =>
                 {
-                    var apw = (AlignmentPreview)o;
-                    apw.ZoomChanged?.Invoke((object)apw, EventArgs.Empty);
+                    var preview = (AlignmentPreview)o;
+                    preview.ZoomChanged?.Invoke(preview, EventArgs.Empty);
                 }));
         public Zoom Zoom
         {

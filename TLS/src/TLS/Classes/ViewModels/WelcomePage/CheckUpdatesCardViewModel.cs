@@ -184,9 +184,9 @@ namespace TLS.Classes.ViewModels.WelcomePage
             // Fixed 3-second pause before the real check, so the checking message stays visible at
             // least that long.
             await Task.Delay(3000);
-            var newVersionAvailable = await UpdateService.CheckUpdates();
+            var checkResult = await UpdateService.CheckUpdates();
 
-            switch (newVersionAvailable)
+            switch (checkResult)
             {
                 case UpdateCheckResult.Error:
                     UpdateAvailable = Language.Instance.CurrenTranslation.Components.WelcomePage
@@ -207,11 +207,11 @@ namespace TLS.Classes.ViewModels.WelcomePage
 
             // Install buttons appear only for UpdateAvailable and check-again buttons only for
             // Error; NoUpdateAvailable hides both.
-            NewVersionButtonsVisibility = newVersionAvailable == UpdateCheckResult.UpdateAvailable
+            NewVersionButtonsVisibility = checkResult == UpdateCheckResult.UpdateAvailable
                 ? Visibility.Visible
                 : Visibility.Hidden;
 
-            CheckAgainButtonsVisibility = newVersionAvailable == UpdateCheckResult.Error
+            CheckAgainButtonsVisibility = checkResult == UpdateCheckResult.Error
                 ? Visibility.Visible
                 : Visibility.Hidden;
 
