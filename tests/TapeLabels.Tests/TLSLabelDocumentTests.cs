@@ -77,6 +77,9 @@ namespace TapeLabels.Tests
             // One grey media type box per label.
             Assert.Equal(new[] { 4, 1 }, pages.Select(fills => fills.Count(fill => fill == Grey)));
             Assert.Single(Fills(document.CreatePdfDocument("c", "a", "t", "s", true, 1)));
+            // A page size whose name holds an x is that size, not width x height.
+            document.Template.PageSizeString = "Executive";
+            Assert.Equal(PdfSharp.PageSizeConverter.ToSize(PdfSharp.PageSize.Executive).Width, document.CreatePdfDocument("c", "a", "t", "s", true, 1).Pages[0].Width.Point, 1);
         }
 
         [Fact]
