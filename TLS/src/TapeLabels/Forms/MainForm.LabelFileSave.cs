@@ -78,8 +78,9 @@ namespace TapeLabels.Forms {
 			//don't apply setting when loading
 			if (CurrentlyLoadingSettings) return;
 
-			//an empty advanced label list leaves the file as it is
-			if (rbAdvancedTab.Checked && !(AdvancedModeEditor.GetTapeLabelList()?.Any() ?? false)) return;
+			//an empty (or invalid) advanced label list leaves the file as it is
+			List<TLSBarcodeLabel> labels = rbAdvancedTab.Checked ? AdvancedModeEditor.GetTapeLabelList() : null;
+			if (rbAdvancedTab.Checked && !(labels?.Any() ?? false)) return;
 
 			LogService.Log("ApplyChangesToCurrentLabelFileAsync", true);
 
@@ -100,11 +101,6 @@ namespace TapeLabels.Forms {
 
 			//save the advanced options
 			if (rbAdvancedTab.Checked) {
-				List<TLSBarcodeLabel> labels = AdvancedModeEditor.GetTapeLabelList();
-
-				// An empty list was already turned away before the file was cleared.
-				if (labels == null || !labels.Any()) return;
-
 				XmlNode rootNode = CurrentLabelFile.RootNode;
 
 				// The loop body runs off the UI thread, so the label list and style GUID lists
