@@ -126,8 +126,8 @@ namespace TapeLabels.Forms
         private void boxCornerStyle_DrawItem(object sender, DrawItemEventArgs e)
         {
             // The item is drawn into a bitmap first, then copied to the item bounds in one call.
-            Bitmap bmp = new Bitmap(e.Bounds.Width, e.Bounds.Height);
-            Graphics g = Graphics.FromImage(bmp);
+            using Bitmap bmp = new Bitmap(e.Bounds.Width, e.Bounds.Height);
+            using Graphics g = Graphics.FromImage(bmp);
             if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
             {
                 // A horizontal gradient from ColorVariable on the left to white on the right marks
@@ -142,8 +142,6 @@ namespace TapeLabels.Forms
             ComboBox cb = sender as ComboBox;
             if (cb == null || e.Index <= -1 || e.Index >= cb.Items.Count)
             {
-                g.Dispose();
-                bmp.Dispose();
                 return;
             }
             string text = cb.Items[e.Index].ToString();
@@ -151,8 +149,6 @@ namespace TapeLabels.Forms
             text = this.MainForm.GetLocalizedText("Language/Controls/BorderCornerStyleDialog/CornerStyles/" + text, text);
             g.DrawString(text, Font, Brushes.Black, 1, 1);
             e.Graphics.DrawImage(bmp, e.Bounds.Left, e.Bounds.Top);
-            g.Dispose();
-            bmp.Dispose();
         }
 
         /// <summary>Erforderliche Methode für die Designerunterstützung. 

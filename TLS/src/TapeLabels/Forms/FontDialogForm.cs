@@ -32,8 +32,8 @@ namespace TapeLabels.Forms
         private void cbFontstyle_DrawItem(object sender, DrawItemEventArgs e)
         {
             // Draw background
-            Bitmap bitmap = new Bitmap(e.Bounds.Width, e.Bounds.Height);
-            Graphics bitmapGraphics = Graphics.FromImage(bitmap);
+            using Bitmap bitmap = new Bitmap(e.Bounds.Width, e.Bounds.Height);
+            using Graphics bitmapGraphics = Graphics.FromImage(bitmap);
 
             if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
             {
@@ -78,8 +78,6 @@ namespace TapeLabels.Forms
                 // nothing is copied.
                 e.Graphics.DrawImage(bitmap, e.Bounds.Left, e.Bounds.Top);
             }
-            bitmapGraphics.Dispose();
-            bitmap.Dispose();
 
 
         }
@@ -115,8 +113,8 @@ namespace TapeLabels.Forms
 
         private void cbFontname_DrawItem(object sender, DrawItemEventArgs e)
         {
-            Bitmap bitmap = new Bitmap(e.Bounds.Width, e.Bounds.Height);
-            Graphics bitmapGraphics = Graphics.FromImage(bitmap);
+            using Bitmap bitmap = new Bitmap(e.Bounds.Width, e.Bounds.Height);
+            using Graphics bitmapGraphics = Graphics.FromImage(bitmap);
 
             if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
             {
@@ -151,8 +149,6 @@ namespace TapeLabels.Forms
 
                 e.Graphics.DrawImage(bitmap, e.Bounds.Left, e.Bounds.Top);
             }
-            bitmapGraphics.Dispose();
-            bitmap.Dispose();
         }
 
         public DialogResult ShowDialog(Font f)
@@ -184,8 +180,8 @@ namespace TapeLabels.Forms
             if (combobox == null) { return; }
             if (e.Index <= -1 || e.Index >= combobox.Items.Count) { return; }
 
-            Bitmap bitmap = new Bitmap(e.Bounds.Width, e.Bounds.Height);
-            Graphics bitmapGraphics = Graphics.FromImage(bitmap);
+            using Bitmap bitmap = new Bitmap(e.Bounds.Width, e.Bounds.Height);
+            using Graphics bitmapGraphics = Graphics.FromImage(bitmap);
 
             if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
             {
@@ -226,8 +222,6 @@ namespace TapeLabels.Forms
             bitmapGraphics.DrawString(text, f, Brushes.Black, textPos);
 
             e.Graphics.DrawImage(bitmap, e.Bounds.Left, e.Bounds.Top);
-            bitmapGraphics.Dispose();
-            bitmap.Dispose();
         }
 
         private void cbFontsize_MeasureItem(object sender, MeasureItemEventArgs e)

@@ -340,8 +340,8 @@ namespace TapeLabels.Forms
 		/// </summary>
 		private void boxTemplate_DrawItem(object sender, DrawItemEventArgs e)
 		{
-			Bitmap bitmap = new Bitmap(e.Bounds.Width, e.Bounds.Height);
-			Graphics graphics = Graphics.FromImage(bitmap);
+			using Bitmap bitmap = new Bitmap(e.Bounds.Width, e.Bounds.Height);
+			using Graphics graphics = Graphics.FromImage(bitmap);
 			if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
 			{
 				LinearGradientBrush linearGradientBrush = new LinearGradientBrush(new Rectangle(0, 0, e.Bounds.Width, e.Bounds.Height), this.ColorVariable, Color.White, 0f);
@@ -355,8 +355,6 @@ namespace TapeLabels.Forms
 			// row cleared.
 			if (e.Index <= -1 || e.Index >= this.TemplatesBindingList.Count)
 			{
-				graphics.Dispose();
-				bitmap.Dispose();
 				return;
 			}
 			TLSXMLTemplate template = this.TemplatesBindingList[e.Index];
@@ -403,8 +401,6 @@ namespace TapeLabels.Forms
 				top += 18;
 			}
 			e.Graphics.DrawImage(bitmap, e.Bounds.Left, e.Bounds.Top);
-			graphics.Dispose();
-			bitmap.Dispose();
 		}
 
 		private void roSettings_Click(object sender, EventArgs e)

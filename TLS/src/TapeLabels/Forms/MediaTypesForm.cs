@@ -28,8 +28,8 @@ namespace TapeLabels.Forms
 
             // The row is painted off-screen first and then blitted in one step. The gradient brush
             // and fills use the row's local coordinates from 0,0.
-            Bitmap bmp = new Bitmap(e.Bounds.Width, e.Bounds.Height);
-            Graphics graphics = Graphics.FromImage(bmp);
+            using Bitmap bmp = new Bitmap(e.Bounds.Width, e.Bounds.Height);
+            using Graphics graphics = Graphics.FromImage(bmp);
 
             if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
             {
@@ -53,8 +53,6 @@ namespace TapeLabels.Forms
             }
 
             e.Graphics.DrawImage(bmp, e.Bounds.Left, e.Bounds.Top);
-            graphics.Dispose();
-            bmp.Dispose();
         }
 
         public new DialogResult ShowDialog(string defaultMediaType, out string returnMediaType)

@@ -77,8 +77,8 @@ namespace TapeLabels.UserControls
             // Each item is drawn into an off-screen bitmap of one item height and copied to the
             // list in a single call. This keeps the background, the style and the text from
             // appearing in separate steps.
-            Bitmap bufferbitmap = new Bitmap(e.Bounds.Width, lb.ItemHeight);
-			Graphics g = Graphics.FromImage(bufferbitmap);
+            using Bitmap bufferbitmap = new Bitmap(e.Bounds.Width, lb.ItemHeight);
+			using Graphics g = Graphics.FromImage(bufferbitmap);
 
 			if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
 			{
@@ -112,8 +112,6 @@ namespace TapeLabels.UserControls
 					g.DrawString(style.GetName(MainForm.GetLocalizationIsoCode()), this.Font, Brushes.Black, new Point(11, 10), StringFormat.GenericDefault);
 			}
 			e.Graphics.DrawImage(bufferbitmap, e.Bounds.Left, e.Bounds.Top);
-			g.Dispose();
-			bufferbitmap.Dispose();
 		}
 		private void BorderStyleSplitContainer_Paint(object sender, PaintEventArgs e)
 		{

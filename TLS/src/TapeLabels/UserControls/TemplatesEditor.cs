@@ -162,8 +162,8 @@ public class TemplatesEditor : TLSUserControl
 
         // Each item is drawn into an off-screen bitmap first, then copied onto the control in a
         // single DrawImage call.
-        Bitmap bitmap = new(e.Bounds.Width, e.Bounds.Height);
-        Graphics graphics = Graphics.FromImage(bitmap);
+        using Bitmap bitmap = new(e.Bounds.Width, e.Bounds.Height);
+        using Graphics graphics = Graphics.FromImage(bitmap);
 
         if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
         {
@@ -183,8 +183,6 @@ public class TemplatesEditor : TLSUserControl
         }
 
         e.Graphics.DrawImage(bitmap, e.Bounds.Left, e.Bounds.Top);
-        graphics.Dispose();
-        bitmap.Dispose();
     }
 
     private void btnTemplatePrefixFont_Click(object sender, EventArgs e)
@@ -678,8 +676,8 @@ public class TemplatesEditor : TLSUserControl
 
     private void lbTemplates_DrawItem(object sender, DrawItemEventArgs e)
     {
-        Bitmap bitmap = new(e.Bounds.Width, e.Bounds.Height);
-        Graphics graphics = Graphics.FromImage(bitmap);
+        using Bitmap bitmap = new(e.Bounds.Width, e.Bounds.Height);
+        using Graphics graphics = Graphics.FromImage(bitmap);
 
         if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
         {
@@ -695,8 +693,6 @@ public class TemplatesEditor : TLSUserControl
         // DrawImage, so an invalid index draws nothing on screen.
         if (e.Index <= -1 || e.Index >= _templateBindingList.Count)
         {
-            graphics.Dispose();
-            bitmap.Dispose();
             return;
         }
 
@@ -743,8 +739,6 @@ public class TemplatesEditor : TLSUserControl
             marginTop += 18;
         }
         e.Graphics.DrawImage(bitmap, e.Bounds.Left, e.Bounds.Top);
-        graphics.Dispose();
-        bitmap.Dispose();
     }
 
     protected override void Dispose(bool disposing)

@@ -48,8 +48,8 @@ namespace TapeLabels.Classes.Alignment
 
             // Each item is painted into an off-screen bitmap, which is then copied to the item's
             // place in one call.
-            Bitmap image = new Bitmap(DropDownWidth, ItemHeight);
-            Graphics graphic = Graphics.FromImage(image);
+            using Bitmap image = new Bitmap(DropDownWidth, ItemHeight);
+            using Graphics graphic = Graphics.FromImage(image);
 
             if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
             {
@@ -64,13 +64,11 @@ namespace TapeLabels.Classes.Alignment
 
             if (e.Index <= -1 || e.Index >= Items.Count)
             {
-                graphic.Dispose();
-                image.Dispose();
                 return;
             }
 
             // Set up PDFsharp object with the screen parameter to make displays equally sized as prints will be.
-            PdfSharp.Drawing.XGraphics xGraphics = PdfSharp.Drawing.XGraphics.FromGraphics(graphic, new PdfSharp.Drawing.XSize(10, 3));
+            using PdfSharp.Drawing.XGraphics xGraphics = PdfSharp.Drawing.XGraphics.FromGraphics(graphic, new PdfSharp.Drawing.XSize(10, 3));
 
             // Demo-alignment
             if (PreviewLabel != null)
@@ -90,9 +88,6 @@ namespace TapeLabels.Classes.Alignment
             graphic.DrawString(Items[e.Index].ToString(), Font, Brushes.Black,
                                 new PointF(0, 0), StringFormat.GenericDefault);
             e.Graphics.DrawImage(image, e.Bounds.Left, e.Bounds.Top);
-            xGraphics.Dispose();
-            graphic.Dispose();
-            image.Dispose();
 
             base.OnDrawItem(e);
         }

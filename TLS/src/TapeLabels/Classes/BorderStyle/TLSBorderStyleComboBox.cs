@@ -37,17 +37,16 @@ namespace TapeLabels.Classes.BorderStyle
 			if (MainForm == null) return;
 			// The item is rendered into an off-screen bitmap of the drop-down width and then
 			// copied to e.Bounds in one step.
-			var bitmap = new Bitmap(DropDownWidth, ItemHeight);
-			Graphics graphics = Graphics.FromImage(bitmap);
+			using var bitmap = new Bitmap(DropDownWidth, ItemHeight);
+			using Graphics graphics = Graphics.FromImage(bitmap);
 
 			if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
 			{
-				var gradientBrush = new LinearGradientBrush(
+				using var gradientBrush = new LinearGradientBrush(
 					new Rectangle(0, 0, DropDownWidth, ItemHeight),
 					MainForm.ColorVariable, Color.White, 0f);
 
 				graphics.FillRectangle(gradientBrush, new Rectangle(0, 0, DropDownWidth, ItemHeight));
-				gradientBrush.Dispose();
 			}
 			else
 			{
@@ -67,8 +66,6 @@ namespace TapeLabels.Classes.BorderStyle
 			}
 
 			e.Graphics.DrawImage(bitmap, e.Bounds.Left, e.Bounds.Top);
-			graphics.Dispose();
-			bitmap.Dispose();
 		}
 	}
 }

@@ -43,8 +43,8 @@ namespace TapeLabels.Classes.ColorStyle
                 return;
             }
 
-            Bitmap bitmap = new Bitmap(DropDownWidth, ItemHeight);
-            Graphics graphics = Graphics.FromImage(bitmap);
+            using Bitmap bitmap = new Bitmap(DropDownWidth, ItemHeight);
+            using Graphics graphics = Graphics.FromImage(bitmap);
 
             if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
             {
@@ -60,14 +60,12 @@ namespace TapeLabels.Classes.ColorStyle
             // never copied to the screen.
             if (e.Index <= -1 || e.Index >= Items.Count)
             {
-                graphics.Dispose();
-                bitmap.Dispose();
                 return;
             }
 
             TLSXMLColorStyle colorStyle = Settings[e.Index];
 
-            XGraphics xGraphics = XGraphics.FromGraphics(graphics, new XSize(10, 3));
+            using XGraphics xGraphics = XGraphics.FromGraphics(graphics, new XSize(10, 3));
 
             if (PreviewLabel != null)
             {
@@ -80,9 +78,6 @@ namespace TapeLabels.Classes.ColorStyle
             graphics.DrawString(colorStyle.GetName(MainForm.GetLocalizationIsoCode()), Font, Brushes.Black, new Point(0, 0), StringFormat.GenericDefault);
 
             e.Graphics.DrawImage(bitmap, e.Bounds.Left, e.Bounds.Top);
-            xGraphics.Dispose();
-            graphics.Dispose();
-            bitmap.Dispose();
             base.OnDrawItem(e);
         }
     }

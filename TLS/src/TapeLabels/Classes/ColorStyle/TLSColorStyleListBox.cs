@@ -25,8 +25,8 @@ namespace TapeLabels.Classes.ColorStyle
 
         protected override void OnDrawItem(DrawItemEventArgs e)
         {
-            Bitmap bitmap = new Bitmap(Width, ItemHeight);
-            Graphics graphics = Graphics.FromImage(bitmap);
+            using Bitmap bitmap = new Bitmap(Width, ItemHeight);
+            using Graphics graphics = Graphics.FromImage(bitmap);
 
 
             if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
@@ -83,8 +83,6 @@ namespace TapeLabels.Classes.ColorStyle
             }
 
             e.Graphics.DrawImage(bitmap, e.Bounds.Left, e.Bounds.Top);
-            graphics.Dispose();
-            bitmap.Dispose();
             base.OnDrawItem(e);
         }
     }

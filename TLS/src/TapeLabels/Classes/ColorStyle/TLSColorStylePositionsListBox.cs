@@ -39,8 +39,8 @@ namespace TapeLabels.Classes.ColorStyle
 
             // The row is composed on an off-screen bitmap sized to the item bounds and copied in
             // one DrawImage at the end.
-            Bitmap bitmap = new Bitmap(e.Bounds.Width, e.Bounds.Height);
-            Graphics graphics = Graphics.FromImage(bitmap);
+            using Bitmap bitmap = new Bitmap(e.Bounds.Width, e.Bounds.Height);
+            using Graphics graphics = Graphics.FromImage(bitmap);
 
             Rectangle bounds = new Rectangle(0, 0, e.Bounds.Width, e.Bounds.Height);
 
@@ -91,8 +91,6 @@ namespace TapeLabels.Classes.ColorStyle
             }
 
             e.Graphics.DrawImage(bitmap, e.Bounds.Left, e.Bounds.Top);
-            graphics.Dispose();
-            bitmap.Dispose();
 
             base.OnDrawItem(e);
         }

@@ -37,17 +37,16 @@ namespace TapeLabels.Classes.TLSUI
 
             // Drawn off-screen at item size and copied in one call. Anything past the item's width
             // is clipped.
-            Bitmap image = new Bitmap(e.Bounds.Width, e.Bounds.Height);
-            Graphics g = Graphics.FromImage(image);
+            using Bitmap image = new Bitmap(e.Bounds.Width, e.Bounds.Height);
+            using Graphics g = Graphics.FromImage(image);
 
             Rectangle bounds = new Rectangle(0, 0, e.Bounds.Width, e.Bounds.Height);
 
             if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
             {
-                LinearGradientBrush gradientBrush = new LinearGradientBrush(bounds, MainForm.ColorVariable, Color.White, 0f);
+                using LinearGradientBrush gradientBrush = new LinearGradientBrush(bounds, MainForm.ColorVariable, Color.White, 0f);
 
                 g.FillRectangle(gradientBrush, bounds);
-                gradientBrush.Dispose();
             }
             else
             {
@@ -56,13 +55,11 @@ namespace TapeLabels.Classes.TLSUI
 
             if (e.Index <= -1 || e.Index >= Items.Count)
             {
-                g.Dispose();
-                image.Dispose();
                 return;
             }
 
             // Smaller font for the media type and the option marks.
-            Font font = new Font(Font.FontFamily, Font.Size - 1);
+            using Font font = new Font(Font.FontFamily, Font.Size - 1);
             // This assumes Settings holds the labels in the same order as Items.
             TLSBarcodeLabel label = Settings[e.Index];
 
@@ -120,10 +117,6 @@ namespace TapeLabels.Classes.TLSUI
             }
 
             e.Graphics.DrawImage(image, e.Bounds);
-
-            font.Dispose();
-            g.Dispose();
-            image.Dispose();
 
             base.OnDrawItem(e);
         }
