@@ -56,7 +56,10 @@ public partial class TemplatesEditorTemplateSettingsControl : UserControl
         PagePreview.SetRenderFunction(RenderPagePreview);
     }
 
-    private Action _unsubscribeStyleData;
+    /// <summary>
+    /// The template data whose changes refresh the preview; only the last selected one is followed.
+    /// </summary>
+    private System.ComponentModel.INotifyPropertyChanged _styleData;
 
     private void StyleData_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
     {
@@ -163,10 +166,9 @@ public partial class TemplatesEditorTemplateSettingsControl : UserControl
                 RefreshPreview();
 
                 // trigger page layout changed events
-                _unsubscribeStyleData?.Invoke();
-                var styleData = ViewModel.SelectedStyle.Data;
-                styleData.PropertyChanged += StyleData_PropertyChanged;
-                _unsubscribeStyleData = () => styleData.PropertyChanged -= StyleData_PropertyChanged;
+                if (_styleData != null) _styleData.PropertyChanged -= StyleData_PropertyChanged;
+                _styleData = ViewModel.SelectedStyle.Data;
+                _styleData.PropertyChanged += StyleData_PropertyChanged;
                 break;
         }
     }
