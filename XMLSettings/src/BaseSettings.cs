@@ -152,15 +152,15 @@ namespace XMLSettings
 		{
 			// Matches the leading bytes against known byte-order marks. Content without a
 			// recognised mark is decoded as UTF-8.
-			if (bom.Length >= 2 && bom[0] == 0x2b && bom[1] == 0x2f && bom[2] == 0x76)
+			if (bom.Length >= 3 && bom[0] == 0x2b && bom[1] == 0x2f && bom[2] == 0x76)
 				return Encoding.UTF7;
-			if (bom.Length >= 2 && bom[0] == 0xef && bom[1] == 0xbb && bom[2] == 0xbf)
+			if (bom.Length >= 3 && bom[0] == 0xef && bom[1] == 0xbb && bom[2] == 0xbf)
 				return Encoding.UTF8;
-			if (bom.Length >= 1 && bom[0] == 0xff && bom[1] == 0xfe)
+			if (bom.Length >= 2 && bom[0] == 0xff && bom[1] == 0xfe)
 				return Encoding.Unicode;
-			if (bom.Length >= 1 && bom[0] == 0xfe && bom[1] == 0xff)
+			if (bom.Length >= 2 && bom[0] == 0xfe && bom[1] == 0xff)
 				return Encoding.BigEndianUnicode;
-			if (bom.Length >= 3 && bom[0] == 0 && bom[1] == 0 && bom[2] == 0xfe && bom[3] == 0xff)
+			if (bom.Length >= 4 && bom[0] == 0 && bom[1] == 0 && bom[2] == 0xfe && bom[3] == 0xff)
 				return Encoding.UTF32;
 			return Encoding.UTF8;
 		}
@@ -177,7 +177,7 @@ namespace XMLSettings
 				await sourceStream.ReadAsync(fileContent, 0, (int) sourceStream.Length);
 			}
 
-			Encoding encoding = GetEncoding(new[] { fileContent[0], fileContent[1], fileContent[2], fileContent[3] });
+			Encoding encoding = GetEncoding(fileContent);
 			string xml = encoding.GetString(fileContent).TrimStart('\uFEFF');
 			return await DecompressIfNeededAsync(xml);
 		}
@@ -250,8 +250,7 @@ namespace XMLSettings
 		{
 			if (_freadonly) return;
 			// Signing happens before serialization so the signature element is part of the written
-			// text. The signature stays in XmlDoc, so every signed flush appends one more
-			// Signature element, and VerifyXmlAsync accepts only a single one.
+			// text. The signature stays in XmlDoc, and the next signed flush replaces it.
 			if (sign) SignXml(privateKeyXMLString);
 			string targetFilename = filename ?? Filename;
 			// The compressed form is written as text. On reading, DecompressIfNeededAsync
@@ -294,6 +293,9 @@ namespace XMLSettings
 			DSACryptoServiceProvider key = new DSACryptoServiceProvider();
 			// Put the key containing public AND private key here. If you give a key with only a public key, it will result in a 'Keyset does not exist' exception.
 			key.FromXmlString(privateKeyXMLString);
+			// An earlier signature is removed first, as VerifyXmlAsync accepts only a single one.
+			foreach (XmlNode oldSignature in XmlDoc.GetElementsByTagName("Signature").Cast<XmlNode>().ToList())
+				oldSignature.ParentNode?.RemoveChild(oldSignature);
 			SignedXml signedXML = new SignedXml(XmlDoc)
 			{
 				SigningKey = key

@@ -187,12 +187,20 @@ namespace XMLSettings
             if (s.StartsWith("#"))
             {
                 ColorConverter convertor = new ColorConverter();
-                object value = convertor.ConvertFromString(s);
-                if (value != null)
-                    return (Color)value;
+                try
+                {
+                    object value = convertor.ConvertFromString(s);
+                    if (value != null)
+                        return (Color)value;
+                }
+                catch (Exception)
+                {
+                    return defaultValue;
+                }
             }
 
-            return Color.FromName(s);
+            Color named = Color.FromName(s);
+            return named.IsKnownColor ? named : defaultValue;
         }
 
         /// <summary>
@@ -493,7 +501,12 @@ namespace XMLSettings
 
                 memoryStream.Position = 0;
                 using (GZipStream gZipStream = new GZipStream(memoryStream, CompressionMode.Decompress))
-                    gZipStream.Read(buffer, 0, buffer.Length);
+                {
+                    // Read may return fewer bytes than asked, so it is repeated until the buffer is full.
+                    int totalRead = 0, read;
+                    while (totalRead < buffer.Length && (read = gZipStream.Read(buffer, totalRead, buffer.Length - totalRead)) > 0)
+                        totalRead += read;
+                }
 
                 return Encoding.UTF8.GetString(buffer);
             }
@@ -516,7 +529,11 @@ namespace XMLSettings
 
                 memoryStream.Position = 0;
                 using (GZipStream gZipStream = new GZipStream(memoryStream, CompressionMode.Decompress))
-                    await gZipStream.ReadAsync(buffer, 0, buffer.Length);
+                {
+                    int totalRead = 0, read;
+                    while (totalRead < buffer.Length && (read = await gZipStream.ReadAsync(buffer, totalRead, buffer.Length - totalRead)) > 0)
+                        totalRead += read;
+                }
 
                 return Encoding.UTF8.GetString(buffer);
             }
@@ -554,7 +571,24 @@ namespace XMLSettings
                 memoryStream.Write(bytes, 0, bytes.Length);
                 memoryStream.Position = 0;
 
-                return new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(memoryStream);
+                return new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new PlainValueBinder() }.Deserialize(memoryStream);
+            }
+        }
+
+        /// <summary>
+        /// Lets the formatter build plain values only (primitives, enums, strings, decimals, dates,
+        /// time spans, guids and arrays of them); any other type in a settings value is refused.
+        /// </summary>
+        private sealed class PlainValueBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType($"{typeName}, {assemblyName}");
+                Type valueType = type != null && type.IsArray ? type.GetElementType() : type;
+                if (valueType != null && (valueType.IsPrimitive || valueType.IsEnum || valueType == typeof(string) || valueType == typeof(decimal)
+                    || valueType == typeof(DateTime) || valueType == typeof(TimeSpan) || valueType == typeof(Guid)))
+                    return type;
+                throw new System.Runtime.Serialization.SerializationException($"The type {typeName} cannot be read from settings.");
             }
         }
 

@@ -63,6 +63,18 @@ namespace TapeLabels.Tests
             Assert.Equal(Color.Blue.ToArgb(), style.ByPositionColors[2].Border?.ToArgb());
             style.SetName("de", "Klassisch");
             Assert.Equal(new[] { "Classic", "Klassisch" }, new[] { style.GetName("en"), style.GetName("de") });
+            style.WriteString("Back", "NoSuchColour");
+            style.WriteString("Fore", "#12XY45");
+            Assert.Equal(new[] { Color.Red, Color.Red }, new[] { style.ReadColor("Back", Color.Red), style.ReadColor("Fore", Color.Red) });
+        }
+
+        [Fact]
+        public async Task EmptyFileFailsAsUnreadable()
+        {
+            var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+            File.WriteAllText(file, "");
+            var error = await Assert.ThrowsAsync<Exception>(() => TLSXMLColorStyle.FromFileAsync(file));
+            Assert.IsType<FormatException>(error.InnerException);
         }
     }
 }

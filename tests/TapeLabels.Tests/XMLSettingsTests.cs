@@ -1,6 +1,8 @@
 using System;
+using System.Collections;
 using System.Drawing;
 using System.IO;
+using System.Security.Cryptography;
 using System.Text;
 using System.Threading.Tasks;
 using XMLSettings;
@@ -32,6 +34,37 @@ namespace TapeLabels.Tests
             Assert.Equal("proxy.local", reloaded.ReadString("Settings/Proxy", "", "Server"));
             Assert.Equal(compress, !File.ReadAllText(file).TrimStart().StartsWith("<?xml"));
             File.Delete(file);
+        }
+
+        [Fact]
+        public async Task EmptyFileFailsAsUnreadableAndASecondSignatureReplacesTheFirst()
+        {
+            var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+            File.WriteAllText(file, "");
+            var error = await Assert.ThrowsAsync<Exception>(() => Settings.FromFileAsync(file));
+            Assert.IsType<FormatException>(error.InnerException);
+
+            File.Delete(file);
+            var settings = await Settings.FromFileAsync(file);
+            var key = new DSACryptoServiceProvider();
+            await settings.SaveAsync(false, true, key.ToXmlString(true));
+            settings.WriteString("Owner", "Tom");
+            await settings.SaveAsync(false, true, key.ToXmlString(true));
+            Assert.True(await settings.VerifyXmlAsync(key.ToXmlString(false)));
+            File.Delete(file);
+        }
+
+        [Fact]
+        public async Task UnknownColoursAndObjectsOtherThanPlainValuesGiveTheDefault()
+        {
+            var settings = await Settings.FromStringAsync("<?xml version=\"1.0\"?><Settings><Back>NoSuchColour</Back><Fore>#12XY45</Fore></Settings>");
+            Assert.Equal(Color.Red, settings.ReadColor("Back", Color.Red));
+            Assert.Equal(Color.Red, settings.ReadColor("Fore", Color.Red));
+
+            settings.WriteObject("Count", 42);
+            settings.WriteObject("List", new ArrayList { 1 });
+            Assert.Equal(42, settings.ReadObject("Count", 0));
+            Assert.Equal("none", settings.ReadObject("List", "none"));
         }
 
         [Fact]

@@ -167,12 +167,10 @@ namespace TapeLabelStudioLegacySupport.XmlSettings
         {
             // Checks for a three-byte UTF-8 mark (EF BB BF); input with no recognised mark also
             // falls back to UTF-8 below.
-            if (bom.Length >= 2 && bom[0] == 0xEF && bom[1] == 0xBB && bom[2] == 0xBF) return Encoding.UTF8;
-            if (bom.Length >= 1 && bom[0] == 0xFF && bom[1] == 0xFE) return Encoding.Unicode;
-            if (bom.Length >= 1 && bom[0] == 0xFE && bom[1] == 0xFF) return Encoding.BigEndianUnicode;
-            // The UTF-32 test must read four bytes, so it depends on callers always passing a
-            // four-byte array.
-            if (bom.Length >= 3 && bom[0] == 0 && bom[1] == 0 && bom[2] == 0xFE && bom[3] == 0xFF) return Encoding.UTF32;
+            if (bom.Length >= 3 && bom[0] == 0xEF && bom[1] == 0xBB && bom[2] == 0xBF) return Encoding.UTF8;
+            if (bom.Length >= 2 && bom[0] == 0xFF && bom[1] == 0xFE) return Encoding.Unicode;
+            if (bom.Length >= 2 && bom[0] == 0xFE && bom[1] == 0xFF) return Encoding.BigEndianUnicode;
+            if (bom.Length >= 4 && bom[0] == 0 && bom[1] == 0 && bom[2] == 0xFE && bom[3] == 0xFF) return Encoding.UTF32;
             return Encoding.UTF8;
         }
 
@@ -193,10 +191,9 @@ namespace TapeLabelStudioLegacySupport.XmlSettings
                 fileContent = new byte[sourceStream.Length];
                 await sourceStream.ReadAsync(fileContent, 0, (int)sourceStream.Length);
             }
-            // The first four bytes pick the encoding; GetString keeps any byte order mark as
-            // U+FEFF, so it is trimmed off before the XML test in DecompressIfNeededAsync. Files
-            // shorter than four bytes, including empty ones, throw here.
-            string text = GetEncoding(new byte[] { fileContent[0], fileContent[1], fileContent[2], fileContent[3] }).GetString(fileContent).TrimStart('\uFEFF');
+            // The leading bytes pick the encoding; GetString keeps any byte order mark as
+            // U+FEFF, so it is trimmed off before the XML test in DecompressIfNeededAsync.
+            string text = GetEncoding(fileContent).GetString(fileContent).TrimStart('\uFEFF');
             return await DecompressIfNeededAsync(text);
         }
 

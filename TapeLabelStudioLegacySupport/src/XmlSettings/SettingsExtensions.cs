@@ -128,14 +128,20 @@ namespace TapeLabelStudioLegacySupport.XmlSettings
 
             if (s.StartsWith("#"))
             {
-                // This call sits outside any try, so a malformed "#" value throws to the caller
-                // instead of returning the default.
-                return ColorTranslator.FromHtml(s);
+                try
+                {
+                    return ColorTranslator.FromHtml(s);
+                }
+                catch (Exception)
+                {
+                    return defaultValue;
+                }
             }
 
-            // An unknown name does not fall back to the default; Color.FromName returns a colour
+            // An unknown name falls back to the default, as Color.FromName would give a colour
             // with all channels zero.
-            return Color.FromName(s);
+            var named = Color.FromName(s);
+            return named.IsKnownColor ? named : defaultValue;
         }
 
         public static bool ToBool(this string? s, bool defaultValue)
