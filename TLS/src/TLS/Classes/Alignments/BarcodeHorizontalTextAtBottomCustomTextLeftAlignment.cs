@@ -16,7 +16,7 @@ public class BarcodeHorizontalTextAtBottomCustomTextLeftAlignment : BaseAlignmen
     /// The GUID is the persisted key for this layout, so changing it breaks stored references to
     /// it.
     /// </summary>
-    public override Guid UniqueId => Guid.Parse("{BE11168F-E1CE-4ED3-85CC-F1729EF7A620}");
+    public override Guid UniqueId => Guid.Parse("{986F2728-9089-4AB7-9E8B-28F622C3645D}");
     public override AlignmentFilter Filter => AlignmentFilter.HasBarcode | AlignmentFilter.HasCustomText;
 
     #endregion

@@ -16,7 +16,7 @@ public class BarcodeHorizontalTextAtBottomCustomTextRightAlignment : BaseAlignme
     /// The GUID is the persisted key for this layout, so changing it breaks stored references to
     /// it.
     /// </summary>
-    public override Guid UniqueId => Guid.Parse("{70922CDE-6302-471D-A3DF-F482775F756C}");
+    public override Guid UniqueId => Guid.Parse("{2A4A1D85-6247-4383-A3ED-33290BB3E09E}");
     public override AlignmentFilter Filter => AlignmentFilter.HasBarcode | AlignmentFilter.HasCustomText;
 
     #endregion

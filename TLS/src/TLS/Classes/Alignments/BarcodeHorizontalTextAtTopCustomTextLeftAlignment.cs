@@ -16,7 +16,7 @@ public class BarcodeHorizontalTextAtTopCustomTextLeftAlignment : BaseAlignment, 
     /// The GUID is the persisted key for this layout, so changing it breaks stored references to
     /// it.
     /// </summary>
-    public override Guid UniqueId => Guid.Parse("{6B064E9D-B8BF-42AD-ADF1-35DA9CD450B4}");
+    public override Guid UniqueId => Guid.Parse("{45617D01-B6DF-4DA1-B9AB-D7909B15329C}");
     public override AlignmentFilter Filter => AlignmentFilter.HasBarcode | AlignmentFilter.HasCustomText;
 
     #endregion

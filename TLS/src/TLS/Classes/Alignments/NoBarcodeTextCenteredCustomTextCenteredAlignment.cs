@@ -14,7 +14,7 @@ namespace TLS.Classes.Alignments
         /// </summary>
         public override Guid UniqueId
         {
-            get { return Guid.Parse("{53309763-25B9-4C4F-9306-A15142CDCB34}"); }
+            get { return Guid.Parse("{ABA43630-9F95-4477-A64E-B129B1CDD495}"); }
         }
 
         /// <summary>

@@ -22,12 +22,12 @@ public static class AdvancedModeService
         // The label list has to be rebuilt first because UpdateTemplate and UpdateInfoLabel work
         // on LabelDocument.Labels, and the preview is refreshed only after all values are copied.
         CreateNewLabelList(viewModel);
+        // The page size computed in UpdateTemplate reads StartPosition, so StartPosition is set
+        // first.
+        UpdateStartPosition(viewModel);
         UpdateTemplate(viewModel);
         UpdateLeftMargin(viewModel);
         UpdateTopMargin(viewModel);
-        // StartPosition is copied after UpdateTemplate, so the page size computed there still uses
-        // the previous start position until the next update.
-        UpdateStartPosition(viewModel);
         UpdateInfoLabel(viewModel);
         viewModel.RefreshPreview();
     }
